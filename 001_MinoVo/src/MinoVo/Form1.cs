@@ -1,0 +1,148 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Security.Principal;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace MinoVo
+{
+  public partial class Form1 : System.Windows.Forms.Form
+  {
+    public static uint iTestsToRunG;
+    public static uint iTestsDoneG;
+    readonly drawLab labRenderer;
+    uint uiNumStepsDone;
+    uint uiNumStepsToDo;
+    uint uiNumTests;
+    private System.ComponentModel.BackgroundWorker backgroundWorker2;
+    private System.Windows.Forms.ColumnHeader Value;
+    private Framework.Controls.XpProgressBar xpProgressBar1;
+    public static GeneralCfg Config;
+    private System.Windows.Forms.ProgressBar progressBar1;
+    private System.ComponentModel.IContainer components = null;
+    System.Collections.ArrayList arrControls;
+
+
+    void DrawDrLab(Graphics g)
+    {
+      if (labRenderer.IsOk == true)
+      {
+        g.CompositingQuality = CompositingQuality.HighQuality;
+        g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+        g.SmoothingMode = SmoothingMode.HighQuality;
+        drawLab dr = labRenderer;
+        g.DrawString(dr.str, dr.myFont, dr.Brush, dr.X, dr.Y, dr.strFormat);
+        drawLab dr2 = labRenderer;
+        g.DrawString("QTW", dr2.myFont2, dr2.Brush, dr2.SecondX, dr2.SecondY);
+      }
+    }
+
+    protected void onTestFinLvUpdateMethod(int iLvIdx, int iControlIdx, int iEndResult)
+    {
+    }
+
+    private unsafe void RunAllTestsOnceMore()
+    {
+	    // The counters are reset before counting, so a rerun does not add to the previous run's
+	    // totals.
+	    iTestsToRunG = 0;
+      iTestsDoneG = 0;
+	    uiNumTests = 0;
+      progressBar1.Value = 0;
+      xpProgressBar1.Position = 0;
+
+      for (int i = 0; i < arrControls.Count; i++)
+      {
+        // Only ticked rows are counted, but every row has its progress colour reset and its button
+        // locked.
+        if (((Form1.myControlsL)arrControls[i])._chBox.Checked)
+        {
+          uiNumTests++;
+          iTestsToRunG++;
+        }
+        ((Form1.myControlsL)arrControls[i]).ProgressColor = 0;
+        ((Form1.myControlsL)arrControls[i]).LockButtn = true;
+      };
+
+      uiNumStepsDone = 0;
+      // Each ticked test counts as 100 steps, so three ticked tests give 300; with none ticked
+      // this stays 0.
+      uiNumStepsToDo = uiNumTests * 100;
+
+      { //scope
+        // Reading Handle creates the window handle if it does not exist yet. It is stored in
+        // Module1.azs before RunWorkerAsync, so it is set when the worker starts.
+        IntPtr myPointer = this.Handle;
+        void* val = myPointer.ToPointer();
+        Module1.azs = (WindowHandle*)val;
+      }
+      backgroundWorker2.RunWorkerAsync();
+    }
+
+    private void onAllControlsTestFinMethod()
+    {
+      if (Config.iRunType != 0)
+      {
+        // onAllTestsFinished runs only when the run type is nonzero and every counted test is
+        // done.
+        if (iTestsDoneG == iTestsToRunG)
+        {
+          onAllTestsFinished();
+        }
+      }
+    }
+
+    public void SetTestResultReportType()
+    {
+      // Report type 4 is the default. The listed vendors switch it to 5, and Know switches it to
+      // 6.
+      Config.iRepType = 4;
+      if (Config.vendor == Vendors.Velocity)
+      {
+        Config.iRepType = 5;
+      }
+      if (Config.vendor == Vendors.Fenvevik)
+      {
+        Config.iRepType = 5;
+      }
+      if (Config.vendor == Vendors.Evritra)
+      {
+        Config.iRepType = 5;
+      }
+      if (Config.vendor == Vendors.EU)
+      {
+        Config.iRepType = 5;
+      }
+      if (Config.vendor == Vendors.Know)
+      {
+        Config.iRepType = 6;
+      }
+    }
+
+    private void DisposeComponents()
+    {
+      IContainer container = components;
+      if (container != null)
+      {
+        container.Dispose();
+      }
+    }
+
+    #region Dispose
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        DisposeComponents();
+      }
+      base.Dispose(disposing);
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+using MinoVo.Helpers;
+using Microsoft.Win32;
+
+namespace MinoVo
+{
+	#region TSplash
+	/// <summary>
+	/// Shows a splash form on a worker thread; Hide, SetNotTopMost and Close marshal onto that
+	/// form's thread through Invoke.
+	/// </summary>
+	internal class myTreadSplash : myTreadSplashL
+	{
+		private Thread th;
+		SplashF pF = null;
+		private ProcessesMonitor.qtvVersionInfo _pVerInfo;
+
+		private void Run()
+		{
+			SplashF pSplash = new SplashF(ref _pVerInfo);
+			pF = pSplash;
+			// ShowDialog blocks this thread and runs its message loop until the form closes, so pF
+			// stays valid for Invoke until then.
+			pSplash.ShowDialog();		
+		}
+		public override void Hide()
+		{
+			if (pF != null)
+			{
+				try
+				{
+					pF.Invoke(pF.pHideThisForm);
+					// Cleared only after a successful Invoke, so a failed hide leaves pF set and a
+					// later Close can still reach the form.
+					pF = null;
+				}
+				catch (Exception pError)
+				{
+					// Invoke errors, such as a form that is gone or has no handle yet, are shown
+					// to the user and not rethrown.
+					MessageBox.Show(pError.Message);
+				}						
+			}
+		}
+		public override void SetNotTopMost()
+		{
+			if (pF != null)
+			{
+				try
+				{
+					pF.Invoke(pF.pSetNotTopMost);
+				}
+				catch (Exception pError)
+				{
+					MessageBox.Show(pError.Message);
+				}						
+			}
+		}
+		public override void Close()
+		{
+			if (pF != null)
+			{
+				try
+				{
+					pF.Invoke(pF.pCloseThisForm);
+					pF = null;
+				}
+				catch (Exception pError)
+				{
+					MessageBox.Show(pError.Message);
+				}						
+			}
+		}
+	}
+
+	#endregion 
+
+}
