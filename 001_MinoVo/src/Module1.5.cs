@@ -63,7 +63,7 @@ internal partial class Module1
 
   internal static DateTime ReadDateFromBuf(byte[] arrBuf, int offset)
   {
-    return DateTime.FromBinary(Convert.ToInt64(ReadStringFromBufSec(arrBuf, offset)));
+    return DateTime.FromBinary(Convert.ToInt64(ReadStringFromBufSecU(arrBuf, offset)));
   }
 
   internal static void WriteByteToBuf(byte uch, byte[] arrBuf, int offset)
@@ -394,7 +394,7 @@ internal partial class Module1
     hModule = (uint)(*(int*)((byte*)pthis + 100));
     if (hModule != 0)
     {
-      FreeLibrary(hModule);
+      FreeLibrary((HINSTANCE__*)hModule);
     }
   }
 

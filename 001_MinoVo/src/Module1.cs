@@ -243,47 +243,47 @@ internal partial class Module1
     /// result is then zero and nothing changes.
     /// </summary>
     [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int SetForegroundWindow(WindowHandle* window);
+    public static unsafe extern int SetForegroundWindow(HWND__* window);
 
     [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* WideStringData(WideString* text);
 
     [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int SetWindowPos(WindowHandle* window, WindowHandle* insertAfter, int x, int y, int width, int height, uint flags);
+    public static unsafe extern int SetWindowPos(HWND__* window, HWND__* insertAfter, int x, int y, int width, int height, uint flags);
 
     /// <summary>
     /// This blocks until the window's own thread has handled the message. If that thread is blocked
     /// waiting on the caller, both hang.
     /// </summary>
     [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int SendMessageW(WindowHandle* window, uint message, uint wParam, int lParam);
+    public static unsafe extern int SendMessageW(HWND__* window, uint message, uint wParam, int lParam);
 
     /// <summary>
     /// Only the thread that created the window can destroy it.
     /// </summary>
     [DllImport("user32.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int DestroyWindow(WindowHandle* window);
+    public static unsafe extern int DestroyWindow(HWND__* window);
 
     /// <summary>
     /// This returns before the message is handled. Anything lParam points to must stay valid until
     /// the target processes it, so it must not be a stack buffer of the caller.
     /// </summary>
     [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int PostMessageW(WindowHandle* window, uint message, uint wParam, int lParam);
+    public static unsafe extern int PostMessageW(HWND__* window, uint message, uint wParam, int lParam);
 
     /// <summary>
     /// Window handles are reused once a window is gone, so a nonzero result does not prove the
     /// handle still names the same window.
     /// </summary>
     [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int IsWindow(WindowHandle* window);
+    public static unsafe extern int IsWindow(HWND__* window);
 
     /// <summary>
     /// Failure returns null. The window is owned by the calling thread and must be destroyed on
     /// that thread.
     /// </summary>
     [DllImport("AVICAP32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern WindowHandle* capCreateCaptureWindowW(char* windowName, uint style, int x, int y, int width, int height, WindowHandle* parent, int id);
+    public static unsafe extern HWND__* capCreateCaptureWindowW(char* windowName, uint style, int x, int y, int width, int height, HWND__* parent, int id);
 
     [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SetupDiDestroyDeviceInfoList(void* deviceInfoSet);
@@ -330,7 +330,7 @@ internal partial class Module1
     /// result must be released with SetupDiDestroyDeviceInfoList.
     /// </summary>
     [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern void* SetupDiGetClassDevsW(_GUID* classGuid, char* enumerator, WindowHandle* parent, uint flags);
+    public static unsafe extern void* SetupDiGetClassDevsW(_GUID* classGuid, char* enumerator, HWND__* parent, uint flags);
 
     [DllImport("msvcr80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern void free(void* memory);
@@ -416,7 +416,7 @@ internal partial class Module1
     public static unsafe extern int memmove_s(void* destination, uint destinationSize, void* source, uint count);
 
     [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern WindowHandle* GetActiveWindow();
+    public static unsafe extern HWND__* GetActiveWindow();
 
     /// <summary>
     /// destinationSize counts the terminating null, and so does convertedCount: converting "COM1"
@@ -488,7 +488,7 @@ internal partial class Module1
     /// path must hold at least 260 characters (MAX_PATH).
     /// </summary>
     [DllImport("SHELL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int SHGetSpecialFolderPathW(WindowHandle* owner, char* path, int folder, int create);
+    public static unsafe extern int SHGetSpecialFolderPathW(HWND__* owner, char* path, int folder, int create);
 
     [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int StringFromGUID2(_GUID* guid, char* buffer, int bufferLength);
@@ -674,7 +674,7 @@ internal partial class Module1
     /// path must hold at least 260 characters. The result is an HRESULT, with 0 meaning success.
     /// </summary>
     [DllImport("SHFOLDER.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static unsafe extern int SHGetFolderPathW(WindowHandle* owner, int folder, void* token, uint flags, char* path);
+    public static unsafe extern int SHGetFolderPathW(HWND__* owner, int folder, void* token, uint flags, char* path);
 
     /// <summary>
     /// Failure returns null and leaves the old block allocated. Writing the result straight back

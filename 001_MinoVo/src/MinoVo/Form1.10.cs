@@ -33,7 +33,7 @@ namespace MinoVo {
 			public bool _btestRunning;
 			protected byte ucPersentDone;
 			protected byte ucPersentCur;
-			protected System.IntPtr _hwChild;
+			protected unsafe HWND__* _hwChild;
 			private System.Windows.Forms.ContextMenuStrip _pPanelMenu;
 
 			private bool _bTestPossible;
@@ -109,7 +109,7 @@ namespace MinoVo {
 				_pPanel = new System.Windows.Forms.Panel();
 				_pPanel.SuspendLayout();
 
-				_iniSectName = iniSectName;
+				_iniSectName = _strIniSection = iniSectName;
 				_pListView = pListView;
 				_pdgvStatus = dgvStatus;
 				_btestRunning = false;
@@ -518,11 +518,11 @@ namespace MinoVo {
 	/// thread posts progress messages to it. If construction throws, the control is disposed before
 	/// the exception is rethrown.
 	/// </summary>
-	public myControlsWiFi() {
+	public unsafe myControlsWiFi() {
 				try {
 					_pTreadTest = new Form1.wifiThreadTest();
 					System.IntPtr tmp = this.Handle;
-					_hwChild = tmp;
+					_hwChild = (HWND__*)tmp;
 				} catch {
 					Dispose(true);
 					throw;
@@ -728,11 +728,11 @@ namespace MinoVo {
 	/// Reading Handle creates the window at once, so _hwChild can receive the processor test's
 	/// progress messages before any run starts.
 	/// </summary>
-	public myControlsCPU() {
+	public unsafe myControlsCPU() {
 				try {
 					_pTreadTest = new Form1.cpuThreadTest();
 					System.IntPtr tmp = this.Handle;
-					_hwChild = tmp;
+					_hwChild = (HWND__*)tmp;
 				} catch {
 					Dispose(true);
 					throw;

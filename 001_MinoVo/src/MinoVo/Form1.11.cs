@@ -617,9 +617,9 @@ namespace MinoVo
                     if (iRes != 0)
                     {
                         _inumFail = _inumFail + 1;
-                        // A DVD failure goes through Module1.ShowMivolixErrRep, not through the
+                        // A DVD failure goes through Module1.ShowEpsonErrRep, not through the
                         // direct file check the other controls use.
-                        Module1.ShowMivolixErrRep("dvd.html");
+                        Module1.ShowEpsonErrRep("dvd.html");
                     }
                     else
                     {

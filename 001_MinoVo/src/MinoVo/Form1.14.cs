@@ -381,6 +381,10 @@ internal class UsbCfg : BaseCfg
 /// </summary>
 public enum Vendors : int
 {
+    Evritra = 16,
+    Mivolix = 15,
+    Fenvevik = 14,
+    Alririo = 13,
     Windows = 11,
     Epson = 12,
     Japan = 10,
@@ -492,8 +496,6 @@ namespace MinoVo
 
 
     using s_vector = System.Collections.ArrayList;
-    using BatteryInformation = MinoVo.CLinkLayer.BatteryInformation;
-    using Form_rcd = MinoVo.SoundTestForm;
 
     using IRECT = System.Drawing.Rectangle;
 

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Timers;
 using System.ServiceProcess;
 using Contr2;
-using XPBurnComponent;
 using Microsoft.Win32;
 using System.Resources;
 using Microsoft.Samples.WinForms.Extras;

@@ -13,7 +13,6 @@ using System.Security.Permissions;
 using System.ServiceProcess;
 using System.IO.Ports;
 
-using MinoVo.Properties;
 
 namespace MinoVo
 {

@@ -8,20 +8,11 @@ using Microsoft.Win32;
 using Microsoft.Samples.WinForms.Extras;
 using System.Security.Cryptography;
 using System.Management;
-using WMPLib;
 using System.Text;
 using System.ServiceProcess;
 using Contr2;
 using System.DirectoryServices;
 using System.Resources;
-using ScrtWind;
-using XPBurnComponent;
-using ScrtWindGears;
-using CSHBurnLib.uXDMMF;
-using CSHBurnLib.uXDMMF.Decl;
-using CSHBurnLib.uXDMMF.Funcs;
-using CSHBurn;
-using CSHBurn.Decl;
 using uxd_pcm;
 
 

@@ -9,16 +9,10 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Security.Principal;
 
-using TheComponentClass;
-using TheComponentClass.Acr;
-using TheComponentClass.Aec;
 
-using mstmr;
 using MinoVo;
 using Microsoft.Win32;
 
-using XPBurnComponent;
-using IWshShell = IWshRuntimeLibrary.WshShell;
 
 namespace MinoVo {
 	public partial class Form1 : System.Windows.Forms.Form {
@@ -96,7 +90,7 @@ namespace MinoVo {
 		/// </summary>
 		private void backgroundWorker1_DoWork( object sender, DoWorkEventArgs g ){
 				
-			this.iTestsRunningG= 0;
+			iTestsRunningG= 0;
 			// A nonzero run type repeats each test gCfg.iNumToRun times when gCfg.bNum is set,
 			// otherwise up to 100000 times. Run type 0 runs each test once.
 			if( this.gCfg.iRunType != 0 ){

@@ -14,9 +14,6 @@ using System.Drawing.Imaging;
 using Microsoft.Samples;
 using System.Timers;
 
-using MtXcpStructs;
-using MtXcpCodeFile;
-using uXdTtestClass;
 
 namespace MinoVo
 {
@@ -817,7 +814,7 @@ namespace MinoVo
         /// and then closes the event form. The column header order must match the column order used
         /// by DoWinEventsReport.
         /// </summary>
-        private void bgwEvInfo_DoWork(object sender, DoWorkEventArgs e)
+        private unsafe void bgwEvInfo_DoWork(object sender, DoWorkEventArgs e)
         {
             List<string> lstHeaders = new List<string>();
             lstHeaders.Add("ID"); lstHeaders.Add("Message"); lstHeaders.Add("Date"); lstHeaders.Add("Type");
@@ -1142,7 +1139,7 @@ namespace MinoVo
             {
                 try
                 {
-                    BXF();
+                    DisposeComponents();
                 }
                 finally
                 {

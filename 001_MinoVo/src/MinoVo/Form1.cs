@@ -77,7 +77,7 @@ namespace MinoVo
         // Module1.azs before RunWorkerAsync, so it is set when the worker starts.
         IntPtr myPointer = this.Handle;
         void* val = myPointer.ToPointer();
-        Module1.azs = (WindowHandle*)val;
+        Module1.azs = (HWND__*)val;
       }
       backgroundWorker2.RunWorkerAsync();
     }
@@ -130,19 +130,5 @@ namespace MinoVo
         container.Dispose();
       }
     }
-
-    #region Dispose
-    /// <summary>
-    /// Clean up any resources being used.
-    /// </summary>
-    protected override void Dispose(bool disposing)
-    {
-      if (disposing)
-      {
-        DisposeComponents();
-      }
-      base.Dispose(disposing);
-    }
-    #endregion
   }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using static MinoVo.Helpers.ProcessesMonitor;
 
 namespace MinoVo
 {

@@ -17,6 +17,23 @@ namespace MinoVo
 		SplashF pF = null;
 		private ProcessesMonitor.qtvVersionInfo _pVerInfo;
 
+		/// <summary>
+		/// Starts the splash thread and returns once the splash form exists, so Close always
+		/// reaches it.
+		/// </summary>
+		public myTreadSplash(ProcessesMonitor.qtvVersionInfo pVerInfo)
+		{
+			_pVerInfo = pVerInfo;
+			th = new Thread(new ThreadStart(Run));
+			th.IsBackground = true;
+			th.SetApartmentState(ApartmentState.STA);
+			th.Start();
+			while (pF == null && th.IsAlive)
+			{
+				Thread.Sleep(10);
+			}
+		}
+
 		private void Run()
 		{
 			SplashF pSplash = new SplashF(ref _pVerInfo);

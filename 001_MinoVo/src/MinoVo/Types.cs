@@ -1,0 +1,66 @@
+using System.Drawing;
+
+namespace MinoVo
+{
+	/// <summary>
+	/// What DrawDrLab paints on the licence panel: the licensee text and the product mark.
+	/// </summary>
+	internal class drawLab
+	{
+		public bool IsOk;
+		public string str;
+		public Font myFont;
+		public Font myFont2;
+		public Brush Brush;
+		public float X;
+		public float Y;
+		public float SecondX;
+		public float SecondY;
+		public StringFormat strFormat;
+	}
+
+	/// <summary>
+	/// Device types given to myControlsL.Init as itype; the value is also the device's icon index
+	/// in imgLstIcon.
+	/// </summary>
+	internal static class enTypeTest
+	{
+		public const int enMEM = 0;
+		public const int enCPU = 1;
+		public const int enREM = 2;
+		public const int enSTOR = 3;
+		public const int enMB = 4;
+		public const int enMON = 5;
+		public const int enDVD = 6;
+		public const int enVIDEO = 7;
+		public const int enSOUND = 8;
+		public const int enNET = 9;
+	}
+
+	public class sVidTestsFuncs
+	{
+	}
+
+	/// <summary>
+	/// Shared between the form and the video test window: how long to run, progress so far and
+	/// where to post progress.
+	/// </summary>
+	public unsafe class sVidTestsParam
+	{
+		public int iStopTests;
+		public int iSecToRun;
+		public int iNumTests;
+		public int iProgress;
+		public HWND__* hw;
+	}
+
+	/// <summary>
+	/// The splash as the form controls it: hide it, drop it from the top, close it.
+	/// </summary>
+	public abstract class myTreadSplashL
+	{
+		public abstract void Hide();
+		public abstract void SetNotTopMost();
+		public abstract void Close();
+	}
+}
