@@ -115,9 +115,10 @@ namespace MinoVo {
 				_btestRunning = false;
 				_pPanelMenu = pPanelMenu;
 
-				_pMainPanel.Controls.Add(_pPanel);
+				// Placed before it is added, so its window is made at its final size.
 				_pPanel.Location = point;
 				_pPanel.Size = new System.Drawing.Size(403, 82);
+				_pMainPanel.Controls.Add(_pPanel);
 				_pPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 				_pPanel.BackColor = System.Drawing.Color.LightSteelBlue;
 				_pPanel.MouseUp += new System.Windows.Forms.MouseEventHandler(_Panel_MouseUp);

@@ -148,8 +148,10 @@ namespace MinoVo
 			// USB flags 1 to 3 ask for the licence's USB media; then it must be plugged in.
 			Module1.bIsUsbMediaFound = gCfg.dwUSBflags == 0 || IsUsbMediaPresent();
 
-			// The sample panel of the designer is not a device.
+			// The sample panel of the designer is not a device; the devices may need more room than
+			// the panel has.
 			panMyControl.Visible = false;
+			panel1.AutoScroll = true;
 			DeviceFunc();
 		}
 
@@ -171,7 +173,7 @@ namespace MinoVo
 		}
 
 		/// <summary>
-		/// Saves the settings and each device's selection.
+		/// Saves the settings; each device's selection is in them already.
 		/// </summary>
 		private void Form1_FormClosed(object sender, FormClosedEventArgs e)
 		{
@@ -198,11 +200,6 @@ namespace MinoVo
 			ini.WriteString("General", "AutoCompare", gCfg.bAutoCompare ? "1" : "0");
 			ini.WriteString("General", "Uxd27En", gCfg.iUxd27En.ToString());
 			ini.WriteString("General", "Technician", qtvVerInfo.strTechnician);
-			for (int i = 0; i < arrControls.Count; i++)
-			{
-				myControlsL pControl = (myControlsL)arrControls[i];
-				ini.WriteString(pControl._strIniSection, "RunTests", pControl._pCfg.RunTests.ToString());
-			}
 			ini.Save();
 		}
 
@@ -444,11 +441,13 @@ namespace MinoVo
 		public partial class myControlsL
 		{
 			/// <summary>
-			/// The box selects or drops the device's tests; its grid and list rows follow.
+			/// The box selects or drops the device's tests; the settings and its grid and list rows
+			/// follow.
 			/// </summary>
 			private void _chBox_CheckStateChanged(object sender, EventArgs e)
 			{
 				_pCfg.RunTests = _chBox.Checked ? 1 : 0;
+				_pForm.ini.WriteString(_strIniSection, "RunTests", _pCfg.RunTests.ToString());
 				if (_baseDGindx != -1)
 				{
 					UpdateDataGridOnCheckBoxClicked();

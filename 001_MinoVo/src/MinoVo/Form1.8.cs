@@ -369,6 +369,7 @@ namespace MinoVo {
 			this.panel1.Controls.Clear();
 			this.arrControls.Clear();
 			this.dgvStatus.Rows.Clear();
+			this.lstViewStatus.Items.Clear();
 			Module1.g_iTotalTests = 0;
 			this.tabControlMain.SelectedTab  = this.tabControlMain.TabPages["tabPageMain1"];
 			DeviceFunc();
