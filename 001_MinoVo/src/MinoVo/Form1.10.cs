@@ -232,7 +232,9 @@ namespace MinoVo {
 				} else {
 					_chBox.Checked = false;
 				}
-				_chBox.CheckStateChanged += new System.EventHandler(_chBox_CheckStateChanged);
+				// CheckedChanged, which every change of a two-state box raises; Mono raises
+				// CheckStateChanged only for clicks.
+				_chBox.CheckedChanged += new System.EventHandler(_chBox_CheckStateChanged);
 				_chBox.Click += new System.EventHandler(_chBox_Click);
 
 				// Derived controls add their own setup here, after all base child controls exist.

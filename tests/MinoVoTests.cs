@@ -1,0 +1,156 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MinoVo;
+using Xunit;
+
+// The forms share the settings folder and Module1's statics, and Mono's windows want one UI thread
+// at a time, so the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MinoVoTests : IDisposable
+{
+    private readonly string settingsDir = Path.Combine(Path.GetTempPath(), "minovo-tests-" + Guid.NewGuid().ToString("N"));
+
+    public MinoVoTests()
+    {
+        // The settings file goes under the application-data folder, which XDG_CONFIG_HOME names here.
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", settingsDir);
+    }
+
+    public void Dispose()
+    {
+        if (Directory.Exists(settingsDir))
+            Directory.Delete(settingsDir, true);
+    }
+
+    private static T Get<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    }
+
+    /// <summary>
+    /// Starts the main window the way Main does and waits until it is shown and the splash is gone.
+    /// </summary>
+    private static Form1 Start()
+    {
+        Form1 form = new Form1();
+        bool shown = false;
+        form.Shown += delegate { shown = true; };
+        form.Show();
+        for (int i = 0; i < 500 && !shown; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Assert.True(shown);
+        return form;
+    }
+
+    private static int DrivesShown()
+    {
+        return DriveInfo.GetDrives().Count(d => d.IsReady && (d.DriveType == DriveType.Fixed || d.DriveType == DriveType.Removable));
+    }
+
+    [Fact]
+    public void StartShowsEachDeviceAndTheSettingsKeepItsSelection()
+    {
+        Form1 form = Start();
+        DataGridView grid = Get<DataGridView>(form, "dgvStatus");
+        ListView list = Get<ListView>(form, "lstViewStatus");
+        Panel devices = Get<Panel>(form, "panel1");
+        Assert.Equal(2 + DrivesShown(), grid.Rows.Count);
+        Assert.Equal(grid.Rows.Count, list.Items.Count);
+        Assert.Equal("Processor", grid.Rows[0].Cells[0].Value);
+        Assert.Equal("Memory", grid.Rows[1].Cells[0].Value);
+        List<Form1.myControlsL> panels = Get<System.Collections.ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
+        Assert.Equal(grid.Rows.Count, panels.Count);
+        foreach (Form1.myControlsL c in panels)
+        {
+            // Nothing stored yet: every device is selected, with its sub-tests, and shows no results.
+            Assert.True(c._pPanel.Parent == devices && c._pPanel.Visible, c._lblHardType.Text);
+            Assert.True(c._chBox.Checked && c._chBox.Enabled, c._lblHardType.Text);
+            Assert.NotEqual("", c._lblHardName.Text);
+            Assert.Equal("0", grid.Rows[c._baseDGindx].Cells[2].Value);
+        }
+        panels[0]._chBox.Checked = false;
+        Assert.Equal("Skipped", grid.Rows[0].Cells[2].Value);
+        Assert.Equal("Skipped", list.Items[0].SubItems[1].Text);
+        form.Close();
+        Assert.True(File.Exists(Path.Combine(settingsDir, "MinoVo", "MinoVo.xml")));
+
+        form = Start();
+        grid = Get<DataGridView>(form, "dgvStatus");
+        Assert.Equal("Skipped", grid.Rows[0].Cells[2].Value);
+        Assert.Equal("0", grid.Rows[1].Cells[2].Value);
+        form.Close();
+    }
+
+    [Fact]
+    public void RescanRebuildsThePanelsAndRowsOnce()
+    {
+        Form1 form = Start();
+        DataGridView grid = Get<DataGridView>(form, "dgvStatus");
+        ListView list = Get<ListView>(form, "lstViewStatus");
+        int rows = grid.Rows.Count;
+        Get<ToolStripMenuItem>(form, "rescanDevicesToolStripMenuItem").PerformClick();
+        Assert.Equal(rows, grid.Rows.Count);
+        Assert.Equal(rows, list.Items.Count);
+        Assert.Equal(rows, Get<Panel>(form, "panel1").Controls.OfType<Panel>().Count(p => p.Visible));
+        form.Close();
+    }
+
+    /// <summary>
+    /// Lists what is wrong in the container: a shown control with no size, outside its parent, over
+    /// a sibling, or without a text it should show.
+    /// </summary>
+    private static void FindLayoutFaults(Control parent, List<string> faults)
+    {
+        List<Control> shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+        foreach (Control c in shown)
+        {
+            if (c.Width <= 0 || c.Height <= 0)
+                faults.Add(c.Name + " has no size");
+            if (!(parent is TabControl) && (c.Right > parent.ClientSize.Width || c.Bottom > parent.ClientSize.Height))
+                faults.Add(c.Name + " lies outside " + parent.Name);
+            if ((c is ButtonBase || c is GroupBox || c is TabPage || c is Label) && string.IsNullOrEmpty(c.Text))
+                faults.Add(c.Name + " shows no text");
+            foreach (Control other in shown)
+                if (c != other && !(parent is TabControl) && c.Bounds.IntersectsWith(other.Bounds))
+                    faults.Add(c.Name + " overlaps " + other.Name);
+            if (c is Panel || c is GroupBox || c is TabControl || c is TabPage)
+                FindLayoutFaults(c, faults);
+        }
+    }
+
+    [Fact]
+    public void EveryPageAndDialogShowsItsControlsLaidOutWithTexts()
+    {
+        List<string> faults = new List<string>();
+        Form1 form = Start();
+        TabControl pages = Get<TabControl>(form, "tabControlMain");
+        foreach (TabPage page in pages.TabPages)
+        {
+            pages.SelectedTab = page;
+            Application.DoEvents();
+            FindLayoutFaults(page, faults);
+        }
+        form.Close();
+
+        cnfgform settings = new cnfgform(new GeneralCfg(), new MinoVo.Helpers.ProcessesMonitor.qtvVersionInfo { strLicensedTo = "" });
+        settings.Show();
+        FindLayoutFaults(settings, faults);
+        settings.Close();
+        FMemInfo memInfo = new FMemInfo(new BackgroundWorker());
+        memInfo.Show();
+        FindLayoutFaults(memInfo, faults);
+        memInfo.Close();
+        Assert.Empty(faults);
+    }
+}
