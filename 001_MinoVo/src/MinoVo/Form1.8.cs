@@ -604,7 +604,7 @@ namespace MinoVo {
 
 			if( this.gCfg.bAutoCompare ){			
 	
-				cmpcomp form = new cmpcomp(this.gCfg);
+				comparecomp form = new comparecomp(this.gCfg);
 
 				form.InitF1(Module1.GetNameByVol);
 				form.InitF2(Module1.GetDeviceInfo);

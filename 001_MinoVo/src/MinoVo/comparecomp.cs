@@ -97,6 +97,68 @@ namespace MinoVo
             base.ResumeLayout(false);
         }
 
+        #region Settings and Module1 functions it compares with
+        private GeneralCfg _gCfg;
+        private Func<string, string> _getNameByVol;
+        private Func<string, string> _getDeviceInfo;
+        private Func<int, string> _getMBInfo;
+        private Action<string> _init;
+        private Action _init2;
+        private Action<string, string, string> _writeString;
+        private Func<string, string, string, string> _readString;
+        private Func<string, string, bool, bool> _readBool;
+        private Action<string, string, bool> _writeBool;
+        private Func<string, string, int, int> _readInteger;
+        private Action<string, string, int> _writeInteger;
+        private Func<string, string, float, float> _readFloat;
+        private Action<string, string, float> _writeFloat;
+        private Func<int, string> _getTestInfo;
+        private Func<int, string> _getCpuInfo;
+        private Func<int> _getCpuSpeed;
+        private Func<string> _getCpuName;
+        private Func<int, string> _getVideoInfo;
+
+        public comparecomp(GeneralCfg gCfg)
+            : this()
+        {
+            _gCfg = gCfg;
+        }
+
+        public void InitF1(Func<string, string> getNameByVol) { _getNameByVol = getNameByVol; }
+
+        public void InitF2(Func<string, string> getDeviceInfo) { _getDeviceInfo = getDeviceInfo; }
+
+        public void InitF3(Func<int, string> getMBInfo) { _getMBInfo = getMBInfo; }
+
+        public void InitF4(Action<string> init, Action init2, Action<string, string, string> writeString,
+            Func<string, string, string, string> readString, Func<string, string, bool, bool> readBool,
+            Action<string, string, bool> writeBool, Func<string, string, int, int> readInteger,
+            Action<string, string, int> writeInteger, Func<string, string, float, float> readFloat,
+            Action<string, string, float> writeFloat, Func<int, string> getTestInfo)
+        {
+            _init = init;
+            _init2 = init2;
+            _writeString = writeString;
+            _readString = readString;
+            _readBool = readBool;
+            _writeBool = writeBool;
+            _readInteger = readInteger;
+            _writeInteger = writeInteger;
+            _readFloat = readFloat;
+            _writeFloat = writeFloat;
+            _getTestInfo = getTestInfo;
+        }
+
+        public void InitF5(Func<int, string> getCpuInfo, Func<int> getCpuSpeed, Func<string> getCpuName)
+        {
+            _getCpuInfo = getCpuInfo;
+            _getCpuSpeed = getCpuSpeed;
+            _getCpuName = getCpuName;
+        }
+
+        public void InitF6(Func<int, string> getVideoInfo) { _getVideoInfo = getVideoInfo; }
+        #endregion
+
         private void comparecomp_Load(object sender, EventArgs e)
         {
 
