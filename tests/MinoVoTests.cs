@@ -93,6 +93,22 @@ public class MinoVoTests : IDisposable
     }
 
     [Fact]
+    public void AFinishedTestShowsItsCountsInTheGridAndTheList()
+    {
+        Form1 form = Start();
+        DataGridView grid = Get<DataGridView>(form, "dgvStatus");
+        ListView list = Get<ListView>(form, "lstViewStatus");
+        Form1.myControlsMEM memory = Get<System.Collections.ArrayList>(form, "arrControls").OfType<Form1.myControlsMEM>().Single();
+        memory.onTestFinished(0, 0);
+        memory.onTestFinished(1, 1);
+        memory.onTestFinished(2, 1);
+        int row = memory._baseDGindx;
+        Assert.Equal(new object[] { "Memory", "Solution", "1", "2" }, grid.Rows[row].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+        Assert.Equal(new[] { "Memory", "1", "2" }, list.Items[row].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+        form.Close();
+    }
+
+    [Fact]
     public void RescanRebuildsThePanelsAndRowsOnce()
     {
         Form1 form = Start();

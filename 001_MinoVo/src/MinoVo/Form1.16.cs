@@ -377,7 +377,7 @@ namespace MinoVo
 
 		/// <summary>
 		/// Shows a control's pass and fail counts in its grid and list rows after a test; the
-		/// solution link appears on a failure.
+		/// solution link appears on a failure. The list rows stand in the grid's order.
 		/// </summary>
 		private void onDataGridUpdateMethod(int iBaseIndx, int iOffset, int iRes, int iIndx)
 		{

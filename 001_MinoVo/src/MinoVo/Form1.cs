@@ -42,6 +42,9 @@ namespace MinoVo
 
     protected void onTestFinLvUpdateMethod(int iLvIdx, int iControlIdx, int iEndResult)
     {
+      Form1.myControlsL pControl = (Form1.myControlsL)arrControls[iControlIdx];
+      lstViewStatus.Items[iLvIdx].SubItems[1].Text = pControl._inumPass.ToString();
+      lstViewStatus.Items[iLvIdx].SubItems[2].Text = pControl._inumFail.ToString();
     }
 
     private unsafe void RunAllTestsOnceMore()
