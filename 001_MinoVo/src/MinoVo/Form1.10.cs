@@ -443,8 +443,31 @@ namespace MinoVo {
 							RunTest();
 						}
 				}
-		protected virtual void RunTest(){}
-		protected virtual void RunTestSync(){}
+		protected virtual void RunTest(){ InitTest(); _pTreadTest.RunTest(); }
+		protected virtual void RunTestSync(){ InitTest(); _pTreadTest.RunTestSync(); }
+
+		/// <summary>
+		/// Hands the test its window, config, control and stop flag: Module1.cancelTests, which Stop
+		/// sets. A static field does not move, so the test may keep its address.
+		/// </summary>
+		private unsafe void InitTest() {
+					ucPersentDone = 0;
+					ucPersentCur = 0;
+					fixed (bool* pStop = &Module1.cancelTests) {
+						_pTreadTest.Init(_hwChild, _pCfg, this, pStop);
+					}
+				}
+
+		/// <summary>
+		/// Called on the test's thread when the device has run all its passes; the form ends the run
+		/// once every device has.
+		/// </summary>
+		public void onAllTestsDone() {
+					_pForm.Invoke(new System.Windows.Forms.MethodInvoker(delegate {
+						Form1.iTestsDoneG = Form1.iTestsDoneG + 1u;
+						_pForm.pAllControlsTestFin();
+					}));
+				}
 		/// <summary>
 		/// Requires _baseDGindx to be a real row, so FillDataGird must run first.
 		/// </summary>

@@ -1095,6 +1095,20 @@ namespace MinoVo
             public myThreadTest() { }
             public virtual void RunTest() { }
             public virtual void RunTestSync() { }
+            public virtual void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped) { }
+
+            /// <summary>
+            /// Runs one pass of the device's sub-tests as many times as the control is to run them,
+            /// until Stop or the time-over sets its flag, then tells the control it is done.
+            /// </summary>
+            protected void RunPasses(myControlsL pControl, ThreadStart pass)
+            {
+                for (int i = 0; i < pControl.iNumToRun && !*_isTestStopped && !Module1.fTimeOver; i++)
+                {
+                    pass();
+                }
+                pControl.onAllTestsDone();
+            }
         }
 
         unsafe public partial class battThreadTest : myThreadTest

@@ -534,7 +534,7 @@ namespace MinoVo
             /// control are cast to the battery types here, so passing a config or control for
             /// another component throws InvalidCastException before any field is set.
             /// </summary>
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (BattCfg)pCfg;
                 // The battery and disk workers keep the window handle typed as HWND__*, while the
@@ -584,7 +584,7 @@ namespace MinoVo
             /// The same cast rule applies: pCfg must be a ProcCfg and pControl a myControlsCPU. The
             /// stop flag pointer has to stay valid while RunWork runs.
             /// </summary>
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (ProcCfg)pCfg;
                 _hwnd = hwnd;
@@ -613,7 +613,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (MemCfg)pCfg;
                 _hwnd = hwnd;
@@ -641,7 +641,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (DiskCfg)pCfg;
                 _hwnd = (HWND__*)hwnd;
@@ -670,7 +670,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (RemCfg)pCfg;
                 _hwnd = hwnd;
@@ -699,7 +699,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (DvdCfg)pCfg;
                 _hwnd = hwnd;
@@ -728,7 +728,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (MBCfg)pCfg;
                 _hwnd = hwnd;
@@ -757,7 +757,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (DispCfg)pCfg;
                 _hwnd = hwnd;
@@ -786,7 +786,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (SoundCfg)pCfg;
                 _hwnd = hwnd;
@@ -820,7 +820,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (ComCfgGen)pCfg;
                 _hwnd = hwnd;
@@ -850,7 +850,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (LptCfg)pCfg;
                 _hwnd = hwnd;
@@ -880,7 +880,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (ExtType100Cfg)pCfg;
                 _hwnd = hwnd;
@@ -910,7 +910,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
 
 
@@ -942,7 +942,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (ModemCfg)pCfg;
                 _hwnd = hwnd;
@@ -972,7 +972,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (KBCfg)pCfg;
                 _hwnd = hwnd;
@@ -1002,7 +1002,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (IeeeCfg)pCfg;
                 _hwnd = hwnd;
@@ -1035,7 +1035,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (EthnetCfgGen)pCfg;
                 _hwnd = hwnd;
@@ -1067,7 +1067,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (NetCfg)pCfg;
                 _hwnd = hwnd;
@@ -1097,7 +1097,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (UsbCfg)pCfg;
                 _hwnd = hwnd;
@@ -1126,7 +1126,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (BluethCfg)pCfg;
                 _hwnd = hwnd;
@@ -1156,7 +1156,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (WiFiCfg)pCfg;
                 _hwnd = hwnd;
@@ -1185,7 +1185,7 @@ namespace MinoVo
                 RunWork();
             }
 
-            public unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
+            public override unsafe void Init(void* hwnd, BaseCfg pCfg, myControlsL pControl, bool* isTestStopped)
             {
                 _pCfg = (WebCamCfg)pCfg;
                 _hwnd = hwnd;

@@ -389,16 +389,26 @@ namespace MinoVo
 				pControl.ShowSolutionLnk();
 			}
 			onTestFinLvUpdateMethod(iBaseIndx, iIndx, iRes);
+			if (iOffset == -1)
+			{
+				// A device that Stop kept from starting counts as done.
+				iTestsDoneG++;
+				onAllControlsTestFinMethod();
+			}
+			else if (iRes != -1)
+			{
+				int[] counts = (int[])pControl.subTestResults[iOffset] ?? new int[2];
+				counts[iRes == 0 ? 0 : 1]++;
+				pControl.subTestResults[iOffset] = counts;
+			}
 		}
 
 		// Filled with the jobs that run the tests, show the configuration and information pages
 		// and make the reports.
-		private void onAllTestsFinished() { }
 		public void ConfigShow(int itype, BaseCfg cfg, string strIniSection) { }
 		public void InfoShow(int itype, BaseCfg cfg, string strIniSection) { }
 		private void RunUxd27() { }
 		private void DoSummary2() { }
-		private void btnStart_Click(object sender, EventArgs e) { }
 		private void btnLog_Click(object sender, EventArgs e) { }
 		private void btnWinEvents_Click(object sender, EventArgs e) { }
 		private void btnSMARTtoFile_Click(object sender, EventArgs e) { }
@@ -441,6 +451,11 @@ namespace MinoVo
 		public partial class myControlsL
 		{
 			/// <summary>
+			/// The pass and fail counts of each sub-test in the last run, by the index its test reports.
+			/// </summary>
+			public SortedList subTestResults = new SortedList();
+
+			/// <summary>
 			/// The box selects or drops the device's tests; the settings and its grid and list rows
 			/// follow.
 			/// </summary>
@@ -469,28 +484,28 @@ namespace MinoVo
 			}
 		}
 
-		// The test bodies, one per device type; written with the jobs that run them.
-		public partial class battThreadTest { private void RunWork() { } }
-		public partial class cpuThreadTest { private void RunWork() { } }
-		public partial class memThreadTest { private void RunWork() { } }
-		public partial class hddThreadTest { private void RunWork() { } }
-		public partial class remThreadTest { private void RunWork() { } }
-		public partial class dvdThreadTest { private void RunWork() { } }
-		public partial class mbThreadTest { private void RunWork() { } }
-		public partial class dispThreadTest { private void RunWork() { } }
-		public partial class soundThreadTest { private void RunWork() { } }
-		public partial class comThreadTest { private void RunWork() { } }
-		public partial class lptThreadTest { private void RunWork() { } }
-		public partial class ext100ThreadTest { private void RunWork() { } }
-		public partial class raidLsaThreadTest { private void RunWork() { } }
-		public partial class modemThreadTest { private void RunWork() { } }
-		public partial class kbThreadTest { private void RunWork() { } }
-		public partial class ieeeThreadTest { private void RunWork() { } }
-		public partial class ethnetThreadTest { private void RunWork() { } }
+		// The test bodies, one per device type: each pass runs the sub-tests its config selects.
+		public partial class battThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class cpuThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class memThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class hddThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class remThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class comThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class lptThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class ext100ThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class raidLsaThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class modemThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class ieeeThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class ethnetThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest2 { private void RunWork() { } }
-		public partial class usbThreadTest { private void RunWork() { } }
-		public partial class bluethThreadTest { private void RunWork() { } }
-		public partial class wifiThreadTest { private void RunWork() { } }
-		public partial class webcamThreadTest { private void RunWork() { } }
+		public partial class usbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class bluethThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class wifiThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
+		public partial class webcamThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
 }

@@ -144,8 +144,15 @@ namespace MinoVo {
 			
 		}
 
+		/// <summary>
+		/// Run type 0 ends here, once the worker has run every test in turn; the others end when
+		/// their last test thread is done (onAllControlsTestFinMethod). backgroundWorker2 starts this
+		/// worker, so this runs on a pool thread.
+		/// </summary>
 		private void backgroundWorker1_RunWorkerCompleted( object sender, RunWorkerCompletedEventArgs g ){
-
+			if( this.gCfg.iRunType == 0 ){
+				this.Invoke( new MethodInvoker( onAllTestsFinished ) );
+			}
 		}
 
 		private void button2_Click(object sender, EventArgs g){
