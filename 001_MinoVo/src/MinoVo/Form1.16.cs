@@ -119,7 +119,7 @@ namespace MinoVo
 			gCfg.iRunType = ini.ReadInt("General", "RunType", 0);
 			gCfg.iTimeToRun = ini.ReadInt("General", "TimeToRun", 5);
 			gCfg.iNumToRun = ini.ReadInt("General", "NumToRun", 1);
-			gCfg.iLogFilter = ini.ReadInt("General", "LogFilter", 0);
+			gCfg.iLogFilter = ini.ReadInt("General", "LogFilter", 1);
 			gCfg.iContLoop = ini.ReadInt("General", "ContLoop", 0);
 			gCfg.iStopOnFail = ini.ReadInt("General", "StopOnFail", 0);
 			gCfg.iTimeCycle = ini.ReadInt("General", "TimeCycle", 180);
@@ -128,7 +128,7 @@ namespace MinoVo
 			gCfg.bTime = ini.ReadInt("General", "Time", 0) != 0;
 			gCfg.bNum = ini.ReadInt("General", "Num", 1) != 0;
 			gCfg.bUseSleeping = ini.ReadInt("General", "UseSleeping", 0) != 0;
-			gCfg.strLogPath = ini.ReadString("General", "LogPath", "");
+			gCfg.strLogPath = ini.ReadString("General", "LogPath", Path.Combine(gCfg.strWriteablePath, "MinoVo.log"));
 			gCfg.strReportPath = ini.ReadString("General", "ReportPath", gCfg.strWriteablePath);
 			gCfg.bAutoStart = ini.ReadInt("General", "AutoStart", 0) != 0;
 			gCfg.bReadConfFromINI = ini.ReadInt("General", "ReadConfFromINI", 0) != 0;
