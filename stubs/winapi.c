@@ -7,21 +7,19 @@
  */
 #include <stdint.h>
 #include <unistd.h>
-#include <mono/metadata/appdomain.h>
 #include <mono/metadata/assembly.h>
 #include <mono/metadata/debug-helpers.h>
 #include <mono/metadata/object.h>
-#include <mono/metadata/threads.h>
 
 void Sleep(unsigned int milliseconds)
 {
 	usleep((useconds_t)milliseconds * 1000);
 }
 
-/* Invokes the static method of System.Windows.Forms.XplatUI that desc names. */
+/* Invokes the static method of System.Windows.Forms.XplatUI that desc names, in the caller's
+ * application domain: the callers are managed threads, attached to it already. */
 static MonoObject *xplatui(const char *desc, void **args)
 {
-	mono_thread_attach(mono_get_root_domain());
 	MonoAssemblyName *name = mono_assembly_name_new("System.Windows.Forms");
 	MonoAssembly *assembly = mono_assembly_loaded(name);
 	mono_assembly_name_free(name);
@@ -43,7 +41,7 @@ int PostMessageW(void *window, unsigned int message, unsigned int wParam, int lP
 	intptr_t handle = (intptr_t)window, w = (intptr_t)wParam, l = (intptr_t)lParam;
 	int msg = (int)message;
 	void *args[] = { &handle, &msg, &w, &l };
-	MonoObject *result = xplatui(":PostMessage(intptr,System.Windows.Forms.Msg,intptr,intptr)", args);
+	MonoObject *result = xplatui(":PostMessage(intptr,Msg,intptr,intptr)", args);
 	return result != NULL && *(MonoBoolean *)mono_object_unbox(result);
 }
 
