@@ -30,7 +30,7 @@ public class MinoVoTests : IDisposable
             Directory.Delete(settingsDir, true);
     }
 
-    private static T Get<T>(object o, string name)
+    internal static T Get<T>(object o, string name)
     {
         return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
     }
@@ -38,7 +38,7 @@ public class MinoVoTests : IDisposable
     /// <summary>
     /// Starts the main window the way Main does and waits until it is shown and the splash is gone.
     /// </summary>
-    private static Form1 Start()
+    internal static Form1 Start()
     {
         Form1 form = new Form1();
         bool shown = false;
@@ -169,4 +169,76 @@ public class MinoVoTests : IDisposable
         memInfo.Close();
         Assert.Empty(faults);
     }
+
+    /// <summary>
+    /// Leaves only the processor and memory selected, each with two sub-tests, and presses Start.
+    /// </summary>
+    private static List<Form1.myControlsL> StartProcessorAndMemory(Form1 form)
+    {
+        List<Form1.myControlsL> panels = Get<System.Collections.ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
+        foreach (Form1.myControlsL c in panels.Skip(2))
+            c._chBox.Checked = false;
+        CheckBox[] proc = Get<CheckBox[]>(form, "_pCbProc");
+        CheckBox[] mem = Get<CheckBox[]>(form, "_pCbMem");
+        for (int i = 0; i < proc.Length; i++)
+            proc[i].Checked = i == 6 || i == 10;
+        for (int i = 0; i < mem.Length; i++)
+            mem[i].Checked = i == 1 || i == 3;
+        panels[0].SetCfg(proc);
+        ((Form1.myControlsMEM)panels[1]).SetCfg2(mem, new[] { Get<RadioButton>(form, "rb1Mem"), Get<RadioButton>(form, "rb2Mem") });
+        Get<Button>(form, "btnStart").PerformClick();
+        return panels;
+    }
+
+    private static void WaitForTheRunToEnd(Form1 form)
+    {
+        Button start = Get<Button>(form, "btnStart");
+        for (int i = 0; i < 6000 && !start.Enabled; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Assert.True(start.Enabled);
+        Assert.False(Get<Button>(form, "btnStop").Enabled);
+    }
+
+    [Fact]
+    public void ARunOfProcessorAndMemoryShowsItsCountsAndLogsThem()
+    {
+        Form1 form = Start();
+        List<Form1.myControlsL> panels = StartProcessorAndMemory(form);
+        WaitForTheRunToEnd(form);
+        DataGridView grid = Get<DataGridView>(form, "dgvStatus");
+        ListView list = Get<ListView>(form, "lstViewStatus");
+        foreach (int row in new[] { 0, 1 })
+        {
+            Assert.Equal(new object[] { "2", "0" }, new[] { grid.Rows[row].Cells[2].Value, grid.Rows[row].Cells[3].Value });
+            Assert.Equal(new[] { "2", "0" }, new[] { list.Items[row].SubItems[1].Text, list.Items[row].SubItems[2].Text });
+        }
+        Assert.Equal("Skipped", grid.Rows[2].Cells[2].Value);
+        string log = File.ReadAllText(Path.Combine(settingsDir, "MinoVo", "MinoVo.log"));
+        Assert.Contains("Processor " + panels[0]._lblHardName.Text + ": passed 2, failed 0", log);
+        Assert.Contains("Memory", log);
+        Assert.DoesNotContain("Hard Disk", log);
+        form.Close();
+    }
+
+    [Fact]
+    public void StopEndsARepeatRun()
+    {
+        Form1 form = Start();
+        Get<GeneralCfg>(form, "gCfg").iRunType = 1;
+        Get<GeneralCfg>(form, "gCfg").bNum = false;
+        List<Form1.myControlsL> panels = StartProcessorAndMemory(form);
+        for (int i = 0; i < 3000 && panels[0]._inumPass < 4; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Get<Button>(form, "btnStop").PerformClick();
+        WaitForTheRunToEnd(form);
+        Assert.InRange(panels[0]._inumPass, 4, 1000);
+        form.Close();
+    }
+
 }
