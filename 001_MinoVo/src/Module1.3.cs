@@ -659,6 +659,9 @@ internal partial class Module1
 
 	internal static void SetRemCfg(RemCfg pCfg, CheckBox[] pCh)
 	{
+		// The percentage is the page's numUpDownRem, beside the boxes, as SetRemCheckBoxes fills it.
+		NumericUpDown pUD = (NumericUpDown)pCh[0].FindForm().Controls.Find("numUpDownRem", true)[0];
+		pCfg.iPersent = Convert.ToInt32(pUD.Value);
 	}
 
 	internal static void SetMBCheckBoxes(MBCfg pCfg, CheckBox[] pCh)

@@ -248,7 +248,7 @@ namespace MinoVo
         /// Hard disk control. Its configuration needs radio buttons and numeric fields as well, so
         /// the single-argument SetCfg is not used.
         /// </summary>
-        public class myControlsHDD : myControlsL
+        public partial class myControlsHDD : myControlsL
         {
             public string _strSerial;
             private int iTmp;

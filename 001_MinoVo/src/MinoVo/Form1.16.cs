@@ -243,6 +243,7 @@ namespace MinoVo
 					diskCfg.indx = iDisk;
 					diskCfg.arrlVolumes = new ArrayList();
 					diskCfg.arrlVolumes2 = new ArrayList();
+					diskCfg.bSMARTpossible = SmartDrive.Open(drive.Name) != null;
 					VolCfg volCfg = new VolCfg();
 					volCfg.sVolName = drive.Name;
 					volCfg.wchLetter = drive.Name[0];
@@ -250,7 +251,7 @@ namespace MinoVo
 					volCfg.bReadLinTest = volCfg.bReadFunnTest = volCfg.bReadRandTest = true;
 					diskCfg.arrlVolumes.Add(volCfg);
 					SelectAllSubTests(_pCbHdd);
-					rbtnHDDpersent.Checked = true;
+					rbtnHDDexact.Checked = true;
 					Module1.SetDiskCfg(diskCfg, _pCbHdd, new RadioButton[] { rbtnHDDexact, rbtnHDDpersent },
 						new NumericUpDown[] { numHDDexact, numHDDpersent });
 					AddDevice(new myControlsHDD(), enTypeTest.enSTOR, iDisk, diskCfg, "Disk" + iDisk, "Hard Disk", strName);
@@ -265,6 +266,8 @@ namespace MinoVo
 					iRem++;
 				}
 			}
+			if (iRem == 0) AddRemovableStandIn();
+			AddRaidDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -411,7 +414,6 @@ namespace MinoVo
 		private void DoSummary2() { }
 		private void btnLog_Click(object sender, EventArgs e) { }
 		private void btnWinEvents_Click(object sender, EventArgs e) { }
-		private void btnSMARTtoFile_Click(object sender, EventArgs e) { }
 		private void btnSleep_Click(object sender, EventArgs e) { }
 		private void bgwMemInfo_DoWork(object sender, DoWorkEventArgs e) { }
 		private void cmbNetConfig_SelectedIndexChanged(object sender, EventArgs e) { }
@@ -488,8 +490,6 @@ namespace MinoVo
 		public partial class battThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class cpuThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class memThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class hddThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class remThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
@@ -497,7 +497,6 @@ namespace MinoVo
 		public partial class comThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class lptThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ext100ThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class raidLsaThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class modemThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ieeeThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }

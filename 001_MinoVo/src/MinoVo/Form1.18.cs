@@ -118,6 +118,12 @@ namespace MinoVo
 				case enTypeTest.enSTOR:
 					pCb = _pCbHdd;
 					break;
+				case enTypeTest.enREM:
+					pCb = new CheckBox[] { ch1Rem };
+					break;
+				case enTypeTest.enRAID:
+					pCb = new CheckBox[] { ch1Raid };
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}
