@@ -65,7 +65,9 @@ public class MinoVoTests : IDisposable
         DataGridView grid = Get<DataGridView>(form, "dgvStatus");
         ListView list = Get<ListView>(form, "lstViewStatus");
         Panel devices = Get<Panel>(form, "panel1");
-        Assert.Equal(2 + DrivesShown(), grid.Rows.Count);
+        // The removable drive's stand-in shows where no removable drive is, and each RAID controller's.
+        Assert.Equal(2 + DrivesShown() + (DriveInfo.GetDrives().Any(d => d.IsReady && d.DriveType == DriveType.Removable) ? 0 : 1)
+            + LsiRaid.Controllers.Length, grid.Rows.Count);
         Assert.Equal(grid.Rows.Count, list.Items.Count);
         Assert.Equal("Processor", grid.Rows[0].Cells[0].Value);
         Assert.Equal("Memory", grid.Rows[1].Cells[0].Value);
