@@ -528,6 +528,16 @@ public class do_summary
         pArrLst.Add("\t<TR><TD>");
     }
 
+    /// <summary>
+    /// Writes the tables to the file, inside the template's &lt;!--SUMMARY--&gt; mark where a
+    /// template is set, else in a plain page.
+    /// </summary>
+    public void Save(string strTitle)
+    {
+        string strPage = _strTemplatePath != null && File.Exists(_strTemplatePath) ? File.ReadAllText(_strTemplatePath)
+            : "<HTML><HEAD><TITLE>" + strTitle + "</TITLE></HEAD><BODY><H2>" + strTitle + "</H2>\n<TABLE><TR><TD>\n<!--SUMMARY-->\n</TD></TR></TABLE></BODY></HTML>";
+        File.WriteAllText(_strFilePath, strPage.Replace("<!--SUMMARY-->", string.Join("\n", (string[])pArrLst.ToArray(typeof(string)))));
+    }
 }
 
 /// <summary>

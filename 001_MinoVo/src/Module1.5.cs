@@ -313,6 +313,8 @@ internal partial class Module1
 
       lvWinEvents.EndUpdate();
       lvWinEvents.ListViewItemSorter = null;
+      if (lvWinEvents.Items.Count == 0)
+        lvWinEvents.Items.Add("-").SubItems.Add("No events in the System and Application logs");
 
       SaveLvToFile2(lvWinEvents, strPath, false, '|', false, 4);
     }

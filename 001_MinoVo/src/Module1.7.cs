@@ -305,8 +305,19 @@ internal unsafe partial class Module1
         cmpIni.WriteString(strSection, strKey, fValue.ToString(CultureInfo.InvariantCulture));
     }
 
+    /// <summary>
+    /// What the panel of a tested device type shows of this machine: the processor's name, the
+    /// memory size; empty for the others.
+    /// </summary>
     internal static string GetTestInfo(int iTest)
     {
+        switch (iTest)
+        {
+            case MinoVo.enTypeTest.enCPU:
+                return GetCpuName();
+            case MinoVo.enTypeTest.enMEM:
+                return GetSizeString(new Microsoft.VisualBasic.Devices.ComputerInfo().TotalPhysicalMemory);
+        }
         return "";
     }
 

@@ -289,6 +289,10 @@ public class my_html4
     {
         _iTestRes = iRes;
     }
+    public void CreateReport()
+    {
+        HtmlReport.Write(_fileName, _strRepTitle, pStrEntriesSec1, pStrEntriesSec2, pStrEntriesSec3, _iTestRes);
+    }
 }
 
 /// <summary>
@@ -383,6 +387,10 @@ public class my_html5
     {
         _iTestRes = iRes;
     }
+    public void CreateReport()
+    {
+        HtmlReport.Write(_fileNameHtml, _strRepTitle, pStrEntriesSec1, pStrEntriesSec2, pStrEntriesSec3, _iTestRes);
+    }
 }
 
 /// <summary>
@@ -463,5 +471,31 @@ public class my_html4KH
     public void SetTestResult(int iRes)
     {
         _iTestRes = iRes;
+    }
+    public void CreateReport()
+    {
+        HtmlReport.Write(_fileName, _strRepTitle, pStrEntriesSec1, pStrEntriesSec2, pStrEntriesSec3, _iTestRes);
+    }
+}
+
+/// <summary>
+/// Writes a report collector's sections as a page: the plain lines, the texts with their result
+/// (0 pass, else fail) and the left/right texts with theirs, then the overall result.
+/// </summary>
+internal static class HtmlReport
+{
+    internal static void Write(string strFile, string strTitle, ArrayList sec1, ArrayList sec2, ArrayList sec3, int iRes)
+    {
+        System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        sb.AppendLine("<html><head><title>" + strTitle + "</title></head><body><h2>" + strTitle + "</h2>");
+        foreach (string str in sec1)
+            sb.AppendLine("<p>" + str + "</p>");
+        sb.AppendLine("<table border=\"1\">");
+        foreach (sHtmlStruct st in sec2)
+            sb.AppendLine("<tr><td colspan=\"2\" style=\"color:" + (st.iVal == 0 ? "green" : "red") + "\">" + st.str + "</td></tr>");
+        foreach (sHtmlStruct2 st in sec3)
+            sb.AppendLine("<tr><td>" + st.strL + "</td><td style=\"color:" + (st.iCol == 0 ? "green" : "red") + "\">" + st.strR + "</td></tr>");
+        sb.AppendLine("</table><h3>" + (iRes == 0 ? "PASSED" : "FAILED") + "</h3></body></html>");
+        System.IO.File.WriteAllText(strFile, sb.ToString());
     }
 }

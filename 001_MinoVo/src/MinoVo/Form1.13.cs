@@ -1099,13 +1099,22 @@ namespace MinoVo
 
             /// <summary>
             /// Runs one pass of the device's sub-tests as many times as the control is to run them,
-            /// until Stop or the time-over sets its flag, then tells the control it is done.
+            /// until Stop, the time-over or a failure with stop-on-fail set ends the run, then
+            /// tells the control it is done. A pass waits while Sleep holds the run.
             /// </summary>
             protected void RunPasses(myControlsL pControl, ThreadStart pass)
             {
                 for (int i = 0; i < pControl.iNumToRun && !*_isTestStopped && !Module1.fTimeOver; i++)
                 {
+                    while (Module1.fSleepLock && !*_isTestStopped)
+                    {
+                        Module1.Sleep(200);
+                    }
                     pass();
+                    if (Form1.Config.iStopOnFail != 0 && pControl._inumFail != 0)
+                    {
+                        Module1.cancelTests = true;
+                    }
                 }
                 pControl.onAllTestsDone();
             }

@@ -135,6 +135,9 @@ namespace MinoVo
 			gCfg.bAutoCompare = ini.ReadInt("General", "AutoCompare", 0) != 0;
 			gCfg.iUxd27En = ini.ReadInt("General", "Uxd27En", 0);
 			qtvVerInfo.strTechnician = ini.ReadString("General", "Technician", "");
+			// The tray icon shows while the power options are on.
+			nticonPwr.Icon = Icon;
+			nticonPwr.Visible = gCfg.iPwrModeEn == 1;
 
 			// The edition, the licensee, the expiry date and the USB media flags come from the
 			// licence alone; with no licence the licensee stays empty and nothing is unlocked.
@@ -181,6 +184,14 @@ namespace MinoVo
 			timerOneSec.Stop();
 			gSleepTimer.Enabled = false;
 			gTimeOver.Enabled = false;
+			SaveSettings();
+		}
+
+		/// <summary>
+		/// Writes the General section of the settings.
+		/// </summary>
+		private void SaveSettings()
+		{
 			ini.WriteString("General", "RunType", gCfg.iRunType.ToString());
 			ini.WriteString("General", "TimeToRun", gCfg.iTimeToRun.ToString());
 			ini.WriteString("General", "NumToRun", gCfg.iNumToRun.ToString());
@@ -407,12 +418,7 @@ namespace MinoVo
 		// and make the reports.
 		public void ConfigShow(int itype, BaseCfg cfg, string strIniSection) { }
 		public void InfoShow(int itype, BaseCfg cfg, string strIniSection) { }
-		private void RunUxd27() { }
-		private void DoSummary2() { }
-		private void btnLog_Click(object sender, EventArgs e) { }
-		private void btnWinEvents_Click(object sender, EventArgs e) { }
 		private void btnSMARTtoFile_Click(object sender, EventArgs e) { }
-		private void btnSleep_Click(object sender, EventArgs e) { }
 		private void bgwMemInfo_DoWork(object sender, DoWorkEventArgs e) { }
 		private void cmbNetConfig_SelectedIndexChanged(object sender, EventArgs e) { }
 		private void btnApplyProcCong_Click(object sender, EventArgs e) { }
@@ -444,7 +450,10 @@ namespace MinoVo
 		private void btnCfg_Click(object sender, EventArgs e)
 		{
 			cnfgform form = new cnfgform(gCfg, qtvVerInfo);
-			form.ShowDialog();
+			if (form.ShowDialog() == DialogResult.OK)
+			{
+				SaveSettings();
+			}
 			form.Dispose();
 		}
 

@@ -16,6 +16,7 @@ namespace MinoVo
 		{
 			Module1.cancelTests = false;
 			Module1.fTimeOver = false;
+			Module1.fSleepLock = false;
 			Module1.azu = false;
 			vtp.iStopTests = 0;
 			btnStart.Enabled = false;
@@ -36,6 +37,10 @@ namespace MinoVo
 				gTimeOver.Interval = gCfg.iTimeToRun * 60000.0;
 				gTimeOver.Enabled = true;
 			}
+			if (gCfg.bUseSleeping)
+			{
+				StartSleepTimer(false);
+			}
 			RunAllTestsOnceMore();
 		}
 
@@ -45,6 +50,13 @@ namespace MinoVo
 		private void onAllTestsFinished()
 		{
 			gTimeOver.Enabled = false;
+			gSleepTimer.Enabled = false;
+			bRunDone = true;
+			if (Module1.fShowTimeOverForm)
+			{
+				Module1.fShowTimeOverForm = false;
+				MessageBox.Show("The time set for the run is over.", "Time over");
+			}
 			for (int i = 0; i < arrControls.Count; i++)
 			{
 				((myControlsL)arrControls[i]).LockButtn = false;

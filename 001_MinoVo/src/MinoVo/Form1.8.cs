@@ -244,7 +244,7 @@ namespace MinoVo {
 		}
 
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs g){
-			System.Diagnostics.Process.Start( this.linkLabel1.Text );
+			Module1.OpenDocument( this.linkLabel1.Text );
 		}
 
 		/// <summary>
@@ -261,11 +261,11 @@ namespace MinoVo {
 		}
 
 		private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs g){
-			System.Diagnostics.Process.Start("www.vendor.example");
+			Module1.OpenDocument("www.vendor.example");
 		}
 
 		private void picUX_Click(object sender, EventArgs g){
-			System.Diagnostics.Process.Start("www.vendor.example");
+			Module1.OpenDocument("www.vendor.example");
 		}
 
 		private void btnCloseFail_Click(object sender, EventArgs g){
@@ -334,7 +334,7 @@ namespace MinoVo {
 		}
 
 		private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs g){
-		System.Diagnostics.Process.Start("www.vendor.example");
+		Module1.OpenDocument("www.vendor.example");
 		}
 
 		private void btnCloseFail_Click_1(object sender, EventArgs g){
@@ -575,10 +575,10 @@ namespace MinoVo {
 					if( this.gCfg.bReadConfFromINI == false ){
 						CareAboutDisabledDevices();
 					}
-					// An INI configuration forces auto-start on. The WaitF dialog can turn it off
+					// An INI configuration or the auto-start setting turns auto-start on. The WaitF dialog can turn it off
 					// again, and only if it is still on afterwards does timerStart fire the test
 					// run.
-					if( this.gCfg.bReadConfFromINI ) {
+					if( this.gCfg.bReadConfFromINI || this.gCfg.bAutoStart ) {
 						this.gCfg.bAutoStart = true; 
 						WaitF form = new WaitF(this.gCfg);
 						form.ShowDialog();

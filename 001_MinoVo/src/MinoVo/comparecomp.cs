@@ -1,6 +1,7 @@
 #region Using directives
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -159,9 +160,75 @@ namespace MinoVo
         public void InitF6(Func<int, string> getVideoInfo) { _getVideoInfo = getVideoInfo; }
         #endregion
 
+        /// <summary>
+        /// Lists what changed since the previous start and saves this computer for the next.
+        /// </summary>
         private void comparecomp_Load(object sender, EventArgs e)
         {
+            Text = "Configuration changes";
+            ListBox list = new ListBox { Dock = DockStyle.Fill, HorizontalScrollbar = true };
+            list.Items.AddRange(Compare().ToArray());
+            Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Controls.Add(list);
+            Controls.Add(ok);
+            AcceptButton = ok;
+            ClientSize = new System.Drawing.Size(560, 300);
+        }
 
+        /// <summary>
+        /// This computer as the handed functions give it, by the setting each is saved under.
+        /// </summary>
+        private List<KeyValuePair<string, string>> ThisComputer()
+        {
+            List<KeyValuePair<string, string>> items = new List<KeyValuePair<string, string>>();
+            items.Add(new KeyValuePair<string, string>("Processor", _getCpuName()));
+            items.Add(new KeyValuePair<string, string>("ProcessorSpeed", _getCpuSpeed() + " MHz"));
+            items.Add(new KeyValuePair<string, string>("Memory", _getTestInfo(enTypeTest.enMEM)));
+            Func<int, string>[] infos = { _getCpuInfo, _getMBInfo, _getVideoInfo };
+            string[] names = { "Processor", "Board", "Video" };
+            for (int j = 0; j < infos.Length; j++)
+            {
+                string str;
+                for (int i = 0; i < 32 && !string.IsNullOrEmpty(str = infos[j](i)); i++)
+                    items.Add(new KeyValuePair<string, string>(names[j] + "Info" + i, str));
+            }
+            foreach (string strClass in new string[] { "Win32_DiskDrive", "Win32_CDROMDrive", "Win32_SoundDevice", "Win32_NetworkAdapter" })
+                items.Add(new KeyValuePair<string, string>(strClass, _getDeviceInfo(strClass)));
+            int iVol = 0;
+            foreach (System.IO.DriveInfo drive in System.IO.DriveInfo.GetDrives())
+                if (drive.IsReady && drive.DriveType == System.IO.DriveType.Fixed)
+                    items.Add(new KeyValuePair<string, string>("Volume" + iVol++, drive.Name + " " + _getNameByVol(drive.Name)));
+            return items;
+        }
+
+        /// <summary>
+        /// Compares this computer with the one saved at the previous start in Computer.xml of the
+        /// writable folder, saves it in its place and returns the changes, one line each.
+        /// </summary>
+        internal List<string> Compare()
+        {
+            _init(System.IO.Path.Combine(_gCfg.strWriteablePath, "Computer.xml"));
+            bool bSaved = _readBool("Computer", "Saved", false);
+            List<KeyValuePair<string, string>> items = ThisComputer();
+            List<string> changes = new List<string>();
+            int iCount = _readInteger("Computer", "Count", 0);
+            foreach (KeyValuePair<string, string> item in items)
+            {
+                string strOld = _readString("Computer", item.Key, null);
+                if (bSaved && strOld != item.Value)
+                    changes.Add(strOld == null ? item.Key + " added: " + item.Value : item.Key + ": " + strOld + " -> " + item.Value);
+                _writeString("Computer", item.Key, item.Value);
+            }
+            if (bSaved && iCount > items.Count)
+                changes.Add((iCount - items.Count) + " item(s) of the previous configuration are gone");
+            _writeInteger("Computer", "Count", items.Count);
+            _writeBool("Computer", "Saved", true);
+            _init2();
+            if (!bSaved)
+                changes.Add("No configuration was saved at a previous start: this one is saved for the next comparison.");
+            else if (changes.Count == 0)
+                changes.Add("Nothing changed since the previous start.");
+            return changes;
         }
     }
 }
