@@ -1,0 +1,110 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MinoVo;
+using Xunit;
+
+public class SettingsTests : IDisposable
+{
+    private readonly string dir = Path.Combine(Path.GetTempPath(), "minovo-settings-" + Guid.NewGuid().ToString("N"));
+
+    public SettingsTests()
+    {
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(dir, true);
+    }
+
+    private static void WaitFor(Func<bool> done)
+    {
+        for (int i = 0; i < 1000 && !done(); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void RunTypeAndCountChosenInConfigRepeatTheRunAndAreKept()
+    {
+        Form1 form = ReportsTests.Start();
+        // The dialog is modal: it is filled in and closed with OK once it shows.
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            cnfgform cfg = Application.OpenForms.OfType<cnfgform>().FirstOrDefault();
+            if (cfg == null)
+                return;
+            timer.Stop();
+            ReportsTests.Get<RadioButton>(cfg, "rbAll").Checked = true;
+            ReportsTests.Get<RadioButton>(cfg, "rbTimes").Checked = true;
+            ReportsTests.Get<NumericUpDown>(cfg, "numTimes").Value = 3;
+            ReportsTests.Get<Button>(cfg, "btnOK").PerformClick();
+        };
+        timer.Start();
+        ReportsTests.Call(form, "btnCfg_Click", null, EventArgs.Empty);
+        List<Form1.myControlsL> panels = ReportsTests.Get<ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
+        Button start = ReportsTests.Get<Button>(form, "btnStart");
+        start.PerformClick();
+        WaitFor(() => start.Enabled);
+        Assert.All(panels, c => Assert.Equal(3, c.iNumToRun));
+        form.Close();
+
+        // A restart reads the choices back.
+        form = ReportsTests.Start();
+        GeneralCfg gCfg = ReportsTests.Get<GeneralCfg>(form, "gCfg");
+        Assert.Equal(1, gCfg.iRunType);
+        Assert.Equal(3, gCfg.iNumToRun);
+        Assert.True(gCfg.bNum);
+        form.Close();
+    }
+
+    [Fact]
+    public void AutoCompareReportsAChangedMemorySize()
+    {
+        Form1 form = ReportsTests.Start();
+        GeneralCfg gCfg = ReportsTests.Get<GeneralCfg>(form, "gCfg");
+        Module1.Init(Path.Combine(gCfg.strWriteablePath, "Computer.xml"));
+        Module1.WriteBool("Computer", "Saved", true);
+        Module1.WriteString("Computer", "Memory", "1 kb");
+        Module1.Init2();
+        comparecomp cmp = new comparecomp(gCfg);
+        cmp.InitF1(Module1.GetNameByVol);
+        cmp.InitF2(Module1.GetDeviceInfo);
+        cmp.InitF3(Module1.GetMBInfo);
+        cmp.InitF4(Module1.Init, Module1.Init2, Module1.WriteString, Module1.ReadString, Module1.ReadBool, Module1.WriteBool,
+            Module1.ReadInteger, Module1.WriteInteger, Module1.ReadFloat, Module1.WriteFloat, Module1.GetTestInfo);
+        cmp.InitF5(Module1.GetCpuInfo, Module1.GetCpuSpeed, Module1.GetCpuName);
+        cmp.InitF6(Module1.GetVideoInfo);
+        string memory = Module1.GetTestInfo(enTypeTest.enMEM);
+        Assert.Contains("Memory: 1 kb -> " + memory, cmp.Compare());
+        // The new configuration is saved: the next start finds nothing changed.
+        Assert.Equal(new[] { "Nothing changed since the previous start." }, cmp.Compare());
+        form.Close();
+    }
+
+    [Fact]
+    public void WaitFCancelKeepsTheRunFromStarting()
+    {
+        Form1 form = ReportsTests.Start();
+        GeneralCfg gCfg = ReportsTests.Get<GeneralCfg>(form, "gCfg");
+        gCfg.bAutoStart = true;
+        WaitF wait = new WaitF(gCfg);
+        wait.Show();
+        Application.DoEvents();
+        Button cancel = wait.Controls.OfType<Button>().Single();
+        cancel.PerformClick();
+        Assert.False(gCfg.bAutoStart);
+        ReportsTests.Call(form, "timerStart_Tick", null, EventArgs.Empty);
+        Assert.True(ReportsTests.Get<Button>(form, "btnStart").Enabled);
+        form.Close();
+    }
+}
