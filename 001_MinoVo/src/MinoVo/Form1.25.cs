@@ -167,7 +167,7 @@ namespace MinoVo
 
 		/// <summary>
 		/// Collects the Windows events into lvWinEvents and WinEventsRep.txt on bgwEvInfo while a
-		/// small window waits; the worker closes it through Module1.hEventForm.
+		/// small window waits; the worker closes it through Module1.hEventForm, or at its end.
 		/// </summary>
 		private unsafe void btnWinEvents_Click(object sender, EventArgs e)
 		{
@@ -177,6 +177,10 @@ namespace MinoVo
 			form.Size = new System.Drawing.Size(300, 100);
 			form.StartPosition = FormStartPosition.CenterParent;
 			form.Shown += delegate { bgwEvInfo.RunWorkerAsync(); };
+			// The posted WM_CLOSE does not reach the window under Mono, so the worker's end closes it too.
+			RunWorkerCompletedEventHandler done = null;
+			done = delegate { bgwEvInfo.RunWorkerCompleted -= done; form.Close(); };
+			bgwEvInfo.RunWorkerCompleted += done;
 			Module1.hEventForm = (HWND__*)form.Handle;
 			form.ShowDialog(this);
 			form.Dispose();
