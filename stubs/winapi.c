@@ -28,7 +28,7 @@ static MonoObject *xplatui(const char *desc, void **args)
 	if (assembly == NULL)
 		return NULL;
 	MonoClass *klass = mono_class_from_name(mono_assembly_get_image(assembly), "System.Windows.Forms", "XplatUI");
-	MonoMethodDesc *method_desc = mono_method_desc_new(desc, 0);
+	MonoMethodDesc *method_desc = mono_method_desc_new(desc, 1);
 	MonoMethod *method = mono_method_desc_search_in_class(method_desc, klass);
 	mono_method_desc_free(method_desc);
 	if (method == NULL)

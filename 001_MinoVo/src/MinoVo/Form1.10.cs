@@ -707,6 +707,12 @@ namespace MinoVo {
 		}
 
 		/// <summary>
+		/// A run's progress counts the selected sub-tests of every pass from the start.
+		/// </summary>
+		protected override void RunTest() { iTestsToDo = HowMany() * iNumToRun; iTestsDone = 0; base.RunTest(); }
+		protected override void RunTestSync() { iTestsToDo = HowMany() * iNumToRun; iTestsDone = 0; base.RunTestSync(); }
+
+		/// <summary>
 		/// Dispatches the progress messages posted to this control's window by the processor test.
 		/// Message 2023 counts one finished sub-test and message 33767 carries progress within the
 		/// current one. Anything else goes to the base handler so normal window behaviour is kept.
@@ -721,13 +727,12 @@ namespace MinoVo {
 				{
 					// The low byte of WParam is the step reached and the high byte is the step
 					// count. Example: WParam 0x0A05 with iTestsToDo 4 gives 5/10 * (100/4) = 12.5.
-					// With iTestsDone 1 the second term is (byte)(1/4) * 1 * 100 = 0, so cur
-					// becomes 12.
+					// With iTestsDone 1 the second term adds 1/4 * 100 = 25, so cur becomes 37.
 					ushort ret = (ushort)m.WParam.ToInt32();
 					int ifin = iTestsDone;
 					float done = iTestsToDo;
 					byte cur = (byte)(uint)((double)(byte)ret / (double)(byte)(ret >> 8) * (100.0 / done) + 
-							(float)((byte)(uint)((double)ifin / done) * ifin * 100));
+							(float)((double)ifin / done * 100));
 					ucPersentCur = cur;
 					byte ucUcPersentDone = ucPersentDone;
 					// Only growth is forwarded, and only as the difference from the last reported

@@ -44,6 +44,12 @@ namespace MinoVo
             }
 
             /// <summary>
+            /// A run's progress counts the selected sub-tests of every pass from the start.
+            /// </summary>
+            protected override void RunTest() { iTestsToDo = HowMany() * iNumToRun; iTestsDone = 0; base.RunTest(); }
+            protected override void RunTestSync() { iTestsToDo = HowMany() * iNumToRun; iTestsDone = 0; base.RunTestSync(); }
+
+            /// <summary>
             /// Caches whether at least one memory subtest is ticked, so callers can read
             /// _bAnySubTestSelected without casting the config again.
             /// </summary>

@@ -486,8 +486,6 @@ namespace MinoVo
 
 		// The test bodies, one per device type: each pass runs the sub-tests its config selects.
 		public partial class battThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class cpuThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class memThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class hddThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class remThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
