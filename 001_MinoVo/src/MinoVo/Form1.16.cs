@@ -409,7 +409,7 @@ namespace MinoVo
 				iTestsDoneG++;
 				onAllControlsTestFinMethod();
 			}
-			else if (iRes != -1)
+			else
 			{
 				int[] counts = (int[])pControl.subTestResults[iOffset] ?? new int[2];
 				counts[iRes == 0 ? 0 : 1]++;
@@ -497,8 +497,6 @@ namespace MinoVo
 
 		// The test bodies, one per device type: each pass runs the sub-tests its config selects.
 		public partial class battThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class cpuThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class memThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
@@ -510,7 +508,7 @@ namespace MinoVo
 		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ieeeThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ethnetThreadTest2 { private void RunWork() { } }
+		public partial class ethnetThreadTest2 { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class usbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class bluethThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class wifiThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
