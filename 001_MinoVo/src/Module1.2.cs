@@ -72,7 +72,35 @@ internal partial class Module1
 
     internal static unsafe _STRING_DESCRIPTOR_NODE* GetAllStringDescriptors(void* hHubDevice, uint ConnectionIndex, _USB_DEVICE_DESCRIPTOR* DeviceDesc, _USB_CONFIGURATION_DESCRIPTOR* ConfigDesc)
     {
-        _STRING_DESCRIPTOR_NODE* stringDescNode = default(_STRING_DESCRIPTOR_NODE*);
+        // String descriptor 0 holds the language IDs the device supports; its node heads the list,
+        // and every string is then read once in each of those languages.
+        _STRING_DESCRIPTOR_NODE* stringDescNode = GetStringDescriptor(hHubDevice, ConnectionIndex, 0, 0);
+        if (null == stringDescNode)
+        {
+            return null;
+        }
+        uint numLanguageIDs = (uint) ((stringDescNode->bLength - 2) / 2);
+        ushort* languageIDs = (ushort*) &stringDescNode->bString;
+        _STRING_DESCRIPTOR_NODE* tail = stringDescNode;
+        // iManufacturer, iProduct and iSerialNumber, then the configuration and interface strings
+        // at the offsets AreThereStringDescriptors reads them from.
+        for (byte* index = &DeviceDesc->iManufacturer; index <= &DeviceDesc->iSerialNumber; index++)
+        {
+            if (*index != 0)
+            {
+                tail = GetStringDescriptors(hHubDevice, ConnectionIndex, *index, numLanguageIDs, languageIDs, tail);
+            }
+        }
+        byte* desc = (byte*) ConfigDesc;
+        byte* descEnd = desc + *((ushort*) (desc + 2));
+        for (; (desc + 2) <= descEnd && desc[0] != 0 && (desc + desc[0]) <= descEnd; desc += desc[0])
+        {
+            int at = desc[1] == 2 ? 6 : desc[1] == 4 ? 8 : 0;
+            if (at != 0 && desc[0] > at && desc[at] != 0)
+            {
+                tail = GetStringDescriptors(hHubDevice, ConnectionIndex, desc[at], numLanguageIDs, languageIDs, tail);
+            }
+        }
         return stringDescNode;
     }
 
@@ -90,7 +118,7 @@ internal partial class Module1
             do
             {
                 stringDescNode = GetStringDescriptor(hHubDevice, ConnectionIndex, DescriptorIndex, *LanguageIDs);
-                *((int*) StringDescNodeTail) = (int) stringDescNode;
+                StringDescNodeTail->Next = stringDescNode;
                 // The tail moves only past nodes that exist, so a failed language does not break
                 // the chain for the languages after it.
                 if (null != stringDescNode)
@@ -315,8 +343,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The first int of battTest is the step count, and the second int is the base address of the
-    /// step records. Each record is 0xa68 bytes, and its name string starts at offset 0x204. For
+    /// The first int of battTest is the step count, and the pointer after it is the base address of
+    /// the step records. Each record is 0xa68 bytes, and its name string starts at offset 0x204. For
     /// example, index 2 reads at base + 0x14d0 + 0x204. An index outside 0 to count-1 returns "".
     /// </summary>
     internal static unsafe string GetBattStepName(BattTest* battTest, int indx)
@@ -324,7 +352,7 @@ internal partial class Module1
         string str = "";
         if ((indx < *((int*) battTest)) && (indx >= 0))
         {
-            str = new string((char*) (((indx * 0xa68) + *((int*) ((byte*) battTest + 4))) + 0x204));
+            str = new string((char*) (((indx * 0xa68) + *((long*) ((byte*) battTest + 4))) + 0x204));
         }
         return str;
     }

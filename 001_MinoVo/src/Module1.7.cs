@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 internal unsafe partial class Module1
@@ -194,9 +195,37 @@ internal unsafe partial class Module1
     {
     }
 
+    /// <summary>
+    /// Reads string DescriptorIndex in LanguageID from the device at ConnectionIndex on the hub
+    /// hHubDevice numbers (see UsbDevices) into a new node, which the caller frees with FreeHGlobal;
+    /// null when the device has no such string or does not answer.
+    /// </summary>
     internal static _STRING_DESCRIPTOR_NODE* GetStringDescriptor(void* hHubDevice, uint ConnectionIndex, byte DescriptorIndex, ushort LanguageID)
     {
-        return null;
+        string str = null;
+        foreach (UsbDev dev in usbDevs)
+        {
+            if (dev.iHub == (long)hHubDevice && dev.iPort == ConnectionIndex)
+            {
+                str = dev.ReadString(DescriptorIndex, LanguageID);
+            }
+        }
+        if (str == null)
+        {
+            return null;
+        }
+        _STRING_DESCRIPTOR_NODE* node = (_STRING_DESCRIPTOR_NODE*)Marshal.AllocHGlobal(sizeof(_STRING_DESCRIPTOR_NODE) + str.Length * 2);
+        node->Next = null;
+        node->DescriptorIndex = DescriptorIndex;
+        node->LanguageID = LanguageID;
+        node->bLength = (byte)(2 + str.Length * 2);
+        node->bDescriptorType = 3;
+        char* text = &node->bString;
+        for (int i = 0; i < str.Length; i++)
+        {
+            text[i] = str[i];
+        }
+        return node;
     }
 
     // The line buffer of LogFile2 is a native vector of 28-byte strings: first element pointer at

@@ -39,7 +39,20 @@ internal struct tagWAVEOUTCAPSW { }
 internal struct _MIB_IPFORWARDROW { }
 internal struct _MIB_IPFORWARDTABLE { }
 internal struct _USB_CONFIGURATION_DESCRIPTOR { }
-internal struct _STRING_DESCRIPTOR_NODE { }
+/// <summary>
+/// One string descriptor of a USB device, linked after the one before it: the string descriptor
+/// (its length, type 3 and its UTF-16 text, which runs on past bString) follows the index and
+/// language it was read with.
+/// </summary>
+internal unsafe struct _STRING_DESCRIPTOR_NODE
+{
+    public _STRING_DESCRIPTOR_NODE* Next;
+    public byte DescriptorIndex;
+    public ushort LanguageID;
+    public byte bLength;
+    public byte bDescriptorType;
+    public char bString;
+}
 internal struct WcharToChar { }
 internal struct LogFile2 { }
 internal struct BattTest { }

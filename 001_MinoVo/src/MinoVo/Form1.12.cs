@@ -503,8 +503,7 @@ namespace MinoVo
 						b2 = 0;
 					}
 					// Same averaging as the network panel: 2 ports, 1 done, current at 40 gives
-					// (100+40)/2 + 0.5 = 70.5, stored as 70. numComPorts is not assigned in this
-					// class.
+					// (100+40)/2 + 0.5 = 70.5, stored as 70. RunTest counts the ports.
 					byte b3 = (byte)((double)(float)(portsDone * 100 + b2) / (double)(float)numComPorts + 0.5);
 					ucPersentCur = b3;
 					b = ucPersentDone;
@@ -529,6 +528,20 @@ namespace MinoVo
 					base.WndProc(ref m);
 					break;
 				}
+			}
+
+			protected override void RunTest()
+			{
+				numComPorts = ((ComCfgGen)(object)_pCfg).arrlComCfg.Count;
+				portsDone = 0;
+				base.RunTest();
+			}
+
+			protected override void RunTestSync()
+			{
+				numComPorts = ((ComCfgGen)(object)_pCfg).arrlComCfg.Count;
+				portsDone = 0;
+				base.RunTestSync();
 			}
 
 			public override void IsAnySubtestsSelected()

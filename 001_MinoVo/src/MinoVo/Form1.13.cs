@@ -199,6 +199,18 @@ namespace MinoVo
                 }
             }
 
+            protected override void RunTest()
+            {
+                _iTestsToDo = ((BattCfg)_pCfg).isInteract + ((BattCfg)_pCfg).isSmart;
+                _iTestsDone = 0;
+                base.RunTest();
+            }
+            protected override void RunTestSync()
+            {
+                _iTestsToDo = ((BattCfg)_pCfg).isInteract + ((BattCfg)_pCfg).isSmart;
+                _iTestsDone = 0;
+                base.RunTestSync();
+            }
             override public void IsAnySubtestsSelected()
             {
                 int iNumSubTests = 0;

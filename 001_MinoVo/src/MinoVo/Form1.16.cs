@@ -265,6 +265,7 @@ namespace MinoVo
 					iRem++;
 				}
 			}
+			AddPortDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -485,7 +486,6 @@ namespace MinoVo
 		}
 
 		// The test bodies, one per device type: each pass runs the sub-tests its config selects.
-		public partial class battThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class cpuThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class memThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class hddThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
@@ -494,17 +494,10 @@ namespace MinoVo
 		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class comThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class lptThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ext100ThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class raidLsaThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class modemThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ieeeThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest2 { private void RunWork() { } }
-		public partial class usbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class bluethThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class wifiThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class webcamThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}

@@ -118,6 +118,27 @@ namespace MinoVo
 				case enTypeTest.enSTOR:
 					pCb = _pCbHdd;
 					break;
+				case enTypeTest.enCOM:
+					pCb = _pCbCom;
+					break;
+				case enTypeTest.enLPT:
+					pCb = _pCbLpt;
+					break;
+				case enTypeTest.enUSB:
+					pCb = _pCbUsb;
+					break;
+				case enTypeTest.enIEEE:
+					pCb = _pCbIeee;
+					break;
+				case enTypeTest.enBLUE:
+					pCb = _pCbBlue;
+					break;
+				case enTypeTest.enMODEM:
+					pCb = _pCbModem;
+					break;
+				case enTypeTest.enBATT:
+					pCb = new CheckBox[] { ch1Batt, ch2Batt };
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}

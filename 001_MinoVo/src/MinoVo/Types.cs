@@ -35,6 +35,14 @@ namespace MinoVo
 		public const int enVIDEO = 7;
 		public const int enSOUND = 8;
 		public const int enNET = 9;
+		public const int enCOM = 11;
+		public const int enLPT = 12;
+		public const int enUSB = 13;
+		public const int enIEEE = 14;
+		public const int enBLUE = 15;
+		public const int enBATT = 16;
+		public const int enMODEM = 17;
+		public const int enEXT100 = 21;
 	}
 
 	public class sVidTestsFuncs
