@@ -65,9 +65,9 @@ public class MinoVoTests : IDisposable
         DataGridView grid = Get<DataGridView>(form, "dgvStatus");
         ListView list = Get<ListView>(form, "lstViewStatus");
         Panel devices = Get<Panel>(form, "panel1");
-        // The removable drive's stand-in shows where no removable drive is, and each RAID controller's.
-        Assert.Equal(2 + DrivesShown() + (DriveInfo.GetDrives().Any(d => d.IsReady && d.DriveType == DriveType.Removable) ? 0 : 1)
-            + LsiRaid.Controllers.Length, grid.Rows.Count);
+        // The removable drive's stand-in shows where no removable drive is; the other device types come after.
+        Assert.Equal(2 + DrivesShown() + (DriveInfo.GetDrives().Any(d => d.IsReady && d.DriveType == DriveType.Removable) ? 0 : 1),
+            grid.Rows.Cast<DataGridViewRow>().Count(r => new[] { "Processor", "Memory", "Hard Disk", "Removable Drive" }.Contains(r.Cells[0].Value)));
         Assert.Equal(grid.Rows.Count, list.Items.Count);
         Assert.Equal("Processor", grid.Rows[0].Cells[0].Value);
         Assert.Equal("Memory", grid.Rows[1].Cells[0].Value);

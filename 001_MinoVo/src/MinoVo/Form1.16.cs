@@ -279,6 +279,7 @@ namespace MinoVo
 			}
 			if (iRem == 0) AddRemovableStandIn();
 			AddRaidDevices();
+			AddPortDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -496,21 +497,13 @@ namespace MinoVo
 		}
 
 		// The test bodies, one per device type: each pass runs the sub-tests its config selects.
-		public partial class battThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class comThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class lptThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ext100ThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class modemThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ieeeThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest2 { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class usbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class bluethThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class wifiThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class webcamThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
