@@ -190,10 +190,6 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void GetNetInfo(string strCardName, ListView lstView)
-    {
-    }
-
     internal static _STRING_DESCRIPTOR_NODE* GetStringDescriptor(void* hHubDevice, uint ConnectionIndex, byte DescriptorIndex, ushort LanguageID)
     {
         return null;

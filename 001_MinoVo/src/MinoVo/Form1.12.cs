@@ -87,7 +87,7 @@ namespace MinoVo
 			}
 		}
 
-		public class myControlsEthnet : myControlsL
+		public partial class myControlsEthnet : myControlsL
 		{
 			private int numNetCards;
 
@@ -299,7 +299,7 @@ namespace MinoVo
 			}
 		}
 
-		public class myControlsEthnet2 : myControlsL
+		public partial class myControlsEthnet2 : myControlsL
 		{
 			private int numNetCards;
 

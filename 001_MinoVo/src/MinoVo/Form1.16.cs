@@ -265,6 +265,7 @@ namespace MinoVo
 					iRem++;
 				}
 			}
+			AddNetDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -414,7 +415,6 @@ namespace MinoVo
 		private void btnSMARTtoFile_Click(object sender, EventArgs e) { }
 		private void btnSleep_Click(object sender, EventArgs e) { }
 		private void bgwMemInfo_DoWork(object sender, DoWorkEventArgs e) { }
-		private void cmbNetConfig_SelectedIndexChanged(object sender, EventArgs e) { }
 		private void btnApplyProcCong_Click(object sender, EventArgs e) { }
 		private void btnApplyRamConf_Click(object sender, EventArgs e) { }
 		private void btnApplyHddCong_Click(object sender, EventArgs e) { }
@@ -501,11 +501,8 @@ namespace MinoVo
 		public partial class modemThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ieeeThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ethnetThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ethnetThreadTest2 { private void RunWork() { } }
 		public partial class usbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class bluethThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class wifiThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class webcamThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
 }

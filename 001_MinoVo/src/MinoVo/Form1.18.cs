@@ -118,6 +118,12 @@ namespace MinoVo
 				case enTypeTest.enSTOR:
 					pCb = _pCbHdd;
 					break;
+				case enTypeTest.enNET:
+					pCb = pControl is myControlsEthnet2 ? _pCbNet2 : _pCbNet;
+					break;
+				case enTypeTest.enWIFI:
+					pCb = _pCbWiFi;
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}
