@@ -58,6 +58,13 @@ public class MinoVoTests : IDisposable
         return DriveInfo.GetDrives().Count(d => d.IsReady && (d.DriveType == DriveType.Fixed || d.DriveType == DriveType.Removable));
     }
 
+    // Ethernet for the wired cards together, Ethernet 2 for each card, and WiFi (a stand-in here).
+    private static int NetPanelsShown()
+    {
+        int cards = Module1.GetNetCards().Length;
+        return (cards > 0 ? 1 + cards : 0) + 1;
+    }
+
     [Fact]
     public void StartShowsEachDeviceAndTheSettingsKeepItsSelection()
     {
@@ -65,7 +72,7 @@ public class MinoVoTests : IDisposable
         DataGridView grid = Get<DataGridView>(form, "dgvStatus");
         ListView list = Get<ListView>(form, "lstViewStatus");
         Panel devices = Get<Panel>(form, "panel1");
-        Assert.Equal(2 + DrivesShown(), grid.Rows.Count);
+        Assert.Equal(2 + DrivesShown() + NetPanelsShown(), grid.Rows.Count);
         Assert.Equal(grid.Rows.Count, list.Items.Count);
         Assert.Equal("Processor", grid.Rows[0].Cells[0].Value);
         Assert.Equal("Memory", grid.Rows[1].Cells[0].Value);
