@@ -191,10 +191,6 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void GetNetInfo(string strCardName, ListView lstView)
-    {
-    }
-
     /// <summary>
     /// Reads string DescriptorIndex in LanguageID from the device at ConnectionIndex on the hub
     /// hHubDevice numbers (see UsbDevices) into a new node, which the caller frees with FreeHGlobal;

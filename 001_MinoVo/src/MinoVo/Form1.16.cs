@@ -280,6 +280,7 @@ namespace MinoVo
 			if (iRem == 0) AddRemovableStandIn();
 			AddRaidDevices();
 			AddPortDevices();
+			AddNetDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -423,7 +424,6 @@ namespace MinoVo
 		public void ConfigShow(int itype, BaseCfg cfg, string strIniSection) { }
 		public void InfoShow(int itype, BaseCfg cfg, string strIniSection) { }
 		private void bgwMemInfo_DoWork(object sender, DoWorkEventArgs e) { }
-		private void cmbNetConfig_SelectedIndexChanged(object sender, EventArgs e) { }
 		private void btnApplyProcCong_Click(object sender, EventArgs e) { }
 		private void btnApplyRamConf_Click(object sender, EventArgs e) { }
 		private void btnApplyHddCong_Click(object sender, EventArgs e) { }
@@ -502,9 +502,6 @@ namespace MinoVo
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ethnetThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class ethnetThreadTest2 { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class wifiThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class webcamThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
 }

@@ -44,6 +44,7 @@ namespace MinoVo
 		public const int enBATT = 16;
 		public const int enMODEM = 17;
 		public const int enEXT100 = 21;
+		public const int enWIFI = 19;
 	}
 
 	public class sVidTestsFuncs
