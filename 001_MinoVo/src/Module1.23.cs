@@ -38,7 +38,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A card's settings with every sub-test selected: its name, address, MAC, GUID and default
-    /// gateway (strDG where the settings give one, else the card's route), and the folder the
+    /// gateway (strDG, this computer unless the settings give another; an empty one takes the card's route), and the folder the
     /// transfer writes to.
     /// </summary>
     internal static NetCfg GetNetCardCfg(NetworkInterface pCard, int indx, string strDG, string strDest)
@@ -50,7 +50,7 @@ internal unsafe partial class Module1
         pCfg.strMAC = GetNetMAC(pCard);
         pCfg.strGUID = pCard.Id;
         GatewayIPAddressInformation pGate = pCard.GetIPProperties().GatewayAddresses.FirstOrDefault();
-        pCfg.strDG = strDG ?? (pGate == null ? "" : pGate.Address.ToString());
+        pCfg.strDG = strDG.Length > 0 || pGate == null ? strDG : pGate.Address.ToString();
         pCfg.iPingLocal = pCfg.iPingGate = pCfg.iTrasfer = pCfg.iInternetTest = 1;
         pCfg.iTransferSize = 5;
         pCfg.strDest = strDest;

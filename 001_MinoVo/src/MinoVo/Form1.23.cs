@@ -53,7 +53,7 @@ namespace MinoVo
 
 		private NetCfg GetNetCfg(NetworkInterface pCard, int indx)
 		{
-			return Module1.GetNetCardCfg(pCard, indx, ini.ReadString("Net" + indx, "strDG", null),
+			return Module1.GetNetCardCfg(pCard, indx, ini.ReadString("Net" + indx, "strDG", "127.0.0.1"),
 				ini.ReadString("Net" + indx, "strDest", gCfg.strWriteablePath));
 		}
 
