@@ -175,7 +175,7 @@ public class MinoVoTests : IDisposable
     /// <summary>
     /// Leaves only the processor and memory selected, each with two sub-tests, and presses Start.
     /// </summary>
-    private static List<Form1.myControlsL> StartProcessorAndMemory(Form1 form)
+    internal static List<Form1.myControlsL> StartProcessorAndMemory(Form1 form)
     {
         List<Form1.myControlsL> panels = Get<System.Collections.ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
         foreach (Form1.myControlsL c in panels.Skip(2))
@@ -192,7 +192,7 @@ public class MinoVoTests : IDisposable
         return panels;
     }
 
-    private static void WaitForTheRunToEnd(Form1 form)
+    internal static void WaitForTheRunToEnd(Form1 form)
     {
         Button start = Get<Button>(form, "btnStart");
         for (int i = 0; i < 6000 && !start.Enabled; i++)

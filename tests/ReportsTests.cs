@@ -18,7 +18,7 @@ public class ReportsTests : IDisposable
     {
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
         // The opener stand-in of stubs/bin records what it is asked to open.
-        string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/bin"));
+        string stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ReportsTests).Assembly.Location), "../../../../stubs/bin"));
         Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
         Environment.SetEnvironmentVariable("MINOVO_OPENED", Path.Combine(dir, "opened.txt"));
     }
@@ -34,29 +34,10 @@ public class ReportsTests : IDisposable
         return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
     }
 
-    internal static T Get<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-    }
-
-    internal static Form1 Start()
-    {
-        Form1 form = new Form1();
-        bool shown = false;
-        form.Shown += delegate { shown = true; };
-        form.Show();
-        for (int i = 0; i < 500 && !shown; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        return form;
-    }
-
     [Fact]
     public void QuickInventoryWritesAndOpensASummaryWithProcessorAndMemory()
     {
-        Form1 form = Start();
+        Form1 form = MinoVoTests.Start();
         Call(form, "btnQuickInvent_Click", null, EventArgs.Empty);
         string file = Path.Combine(dir, "MinoVo", "QuickInventory.html");
         string html = File.ReadAllText(file);
@@ -71,8 +52,8 @@ public class ReportsTests : IDisposable
     [Fact]
     public void LogReportHoldsEachDevicesPassAndFailCounts()
     {
-        Form1 form = Start();
-        List<Form1.myControlsL> panels = Get<ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
+        Form1 form = MinoVoTests.Start();
+        List<Form1.myControlsL> panels = MinoVoTests.Get<ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
         Form1.myControlsCPU cpu = (Form1.myControlsCPU)panels[0];
         cpu.onTestFinished(0, 0);
         cpu.onTestFinished(0, 0);

@@ -22,20 +22,10 @@ public class SettingsTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    private static void WaitFor(Func<bool> done)
-    {
-        for (int i = 0; i < 1000 && !done(); i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.True(done());
-    }
-
     [Fact]
     public void RunTypeAndCountChosenInConfigRepeatTheRunAndAreKept()
     {
-        Form1 form = ReportsTests.Start();
+        Form1 form = MinoVoTests.Start();
         // The dialog is modal: it is filled in and closed with OK once it shows.
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += delegate
@@ -44,23 +34,21 @@ public class SettingsTests : IDisposable
             if (cfg == null)
                 return;
             timer.Stop();
-            ReportsTests.Get<RadioButton>(cfg, "rbAll").Checked = true;
-            ReportsTests.Get<RadioButton>(cfg, "rbTimes").Checked = true;
-            ReportsTests.Get<NumericUpDown>(cfg, "numTimes").Value = 3;
-            ReportsTests.Get<Button>(cfg, "btnOK").PerformClick();
+            MinoVoTests.Get<RadioButton>(cfg, "rbAll").Checked = true;
+            MinoVoTests.Get<RadioButton>(cfg, "rbTimes").Checked = true;
+            MinoVoTests.Get<NumericUpDown>(cfg, "numTimes").Value = 3;
+            MinoVoTests.Get<Button>(cfg, "btnOK").PerformClick();
         };
         timer.Start();
         ReportsTests.Call(form, "btnCfg_Click", null, EventArgs.Empty);
-        List<Form1.myControlsL> panels = ReportsTests.Get<ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
-        Button start = ReportsTests.Get<Button>(form, "btnStart");
-        start.PerformClick();
-        WaitFor(() => start.Enabled);
-        Assert.All(panels, c => Assert.Equal(3, c.iNumToRun));
+        List<Form1.myControlsL> panels = MinoVoTests.StartProcessorAndMemory(form);
+        MinoVoTests.WaitForTheRunToEnd(form);
+        Assert.Equal(3 * 2, panels[0]._inumPass);
         form.Close();
 
         // A restart reads the choices back.
-        form = ReportsTests.Start();
-        GeneralCfg gCfg = ReportsTests.Get<GeneralCfg>(form, "gCfg");
+        form = MinoVoTests.Start();
+        GeneralCfg gCfg = MinoVoTests.Get<GeneralCfg>(form, "gCfg");
         Assert.Equal(1, gCfg.iRunType);
         Assert.Equal(3, gCfg.iNumToRun);
         Assert.True(gCfg.bNum);
@@ -70,8 +58,8 @@ public class SettingsTests : IDisposable
     [Fact]
     public void AutoCompareReportsAChangedMemorySize()
     {
-        Form1 form = ReportsTests.Start();
-        GeneralCfg gCfg = ReportsTests.Get<GeneralCfg>(form, "gCfg");
+        Form1 form = MinoVoTests.Start();
+        GeneralCfg gCfg = MinoVoTests.Get<GeneralCfg>(form, "gCfg");
         Module1.Init(Path.Combine(gCfg.strWriteablePath, "Computer.xml"));
         Module1.WriteBool("Computer", "Saved", true);
         Module1.WriteString("Computer", "Memory", "1 kb");
@@ -94,8 +82,8 @@ public class SettingsTests : IDisposable
     [Fact]
     public void WaitFCancelKeepsTheRunFromStarting()
     {
-        Form1 form = ReportsTests.Start();
-        GeneralCfg gCfg = ReportsTests.Get<GeneralCfg>(form, "gCfg");
+        Form1 form = MinoVoTests.Start();
+        GeneralCfg gCfg = MinoVoTests.Get<GeneralCfg>(form, "gCfg");
         gCfg.bAutoStart = true;
         WaitF wait = new WaitF(gCfg);
         wait.Show();
@@ -104,7 +92,7 @@ public class SettingsTests : IDisposable
         cancel.PerformClick();
         Assert.False(gCfg.bAutoStart);
         ReportsTests.Call(form, "timerStart_Tick", null, EventArgs.Empty);
-        Assert.True(ReportsTests.Get<Button>(form, "btnStart").Enabled);
+        Assert.True(MinoVoTests.Get<Button>(form, "btnStart").Enabled);
         form.Close();
     }
 }
