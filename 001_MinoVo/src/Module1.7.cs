@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
@@ -315,9 +316,26 @@ internal unsafe partial class Module1
         return new DriveInfo(strVolume).VolumeLabel;
     }
 
+    /// <summary>
+    /// The devices of a class, one a line: for "DiskDrive" the fixed disks, for "CDROM" the
+    /// removable ones, each by its name and model.
+    /// </summary>
     internal static string GetDeviceInfo(string strClass)
     {
-        return "";
+        string str = "";
+        if (Directory.Exists("/sys/block"))
+        {
+            foreach (string dir in Directory.GetDirectories("/sys/block"))
+            {
+                if (Directory.Exists(Path.Combine(dir, "device"))
+                    && (File.ReadAllText(Path.Combine(dir, "removable")).Trim() == "1") == (strClass == "CDROM"))
+                {
+                    string model = Path.Combine(dir, "device/model");
+                    str += (Path.GetFileName(dir) + " " + (File.Exists(model) ? File.ReadAllText(model).Trim() : "")).Trim() + "\n";
+                }
+            }
+        }
+        return strClass == "DiskDrive" || strClass == "CDROM" ? str.TrimEnd() : "";
     }
 
     internal static string GetMBInfo(int iItem)
@@ -325,13 +343,27 @@ internal unsafe partial class Module1
         return "";
     }
 
+    /// <summary>
+    /// The iItem-th "name: value" line of the first processor; "" past the last.
+    /// </summary>
     internal static string GetCpuInfo(int iItem)
     {
-        return "";
+        List<string[]> lines = GetCpuInfoLines();
+        return iItem < lines.Count ? lines[iItem][0] + ": " + lines[iItem][1] : "";
     }
 
+    /// <summary>
+    /// The first processor's clock in MHz; 0 where the system does not give it.
+    /// </summary>
     internal static int GetCpuSpeed()
     {
+        foreach (string[] line in GetCpuInfoLines())
+        {
+            if (line[0] == "cpu MHz")
+            {
+                return (int)double.Parse(line[1], CultureInfo.InvariantCulture);
+            }
+        }
         return 0;
     }
 

@@ -277,12 +277,14 @@ namespace MinoVo
 
 		/// <summary>
 		/// Sets up one device panel below the previous ones and adds its grid and list rows. Its
-		/// selection comes from the settings, selected where none is stored.
+		/// selection and its sub-test choices come from the settings, the defaults where none are
+		/// stored.
 		/// </summary>
 		private void AddDevice(myControlsL pControl, int itype, int iDevIndex, BaseCfg pCfg, string strIniSection,
 			string strType, string strName)
 		{
 			pCfg.RunTests = ini.ReadInt(strIniSection, "RunTests", 1);
+			ReadCfg(strIniSection, pCfg);
 			Point point = new Point(2, 2 + arrControls.Count * 84 - panel1.VerticalScroll.Value);
 			pControl.Init(this, panel1, point, imgLstIcon.Images[itype], imgLstProgress, imgLstButton.Images[0],
 				imgLstButton.Images[1], toolTip1, toolTip2, itype, iDevIndex, pCfg, strIniSection, lstViewStatus,
@@ -394,8 +396,6 @@ namespace MinoVo
 		// Filled with the jobs that run the tests, show the configuration and information pages
 		// and make the reports.
 		private void onAllTestsFinished() { }
-		public void ConfigShow(int itype, BaseCfg cfg, string strIniSection) { }
-		public void InfoShow(int itype, BaseCfg cfg, string strIniSection) { }
 		private void RunUxd27() { }
 		private void DoSummary2() { }
 		private void btnStart_Click(object sender, EventArgs e) { }
@@ -403,30 +403,7 @@ namespace MinoVo
 		private void btnWinEvents_Click(object sender, EventArgs e) { }
 		private void btnSMARTtoFile_Click(object sender, EventArgs e) { }
 		private void btnSleep_Click(object sender, EventArgs e) { }
-		private void bgwMemInfo_DoWork(object sender, DoWorkEventArgs e) { }
 		private void cmbNetConfig_SelectedIndexChanged(object sender, EventArgs e) { }
-		private void btnApplyProcCong_Click(object sender, EventArgs e) { }
-		private void btnApplyRamConf_Click(object sender, EventArgs e) { }
-		private void btnApplyHddCong_Click(object sender, EventArgs e) { }
-		private void btnApplyDvdConf_Click(object sender, EventArgs e) { }
-		private void btnApplyRemConf_Click(object sender, EventArgs e) { }
-		private void btnApplyMBConf_Click(object sender, EventArgs e) { }
-		private void btnApplyDispConf_Click(object sender, EventArgs e) { }
-		private void btnApplySound_Click(object sender, EventArgs e) { }
-		private void btnApplyEthNet_Click(object sender, EventArgs e) { }
-		private void btnApplyEthNet2_Click(object sender, EventArgs e) { }
-		private void btnApplyCOM_Click(object sender, EventArgs e) { }
-		private void btnApplyLPT_Click(object sender, EventArgs e) { }
-		private void btnApplyIEEE_Click(object sender, EventArgs e) { }
-		private void btnApplyBlue_Click(object sender, EventArgs e) { }
-		private void btnApplyUSB_Click(object sender, EventArgs e) { }
-		private void btnApplyDVDHP_Click(object sender, EventArgs e) { }
-		private void btnApplyModem_Click(object sender, EventArgs e) { }
-		private void btnApplyWebCam_Click(object sender, EventArgs e) { }
-		private void btnApplyKB_Click(object sender, EventArgs e) { }
-		private void btnApplyWiFi_Click(object sender, EventArgs e) { }
-		private void btnApplyBatt_Click(object sender, EventArgs e) { }
-		private void btnApplyRaid_Click(object sender, EventArgs e) { }
 
 		/// <summary>
 		/// The settings dialog edits gCfg and the version info in place.

@@ -128,21 +128,21 @@ namespace MinoVo
         resources.ApplyResources(this.ch3DVD, "ch3DVD");
         this.ch3DVD.Name = "ch3DVD";
         this.ch3DVD.UseVisualStyleBackColor = true;
-        this.ch3DVD.CheckStateChanged += new System.EventHandler(this.ch1DVD_CheckStateChanged);
+        this.ch3DVD.CheckedChanged += new System.EventHandler(this.ch1DVD_CheckStateChanged);
         // 
         // ch2DVD
         // 
         resources.ApplyResources(this.ch2DVD, "ch2DVD");
         this.ch2DVD.Name = "ch2DVD";
         this.ch2DVD.UseVisualStyleBackColor = true;
-        this.ch2DVD.CheckStateChanged += new System.EventHandler(this.ch1DVD_CheckStateChanged);
+        this.ch2DVD.CheckedChanged += new System.EventHandler(this.ch1DVD_CheckStateChanged);
         // 
         // ch1DVD
         // 
         resources.ApplyResources(this.ch1DVD, "ch1DVD");
         this.ch1DVD.Name = "ch1DVD";
         this.ch1DVD.UseVisualStyleBackColor = true;
-        this.ch1DVD.CheckStateChanged += new System.EventHandler(this.ch1DVD_CheckStateChanged);
+        this.ch1DVD.CheckedChanged += new System.EventHandler(this.ch1DVD_CheckStateChanged);
         // 
         // label24
         // 
@@ -344,7 +344,7 @@ namespace MinoVo
         resources.ApplyResources(this.chMB7, "chMB7");
         this.chMB7.Name = "chMB7";
         this.chMB7.UseVisualStyleBackColor = true;
-        this.chMB7.CheckStateChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
+        this.chMB7.CheckedChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
         // 
         // btnSelNoneMB
         // 
@@ -415,21 +415,21 @@ namespace MinoVo
         resources.ApplyResources(this.chMB6, "chMB6");
         this.chMB6.Name = "chMB6";
         this.chMB6.UseVisualStyleBackColor = true;
-        this.chMB6.CheckStateChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
+        this.chMB6.CheckedChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
         // 
         // chMB5
         // 
         resources.ApplyResources(this.chMB5, "chMB5");
         this.chMB5.Name = "chMB5";
         this.chMB5.UseVisualStyleBackColor = true;
-        this.chMB5.CheckStateChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
+        this.chMB5.CheckedChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
         // 
         // chMB4
         // 
         resources.ApplyResources(this.chMB4, "chMB4");
         this.chMB4.Name = "chMB4";
         this.chMB4.UseVisualStyleBackColor = true;
-        this.chMB4.CheckStateChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
+        this.chMB4.CheckedChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
         // 
         // btnCancelMBConf
         // 
@@ -452,21 +452,21 @@ namespace MinoVo
         resources.ApplyResources(this.ch3MB, "ch3MB");
         this.ch3MB.Name = "ch3MB";
         this.ch3MB.UseVisualStyleBackColor = true;
-        this.ch3MB.CheckStateChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
+        this.ch3MB.CheckedChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
         // 
         // ch2MB
         // 
         resources.ApplyResources(this.ch2MB, "ch2MB");
         this.ch2MB.Name = "ch2MB";
         this.ch2MB.UseVisualStyleBackColor = true;
-        this.ch2MB.CheckStateChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
+        this.ch2MB.CheckedChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
         // 
         // ch1MB
         // 
         resources.ApplyResources(this.ch1MB, "ch1MB");
         this.ch1MB.Name = "ch1MB";
         this.ch1MB.UseVisualStyleBackColor = true;
-        this.ch1MB.CheckStateChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
+        this.ch1MB.CheckedChanged += new System.EventHandler(this.ch1MB_CheckStateChanged);
         // 
         // tabPageMain8
         // 
@@ -933,7 +933,7 @@ namespace MinoVo
         resources.ApplyResources(this.ch3Sound, "ch3Sound");
         this.ch3Sound.Name = "ch3Sound";
         this.ch3Sound.UseVisualStyleBackColor = true;
-        this.ch3Sound.CheckStateChanged += new System.EventHandler(this.ch1Sound_CheckStateChanged);
+        this.ch3Sound.CheckedChanged += new System.EventHandler(this.ch1Sound_CheckStateChanged);
         // 
         // btnSelNoneSOUND
         // 
@@ -1012,7 +1012,7 @@ namespace MinoVo
         resources.ApplyResources(this.ch1Sound, "ch1Sound");
         this.ch1Sound.Name = "ch1Sound";
         this.ch1Sound.UseVisualStyleBackColor = true;
-        this.ch1Sound.CheckStateChanged += new System.EventHandler(this.ch1Sound_CheckStateChanged);
+        this.ch1Sound.CheckedChanged += new System.EventHandler(this.ch1Sound_CheckStateChanged);
         // 
         // btnSelSoundFile
         // 
@@ -1057,7 +1057,7 @@ namespace MinoVo
         resources.ApplyResources(this.ch2Sound, "ch2Sound");
         this.ch2Sound.Name = "ch2Sound";
         this.ch2Sound.UseVisualStyleBackColor = true;
-        this.ch2Sound.CheckStateChanged += new System.EventHandler(this.ch1Sound_CheckStateChanged);
+        this.ch2Sound.CheckedChanged += new System.EventHandler(this.ch1Sound_CheckStateChanged);
         // 
         // rb5S
         // 
@@ -1229,28 +1229,28 @@ namespace MinoVo
         resources.ApplyResources(this.ch4Net, "ch4Net");
         this.ch4Net.Name = "ch4Net";
         this.ch4Net.UseVisualStyleBackColor = true;
-        this.ch4Net.CheckStateChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
+        this.ch4Net.CheckedChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
         // 
         // ch3Net
         // 
         resources.ApplyResources(this.ch3Net, "ch3Net");
         this.ch3Net.Name = "ch3Net";
         this.ch3Net.UseVisualStyleBackColor = true;
-        this.ch3Net.CheckStateChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
+        this.ch3Net.CheckedChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
         // 
         // ch2Net
         // 
         resources.ApplyResources(this.ch2Net, "ch2Net");
         this.ch2Net.Name = "ch2Net";
         this.ch2Net.UseVisualStyleBackColor = true;
-        this.ch2Net.CheckStateChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
+        this.ch2Net.CheckedChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
         // 
         // ch1Net
         // 
         resources.ApplyResources(this.ch1Net, "ch1Net");
         this.ch1Net.Name = "ch1Net";
         this.ch1Net.UseVisualStyleBackColor = true;
-        this.ch1Net.CheckStateChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
+        this.ch1Net.CheckedChanged += new System.EventHandler(this.ch1Net_CheckStateChanged);
         // 
         // groupBox1
         // 

@@ -108,7 +108,7 @@ namespace MinoVo
             resources.ApplyResources(this.ch1Web, "ch1Web");
             this.ch1Web.Name = "ch1Web";
             this.ch1Web.UseVisualStyleBackColor = true;
-            this.ch1Web.CheckStateChanged += new System.EventHandler(this.ch1Web_CheckStateChanged);
+            this.ch1Web.CheckedChanged += new System.EventHandler(this.ch1Web_CheckStateChanged);
 
             this.btnSelNoneWebCam.BackColor = System.Drawing.SystemColors.ButtonFace;
             resources.ApplyResources(this.btnSelNoneWebCam, "btnSelNoneWebCam");
@@ -284,17 +284,17 @@ namespace MinoVo
             resources.ApplyResources(this.ch5WiFi, "ch5WiFi");
             this.ch5WiFi.Name = "ch5WiFi";
             this.ch5WiFi.UseVisualStyleBackColor = true;
-            this.ch5WiFi.CheckStateChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
+            this.ch5WiFi.CheckedChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
 
             resources.ApplyResources(this.ch4WiFi, "ch4WiFi");
             this.ch4WiFi.Name = "ch4WiFi";
             this.ch4WiFi.UseVisualStyleBackColor = true;
-            this.ch4WiFi.CheckStateChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
+            this.ch4WiFi.CheckedChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
 
             resources.ApplyResources(this.ch3WiFi, "ch3WiFi");
             this.ch3WiFi.Name = "ch3WiFi";
             this.ch3WiFi.UseVisualStyleBackColor = true;
-            this.ch3WiFi.CheckStateChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
+            this.ch3WiFi.CheckedChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
 
             this.panel95.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel95.Controls.Add(this.label74);
@@ -335,7 +335,7 @@ namespace MinoVo
             resources.ApplyResources(this.ch2WiFi, "ch2WiFi");
             this.ch2WiFi.Name = "ch2WiFi";
             this.ch2WiFi.UseVisualStyleBackColor = true;
-            this.ch2WiFi.CheckStateChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
+            this.ch2WiFi.CheckedChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
 
             this.panel94.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel94.Controls.Add(this.ch1WiFi);
@@ -345,7 +345,7 @@ namespace MinoVo
             resources.ApplyResources(this.ch1WiFi, "ch1WiFi");
             this.ch1WiFi.Name = "ch1WiFi";
             this.ch1WiFi.UseVisualStyleBackColor = true;
-            this.ch1WiFi.CheckStateChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
+            this.ch1WiFi.CheckedChanged += new System.EventHandler(this.ch1WiFi_CheckStateChanged);
 
             this.btnSelNoneWiFi.BackColor = System.Drawing.SystemColors.ButtonFace;
             resources.ApplyResources(this.btnSelNoneWiFi, "btnSelNoneWiFi");
@@ -557,22 +557,22 @@ namespace MinoVo
             resources.ApplyResources(this.ch4Net2, "ch4Net2");
             this.ch4Net2.Name = "ch4Net2";
             this.ch4Net2.UseVisualStyleBackColor = true;
-            this.ch4Net2.CheckStateChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
+            this.ch4Net2.CheckedChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
 
             resources.ApplyResources(this.ch3Net2, "ch3Net2");
             this.ch3Net2.Name = "ch3Net2";
             this.ch3Net2.UseVisualStyleBackColor = true;
-            this.ch3Net2.CheckStateChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
+            this.ch3Net2.CheckedChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
 
             resources.ApplyResources(this.ch2Net2, "ch2Net2");
             this.ch2Net2.Name = "ch2Net2";
             this.ch2Net2.UseVisualStyleBackColor = true;
-            this.ch2Net2.CheckStateChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
+            this.ch2Net2.CheckedChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
 
             resources.ApplyResources(this.ch1Net2, "ch1Net2");
             this.ch1Net2.Name = "ch1Net2";
             this.ch1Net2.UseVisualStyleBackColor = true;
-            this.ch1Net2.CheckStateChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
+            this.ch1Net2.CheckedChanged += new System.EventHandler(this.ch1Net2_CheckStateChanged);
 
             this.groupBox7.Controls.Add(this.btnNetBrowse2);
             this.groupBox7.Controls.Add(this.txtBxNetPath2);
