@@ -180,6 +180,7 @@ namespace MinoVo
 					ShowPage(cfg, tabPageMain9);
 					break;
 				case EthnetCfgGen c:
+					ShowNetPages(cfg);
 					Module1.SetEthnetGenCheckBoxes(c, _pCbNet, cmbTransSize, txtBxNetPath, Math.Max(0, cmbNetConfig.SelectedIndex));
 					ShowPage(cfg, tabPageMain10);
 					break;
@@ -255,7 +256,7 @@ namespace MinoVo
 					ShowPage(cfg, tabPageMain15);
 					break;
 				case DiskCfg c:
-					lstvHDD.Items.Clear();
+					FillDiskInfo(c);
 					lstvHDD.Items.Add(new ListViewItem(new string[] { "Disks", Module1.GetDeviceInfo("DiskDrive") }));
 					foreach (VolCfg vol in c.arrlVolumes)
 					{
@@ -288,31 +289,40 @@ namespace MinoVo
 					break;
 				case EthnetCfgGen _:
 				case WiFiCfg _:
+					ShowNetPages(cfg);
 					ShowPage(cfg, tabPageMain19);
 					break;
 				case NetCfg _:
+					ShowNetPages(cfg);
 					ShowPage(cfg, tabPageMain39);
 					break;
 				case ComCfgGen _:
 				case ModemCfg _:
+					FillPortsInfo(itype, cfg);
 					ShowPage(cfg, tabPageMain14);
 					break;
 				case LptCfg _:
+					FillPortsInfo(itype, cfg);
 					ShowPage(cfg, tabPageMain27);
 					break;
 				case UsbCfg _:
+					FillPortsInfo(itype, cfg);
 					ShowPage(cfg, tabPageMain28);
 					break;
 				case IeeeCfg _:
+					FillPortsInfo(itype, cfg);
 					ShowPage(cfg, tabPageMain29);
 					break;
 				case BluethCfg _:
+					FillPortsInfo(itype, cfg);
 					ShowPage(cfg, tabPageMain30);
 					break;
 				case BattCfg _:
+					FillPortsInfo(itype, cfg);
 					ShowPage(cfg, tabPageMain36);
 					break;
-				case RaidLsaCfg _:
+				case RaidLsaCfg c:
+					FillRaidInfo(c);
 					ShowPage(cfg, tabPageMain40);
 					break;
 			}
