@@ -10,8 +10,3 @@ namespace CSHburn
 {
     public class CD2worker { }
 }
-
-namespace uxd_pcm
-{
-    public class WavRecorder { }
-}

@@ -182,14 +182,6 @@ internal unsafe partial class Module1
     }
 
     // Information pages; filled with the jobs that show them.
-    internal static void FillSoundOutLV(ListView lstView, int iDevIndex)
-    {
-    }
-
-    internal static void FillSoundInLV(ListView lstView, int iDevIndex)
-    {
-    }
-
     internal static void GetNetInfo(string strCardName, ListView lstView)
     {
     }

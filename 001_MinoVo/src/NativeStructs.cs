@@ -33,8 +33,25 @@ internal struct _IP_ADAPTER_INFO { }
 internal struct _IP_ADAPTER_ADDRESSES_XP { }
 internal struct _EXCEPTION_POINTERS { }
 internal struct _s__ThrowInfo { }
-internal struct tagWAVEINCAPSW { }
-internal struct tagWAVEOUTCAPSW { }
+[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+internal unsafe struct tagWAVEINCAPSW
+{
+    public ushort wMid;
+    public ushort wPid;
+    public uint vDriverVersion;
+    public fixed char szPname[32];
+    public uint dwFormats;
+    public ushort wChannels;
+    public ushort wReserved1;
+}
+/// <summary>
+/// WAVEOUTCAPSW is WAVEINCAPSW's fields and then dwSupport.
+/// </summary>
+internal struct tagWAVEOUTCAPSW
+{
+    public tagWAVEINCAPSW In;
+    public uint dwSupport;
+}
 [StructLayout(LayoutKind.Sequential, Size = 56)]
 internal struct _MIB_IPFORWARDROW { }
 internal struct _MIB_IPFORWARDTABLE { }

@@ -265,6 +265,8 @@ namespace MinoVo
 					iRem++;
 				}
 			}
+			AddSoundDevices();
+			AddWebCamDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -493,7 +495,6 @@ namespace MinoVo
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class comThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class lptThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ext100ThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
@@ -506,6 +507,5 @@ namespace MinoVo
 		public partial class usbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class bluethThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class wifiThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class webcamThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
 }

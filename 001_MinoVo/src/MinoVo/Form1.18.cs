@@ -118,6 +118,12 @@ namespace MinoVo
 				case enTypeTest.enSTOR:
 					pCb = _pCbHdd;
 					break;
+				case enTypeTest.enSOUND:
+					pCb = _pCbSound;
+					break;
+				case enTypeTest.enWEBCAM:
+					pCb = _pCbWebCam;
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}

@@ -35,6 +35,7 @@ namespace MinoVo
 		public const int enVIDEO = 7;
 		public const int enSOUND = 8;
 		public const int enNET = 9;
+		public const int enWEBCAM = 18;
 	}
 
 	public class sVidTestsFuncs
