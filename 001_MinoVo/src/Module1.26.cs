@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -45,20 +44,19 @@ internal unsafe partial class Module1
     /// </summary>
     private static void FillWaveCapsLV(ListView lstView, tagWAVEINCAPSW caps)
     {
-        List<string> formats = new List<string>();
-        for (int i = 0; i < 12; i++)
-        {
-            if ((caps.dwFormats & (1u << i)) != 0)
-            {
-                formats.Add((11.025 * (1 << (i / 4))) + " kHz " + ((i & 1) != 0 ? "stereo " : "mono ") + ((i & 2) != 0 ? "16" : "8") + "-bit");
-            }
-        }
         lstView.Items.Add(new ListViewItem(new string[] { "Name", new string(caps.szPname) }));
         lstView.Items.Add(new ListViewItem(new string[] { "Manufacturer ID", caps.wMid.ToString() }));
         lstView.Items.Add(new ListViewItem(new string[] { "Product ID", caps.wPid.ToString() }));
         lstView.Items.Add(new ListViewItem(new string[] { "Driver version", (caps.vDriverVersion >> 8) + "." + (caps.vDriverVersion & 0xFF) }));
         lstView.Items.Add(new ListViewItem(new string[] { "Channels", caps.wChannels.ToString() }));
-        lstView.Items.Add(new ListViewItem(new string[] { "Formats", string.Join(", ", formats) }));
+        for (int i = 0; i < 12; i++)
+        {
+            if ((caps.dwFormats & (1u << i)) != 0)
+            {
+                lstView.Items.Add(new ListViewItem(new string[] { "Format", (11.025 * (1 << (i / 4))) + " kHz "
+                    + ((i & 1) != 0 ? "stereo " : "mono ") + ((i & 2) != 0 ? "16" : "8") + "-bit" }));
+            }
+        }
     }
 
     internal static string GetWaveOutName(uint uDev)
