@@ -184,14 +184,6 @@ internal unsafe partial class Module1
     }
 
     // Information pages; filled with the jobs that show them.
-    internal static void FillSoundOutLV(ListView lstView, int iDevIndex)
-    {
-    }
-
-    internal static void FillSoundInLV(ListView lstView, int iDevIndex)
-    {
-    }
-
     /// <summary>
     /// Reads string DescriptorIndex in LanguageID from the device at ConnectionIndex on the hub
     /// hHubDevice numbers (see UsbDevices) into a new node, which the caller frees with FreeHGlobal;

@@ -281,6 +281,8 @@ namespace MinoVo
 			AddRaidDevices();
 			AddPortDevices();
 			AddNetDevices();
+			AddSoundDevices();
+			AddWebCamDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -477,8 +479,6 @@ namespace MinoVo
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class webcamThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
 }

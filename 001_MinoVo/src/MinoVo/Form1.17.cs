@@ -285,7 +285,12 @@ namespace MinoVo
 					ShowPage(cfg, tabPageMain17);
 					break;
 				case SoundCfg _:
+					ShowSoundInfo();
 					ShowPage(cfg, tabPageMain16);
+					break;
+				case WebCamCfg c:
+					ShowWebCamInfo(c);
+					ShowPage(cfg, tabPageMain17);
 					break;
 				case EthnetCfgGen _:
 				case WiFiCfg _:

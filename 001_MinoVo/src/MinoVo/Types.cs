@@ -45,6 +45,7 @@ namespace MinoVo
 		public const int enMODEM = 17;
 		public const int enEXT100 = 21;
 		public const int enWIFI = 19;
+		public const int enWEBCAM = 18;
 	}
 
 	public class sVidTestsFuncs
