@@ -21,14 +21,14 @@ void Sleep(unsigned int milliseconds)
 /* Invokes the static method of System.Windows.Forms.XplatUI that desc names. */
 static MonoObject *xplatui(const char *desc, void **args)
 {
-	mono_thread_attach(mono_get_root_domain());
+	mono_thread_attach(mono_domain_get());
 	MonoAssemblyName *name = mono_assembly_name_new("System.Windows.Forms");
 	MonoAssembly *assembly = mono_assembly_loaded(name);
 	mono_assembly_name_free(name);
 	if (assembly == NULL)
 		return NULL;
 	MonoClass *klass = mono_class_from_name(mono_assembly_get_image(assembly), "System.Windows.Forms", "XplatUI");
-	MonoMethodDesc *method_desc = mono_method_desc_new(desc, 0);
+	MonoMethodDesc *method_desc = mono_method_desc_new(desc, 1);
 	MonoMethod *method = mono_method_desc_search_in_class(method_desc, klass);
 	mono_method_desc_free(method_desc);
 	if (method == NULL)
