@@ -320,11 +320,6 @@ internal unsafe partial class Module1
         return "";
     }
 
-    internal static string GetMBInfo(int iItem)
-    {
-        return "";
-    }
-
     internal static string GetCpuInfo(int iItem)
     {
         return "";
@@ -352,10 +347,5 @@ internal unsafe partial class Module1
         }
         string str = Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER");
         return string.IsNullOrEmpty(str) ? (Environment.Is64BitOperatingSystem ? "x64" : "x86") + " processor" : str;
-    }
-
-    internal static string GetVideoInfo(int iItem)
-    {
-        return "";
     }
 }

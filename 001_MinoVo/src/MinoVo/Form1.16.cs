@@ -265,6 +265,9 @@ namespace MinoVo
 					iRem++;
 				}
 			}
+			AddMBDevice();
+			AddDisplayDevices();
+			AddKBDevice();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -491,15 +494,12 @@ namespace MinoVo
 		public partial class hddThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class remThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class comThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class lptThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ext100ThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class raidLsaThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class modemThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ieeeThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class ethnetThreadTest2 { private void RunWork() { } }

@@ -118,6 +118,12 @@ namespace MinoVo
 				case enTypeTest.enSTOR:
 					pCb = _pCbHdd;
 					break;
+				case enTypeTest.enMB:
+					pCb = _pCbMB;
+					break;
+				case enTypeTest.enVIDEO:
+					pCb = _pCbMon;
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}

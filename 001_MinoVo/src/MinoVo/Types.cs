@@ -35,10 +35,20 @@ namespace MinoVo
 		public const int enVIDEO = 7;
 		public const int enSOUND = 8;
 		public const int enNET = 9;
+		public const int enKB = 10;
 	}
 
+	/// <summary>
+	/// The video tests to run, by their check box index on the display page, the times they are
+	/// shown for, the video file, and the result of each test (0 pass) once the window closes.
+	/// </summary>
 	public class sVidTestsFuncs
 	{
+		public int[] iTests;
+		public int[] iRes;
+		public int iSecShort;
+		public int iSecLong;
+		public string strVideoF;
 	}
 
 	/// <summary>
