@@ -366,11 +366,6 @@ internal unsafe partial class Module1
         return strClass == "DiskDrive" || strClass == "CDROM" ? str.TrimEnd() : "";
     }
 
-    internal static string GetMBInfo(int iItem)
-    {
-        return "";
-    }
-
     /// <summary>
     /// The iItem-th "name: value" line of the first processor; "" past the last.
     /// </summary>
@@ -412,10 +407,5 @@ internal unsafe partial class Module1
         }
         string str = Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER");
         return string.IsNullOrEmpty(str) ? (Environment.Is64BitOperatingSystem ? "x64" : "x86") + " processor" : str;
-    }
-
-    internal static string GetVideoInfo(int iItem)
-    {
-        return "";
     }
 }

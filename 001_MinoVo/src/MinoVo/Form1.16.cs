@@ -283,6 +283,9 @@ namespace MinoVo
 			AddNetDevices();
 			AddSoundDevices();
 			AddWebCamDevices();
+			AddMBDevice();
+			AddDisplayDevices();
+			AddKBDevice();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -477,8 +480,5 @@ namespace MinoVo
 
 		// The test bodies, one per device type: each pass runs the sub-tests its config selects.
 		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class kbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
 }

@@ -168,6 +168,7 @@ namespace MinoVo
 					break;
 				case MBCfg c:
 					Module1.SetMBCheckBoxes(c, _pCbMB);
+					FillMBInfo();
 					ShowPage(cfg, tabPageMain7);
 					break;
 				case DispCfg c:
@@ -279,9 +280,11 @@ namespace MinoVo
 					ShowPage(cfg, tabPageMain12);
 					break;
 				case MBCfg _:
+					FillMBInfo();
 					ShowPage(cfg, tabPageMain18);
 					break;
 				case DispCfg _:
+					FillVideoInfo(pCurControl._iDevIndex);
 					ShowPage(cfg, tabPageMain17);
 					break;
 				case SoundCfg _:

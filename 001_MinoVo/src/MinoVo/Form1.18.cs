@@ -169,6 +169,12 @@ namespace MinoVo
 				case enTypeTest.enWEBCAM:
 					pCb = _pCbWebCam;
 					break;
+				case enTypeTest.enMB:
+					pCb = _pCbMB;
+					break;
+				case enTypeTest.enVIDEO:
+					pCb = _pCbMon;
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}

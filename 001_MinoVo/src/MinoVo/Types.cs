@@ -35,7 +35,7 @@ namespace MinoVo
 		public const int enVIDEO = 7;
 		public const int enSOUND = 8;
 		public const int enNET = 9;
-		public const int enRAID = 20;
+		public const int enKB = 10;
 		public const int enCOM = 11;
 		public const int enLPT = 12;
 		public const int enUSB = 13;
@@ -43,13 +43,23 @@ namespace MinoVo
 		public const int enBLUE = 15;
 		public const int enBATT = 16;
 		public const int enMODEM = 17;
-		public const int enEXT100 = 21;
-		public const int enWIFI = 19;
 		public const int enWEBCAM = 18;
+		public const int enWIFI = 19;
+		public const int enRAID = 20;
+		public const int enEXT100 = 21;
 	}
 
+	/// <summary>
+	/// The video tests to run, by their check box index on the display page, the times they are
+	/// shown for, the video file, and the result of each test (0 pass) once the window closes.
+	/// </summary>
 	public class sVidTestsFuncs
 	{
+		public int[] iTests;
+		public int[] iRes;
+		public int iSecShort;
+		public int iSecLong;
+		public string strVideoF;
 	}
 
 	/// <summary>
