@@ -18,15 +18,7 @@ public class BoardTests : IDisposable
     {
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
         Module1.cancelTests = false;
-        form = new Form1();
-        bool shown = false;
-        form.Shown += delegate { shown = true; };
-        form.Show();
-        for (int i = 0; i < 500 && !shown; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
+        form = MinoVoTests.Start();
     }
 
     public void Dispose()

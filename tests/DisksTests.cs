@@ -27,7 +27,7 @@ public class DisksTests : IDisposable
     /// <summary>
     /// Starts the main window and gives its first panel of type T, ready for one pass.
     /// </summary>
-    private static T Device<T>(out Form1 form) where T : Form1.myControlsL
+    internal static T Device<T>(out Form1 form) where T : Form1.myControlsL
     {
         form = new Form1();
         form.Show();
@@ -40,7 +40,7 @@ public class DisksTests : IDisposable
     /// <summary>
     /// One synchronous run, as Start runs a device; gives its pass and fail counts.
     /// </summary>
-    private static int[] Run(Form1.myControlsL device)
+    internal static int[] Run(Form1.myControlsL device)
     {
         device._inumPass = device._inumFail = 0;
         device.subTestResults.Clear();

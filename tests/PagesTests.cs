@@ -22,71 +22,51 @@ public class PagesTests : IDisposable
             Directory.Delete(settingsDir, true);
     }
 
-    private static T Get<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-    }
-
-    private static Form1 Start()
-    {
-        Form1 form = new Form1();
-        bool shown = false;
-        form.Shown += delegate { shown = true; };
-        form.Show();
-        for (int i = 0; i < 500 && !shown; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.True(shown);
-        return form;
-    }
-
     private static T Panel<T>(Form1 form)
     {
-        return Get<System.Collections.ArrayList>(form, "arrControls").OfType<T>().First();
+        return MinoVoTests.Get<System.Collections.ArrayList>(form, "arrControls").OfType<T>().First();
     }
 
     [Fact]
     public void AnAppliedProcessorChoiceIsKeptAfterARestart()
     {
-        Form1 form = Start();
+        Form1 form = MinoVoTests.Start();
         Panel<Form1.myControlsCPU>(form)._btnConfig.PerformClick();
-        Assert.Equal("tabPageMain2", Get<TabControl>(form, "tabControlMain").SelectedTab.Name);
-        Get<CheckBox>(form, "ch2Proc").Checked = false;
-        Get<Button>(form, "btnApplyProcCong").PerformClick();
-        Assert.Equal(0, Get<TabControl>(form, "tabControlMain").SelectedIndex);
+        Assert.Equal("tabPageMain2", MinoVoTests.Get<TabControl>(form, "tabControlMain").SelectedTab.Name);
+        MinoVoTests.Get<CheckBox>(form, "ch2Proc").Checked = false;
+        MinoVoTests.Get<Button>(form, "btnApplyProcCong").PerformClick();
+        Assert.Equal(0, MinoVoTests.Get<TabControl>(form, "tabControlMain").SelectedIndex);
         form.Close();
 
-        form = Start();
+        form = MinoVoTests.Start();
         Panel<Form1.myControlsCPU>(form)._btnConfig.PerformClick();
-        Assert.False(Get<CheckBox>(form, "ch2Proc").Checked);
-        Assert.True(Get<CheckBox>(form, "ch1Proc").Checked);
+        Assert.False(MinoVoTests.Get<CheckBox>(form, "ch2Proc").Checked);
+        Assert.True(MinoVoTests.Get<CheckBox>(form, "ch1Proc").Checked);
         form.Close();
     }
 
     [Fact]
     public void SelectNoneTurnsThePanelOffAndApplyShowsSkipped()
     {
-        Form1 form = Start();
+        Form1 form = MinoVoTests.Start();
         Form1.myControlsHDD disk = Panel<Form1.myControlsHDD>(form);
         disk._btnConfig.PerformClick();
-        Get<Button>(form, "btnSelNoneHDD").PerformClick();
-        Get<Button>(form, "btnApplyHddCong").PerformClick();
+        MinoVoTests.Get<Button>(form, "btnSelNoneHDD").PerformClick();
+        MinoVoTests.Get<Button>(form, "btnApplyHddCong").PerformClick();
         Assert.False(disk._chBox.Checked);
-        Assert.Equal("Skipped", Get<DataGridView>(form, "dgvStatus").Rows[disk._baseDGindx].Cells[2].Value);
+        Assert.Equal("Skipped", MinoVoTests.Get<DataGridView>(form, "dgvStatus").Rows[disk._baseDGindx].Cells[2].Value);
         form.Close();
     }
 
     [Fact]
     public void InfoOnTheMemoryPanelShowsThisMachinesMemory()
     {
-        Form1 form = Start();
+        Form1 form = MinoVoTests.Start();
         Form1.myControlsMEM memory = Panel<Form1.myControlsMEM>(form);
         memory._btnInfo.PerformClick();
-        Assert.Equal("tabPageMain15", Get<TabControl>(form, "tabControlMain").SelectedTab.Name);
-        Assert.Equal(memory._lblHardName.Text, Get<Label>(form, "lblTotPhysMem").Text);
-        Assert.Equal("Module size", Get<ListView>(form, "listViewMemInf1").Items[1].Text);
+        Assert.Equal("tabPageMain15", MinoVoTests.Get<TabControl>(form, "tabControlMain").SelectedTab.Name);
+        Assert.Equal(memory._lblHardName.Text, MinoVoTests.Get<Label>(form, "lblTotPhysMem").Text);
+        Assert.Equal("Module size", MinoVoTests.Get<ListView>(form, "listViewMemInf1").Items[1].Text);
         form.Close();
     }
 }

@@ -33,15 +33,7 @@ public class PortsTests : IDisposable
 
     private T Start<T>() where T : Form1.myControlsL
     {
-        form = new Form1();
-        bool shown = false;
-        form.Shown += delegate { shown = true; };
-        form.Show();
-        for (int i = 0; i < 500 && !shown; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
+        form = MinoVoTests.Start();
         return ((ArrayList)typeof(Form1).GetField("arrControls", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).OfType<T>().Single();
     }
 

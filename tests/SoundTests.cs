@@ -24,41 +24,18 @@ public class SoundTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    /// <summary>
-    /// Starts the main window and gives its first panel of type T, ready for one pass.
-    /// </summary>
-    private static T Device<T>(out Form1 form) where T : Form1.myControlsL
-    {
-        form = new Form1();
-        form.Show();
-        Application.DoEvents();
-        T device = ((ArrayList)typeof(Form1).GetField("arrControls", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).OfType<T>().First();
-        device.iNumToRun = 1;
-        return device;
-    }
-
-    /// <summary>
-    /// One synchronous run, as Start runs a device; gives its pass and fail counts.
-    /// </summary>
-    private static int[] Run(Form1.myControlsL device)
-    {
-        device._inumPass = device._inumFail = 0;
-        device.Run(0);
-        return new[] { device._inumPass, device._inumFail };
-    }
-
     [Fact]
     public void TheCableToneComesBackThroughTheLoopbackAndASilentRecordingFails()
     {
         Form1 form;
-        Form1.myControlsSound sound = Device<Form1.myControlsSound>(out form);
+        Form1.myControlsSound sound = DisksTests.Device<Form1.myControlsSound>(out form);
         SoundCfg cfg = (SoundCfg)sound._pCfg;
         cfg.isCodeck = cfg.isSpeaks = cfg.isCodeckVerb = cfg.isSpeaksVerb = 0;
         cfg.isCable = 1;
         cfg.iTimeToRun = 1;
-        Assert.Equal(new[] { 1, 0 }, Run(sound));
+        Assert.Equal(new[] { 1, 0 }, DisksTests.Run(sound));
         SoundCard.Cable = false;
-        Assert.Equal(new[] { 0, 1 }, Run(sound));
+        Assert.Equal(new[] { 0, 1 }, DisksTests.Run(sound));
         form.Close();
     }
 
@@ -66,10 +43,10 @@ public class SoundTests : IDisposable
     public void TheWebcamTestFailsWhenNoFrameArrives()
     {
         Form1 form;
-        Form1.myControlsWebCam camera = Device<Form1.myControlsWebCam>(out form);
-        Assert.Equal(new[] { 1, 0 }, Run(camera));
+        Form1.myControlsWebCam camera = DisksTests.Device<Form1.myControlsWebCam>(out form);
+        Assert.Equal(new[] { 1, 0 }, DisksTests.Run(camera));
         WebCam.Unplugged = true;
-        Assert.Equal(new[] { 0, 1 }, Run(camera));
+        Assert.Equal(new[] { 0, 1 }, DisksTests.Run(camera));
         form.Close();
     }
 }
