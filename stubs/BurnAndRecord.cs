@@ -1,16 +1,5 @@
-// Stand-ins for outside CD-burning and sound-recording libraries that the program names only as
-// the types of configuration fields (DvdCfg.pBurn, DvdCfg.m, DvdCfg.pW, SoundCfg.pWrec).
-namespace XPBurn
-{
-    public class XPBurnCD { }
-    public class Media { }
-}
-
-namespace CSHburn
-{
-    public class CD2worker { }
-}
-
+// Stand-in for the outside sound-recording library that the program names only as the type of a
+// configuration field (SoundCfg.pWrec).
 namespace uxd_pcm
 {
     public class WavRecorder { }

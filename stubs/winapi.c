@@ -21,7 +21,8 @@ void Sleep(unsigned int milliseconds)
 /* Invokes the static method of System.Windows.Forms.XplatUI that desc names. */
 static MonoObject *xplatui(const char *desc, void **args)
 {
-	mono_thread_attach(mono_get_root_domain());
+	MonoDomain *domain = mono_domain_get();
+	mono_thread_attach(domain != NULL ? domain : mono_get_root_domain());
 	MonoAssemblyName *name = mono_assembly_name_new("System.Windows.Forms");
 	MonoAssembly *assembly = mono_assembly_loaded(name);
 	mono_assembly_name_free(name);

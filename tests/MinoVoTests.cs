@@ -65,7 +65,7 @@ public class MinoVoTests : IDisposable
         DataGridView grid = Get<DataGridView>(form, "dgvStatus");
         ListView list = Get<ListView>(form, "lstViewStatus");
         Panel devices = Get<Panel>(form, "panel1");
-        Assert.Equal(2 + DrivesShown(), grid.Rows.Count);
+        Assert.Equal(3 + DrivesShown(), grid.Rows.Count);
         Assert.Equal(grid.Rows.Count, list.Items.Count);
         Assert.Equal("Processor", grid.Rows[0].Cells[0].Value);
         Assert.Equal("Memory", grid.Rows[1].Cells[0].Value);

@@ -508,7 +508,7 @@ namespace MinoVo
             }
         }
 
-        public class myControlsDVD : myControlsL
+        public partial class myControlsDVD : myControlsL
         {
             private int iTestsDone;
             private int iTestsToDo;

@@ -265,6 +265,7 @@ namespace MinoVo
 					iRem++;
 				}
 			}
+			AddDvdDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -490,7 +491,6 @@ namespace MinoVo
 		public partial class memThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class hddThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class remThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
-		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class mbThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class dispThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 		public partial class soundThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }

@@ -118,6 +118,9 @@ namespace MinoVo
 				case enTypeTest.enSTOR:
 					pCb = _pCbHdd;
 					break;
+				case enTypeTest.enDVD:
+					pCb = DvdSubTestBoxes();
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}
