@@ -54,9 +54,9 @@ namespace MinoVo
 			Module1.GetDvdMedium(dvdCfg);
 			SelectAllSubTests(_pCbDVD);
 			Module1.SetDvdCfg(dvdCfg, _pCbDVD, txtBoxCDburnPath);
-			CheckBox[] pCh = DvdHpBoxes();
-			RadioButton[] pRb = DvdHpRadios();
-			ComboBox[] pCmb = new ComboBox[] { cmbCD, cmbDVD, cmbBLUE };
+			CheckBox[] pCh = DvdHpBoxes;
+			RadioButton[] pRb = DvdHpRadios;
+			ComboBox[] pCmb = DvdHpCombos;
 			Module1.SetDvdCheckBoxesHP(dvdCfg, pCh, pRb, pCmb, gCfg);
 			foreach (CheckBox ch in pCh)
 			{
@@ -64,17 +64,6 @@ namespace MinoVo
 			}
 			Module1.SetDvdCfgHP(dvdCfg, pCh, pRb, pCmb);
 			AddDevice(new myControlsDVD(), enTypeTest.enDVD, iDvd, dvdCfg, "Dvd" + iDvd, "Optical Drive", strName);
-		}
-
-		// The DVD HP page, in the order Module1.SetDvdCfgHP indexes it.
-		private CheckBox[] DvdHpBoxes()
-		{
-			return new CheckBox[] { chHPcd, chHPdvd, chHPblue, chHPmedia };
-		}
-
-		private RadioButton[] DvdHpRadios()
-		{
-			return new RadioButton[] { rbCDread, rbCDwrite, rbDVDread, rbDVDwrite, rbBLUEread, rbBLUEwrite, rbMediaIn, rbMediaOut };
 		}
 
 		/// <summary>
