@@ -286,6 +286,7 @@ namespace MinoVo
 			AddMBDevice();
 			AddDisplayDevices();
 			AddKBDevice();
+			AddDvdDevices();
 		}
 
 		private static void SelectAllSubTests(CheckBox[] pCb)
@@ -407,7 +408,14 @@ namespace MinoVo
 			myControlsL pControl = (myControlsL)arrControls[iIndx];
 			dgvStatus.Rows[iBaseIndx].Cells[2].Value = pControl._inumPass.ToString();
 			dgvStatus.Rows[iBaseIndx].Cells[3].Value = pControl._inumFail.ToString();
-			if (iRes != 0 && iOffset != -1)
+			// A result the control did not count (some count -1 as neither) shows nowhere.
+			int iCounted = 0;
+			foreach (int[] done in pControl.subTestResults.Values)
+			{
+				iCounted += done[0] + done[1];
+			}
+			bool bCounted = iCounted < pControl._inumPass + pControl._inumFail;
+			if (iRes != 0 && iOffset != -1 && bCounted)
 			{
 				pControl.ShowSolutionLnk();
 			}
@@ -418,7 +426,7 @@ namespace MinoVo
 				iTestsDoneG++;
 				onAllControlsTestFinMethod();
 			}
-			else
+			else if (bCounted)
 			{
 				int[] counts = (int[])pControl.subTestResults[iOffset] ?? new int[2];
 				counts[iRes == 0 ? 0 : 1]++;
@@ -478,7 +486,5 @@ namespace MinoVo
 			}
 		}
 
-		// The test bodies, one per device type: each pass runs the sub-tests its config selects.
-		public partial class dvdThreadTest { private void RunWork() { RunPasses(_pControl, delegate { }); } }
 	}
 }

@@ -130,8 +130,8 @@ namespace MinoVo
 		}
 
 		/// <summary>
-		/// Shows the device's configuration page with its choices. A DVD drive that tells which
-		/// media it reads or writes has the page by media; an adapter of a network
+		/// Shows the device's configuration page with its choices. A DVD drive has the page by
+		/// media (DVD HP) in the HP edition, the DVD page otherwise; an adapter of a network
 		/// configuration the first network page, a single adapter the second.
 		/// </summary>
 		public void ConfigShow(int itype, BaseCfg cfg, string strIniSection)
@@ -154,7 +154,7 @@ namespace MinoVo
 					lstVolumes_ItemChecked(lstVolumes, null);
 					ShowPage(cfg, tabPageMain4);
 					break;
-				case DvdCfg c when c.bCDrp || c.bCDwp || c.bDVDrp || c.bDVDwp || c.bBLUErp || c.bBLUEwp:
+				case DvdCfg c when gCfg.vendor == Vendors.HP:
 					Module1.SetDvdCheckBoxesHP(c, DvdHpBoxes, DvdHpRadios, DvdHpCombos, gCfg);
 					ShowPage(cfg, tabPageMain31);
 					break;
@@ -276,7 +276,8 @@ namespace MinoVo
 					}
 					ShowPage(cfg, tabPageMain12);
 					break;
-				case DvdCfg _:
+				case DvdCfg c:
+					Module1.FillDvdLV(listvDandR, c);
 					ShowPage(cfg, tabPageMain12);
 					break;
 				case MBCfg _:

@@ -175,6 +175,9 @@ namespace MinoVo
 				case enTypeTest.enVIDEO:
 					pCb = _pCbMon;
 					break;
+				case enTypeTest.enDVD:
+					pCb = DvdSubTestBoxes();
+					break;
 			}
 			return pCb != null && iOffset < pCb.Length ? pCb[iOffset].Text : "Test " + (iOffset + 1);
 		}
