@@ -7,16 +7,10 @@ namespace MinoVo
 	internal static class MachineSleep
 	{
 		/// <summary>
-		/// The number of times the machine was put to sleep.
-		/// </summary>
-		internal static int iSuspends;
-
-		/// <summary>
 		/// Returns when the wake timer of iSeconds ends the sleep.
 		/// </summary>
 		internal static void Suspend(int iSeconds)
 		{
-			iSuspends++;
 			Thread.Sleep(iSeconds * 1000);
 		}
 	}

@@ -187,9 +187,10 @@ namespace MinoVo
 		}
 
 		/// <summary>
-		/// Sleep: the run waits at its next pass (Module1.fSleepLock) while the machine sleeps
-		/// for the sleep share of the cycle (iTimeByPress seconds); then the sleep timer ends the
-		/// wait and goes on as OnSleepTimedEvent says, until Resume or Stop.
+		/// Sleep: the run waits at its next pass (Module1.fSleepLock) while the machine sleeps,
+		/// a second at a time, for the sleep share of the cycle (iTimeByPress seconds); then the
+		/// sleep timer ends the wait and goes on as OnSleepTimedEvent says. Resume or Stop end it
+		/// earlier.
 		/// </summary>
 		private void btnSleep_Click(object sender, EventArgs e)
 		{
@@ -198,7 +199,10 @@ namespace MinoVo
 			new Thread(delegate ()
 			{
 				Module1.bSleepTimer = true;
-				MachineSleep.Suspend(iSeconds);
+				for (int i = 0; i < iSeconds && Module1.fSleepLock; i++)
+				{
+					MachineSleep.Suspend(1);
+				}
 				Module1.bSleepTimer = false;
 			}).Start();
 		}
