@@ -84,47 +84,6 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes iMB megabytes of random data to the file, reads them back and compares, then
-    /// deletes the file: 0 when every byte came back as written, 1 otherwise.
-    /// </summary>
-    internal static int NetTransfer(string strFile, int iMB, bool* isTestStopped)
-    {
-        byte[] pBuf = new byte[1 << 20];
-        int iSeed = Environment.TickCount;
-        int iRes = 0;
-        try
-        {
-            Random pRnd = new Random(iSeed);
-            using (FileStream pOut = File.Create(strFile))
-            {
-                for (int i = 0; i < iMB && !*isTestStopped; i++)
-                {
-                    pRnd.NextBytes(pBuf);
-                    pOut.Write(pBuf, 0, pBuf.Length);
-                }
-            }
-            pRnd = new Random(iSeed);
-            using (BinaryReader pIn = new BinaryReader(File.OpenRead(strFile)))
-            {
-                for (int i = 0; i < iMB && !*isTestStopped && iRes == 0; i++)
-                {
-                    pRnd.NextBytes(pBuf);
-                    iRes = pIn.ReadBytes(pBuf.Length).SequenceEqual(pBuf) ? 0 : 1;
-                }
-            }
-        }
-        catch (Exception)
-        {
-            iRes = 1;
-        }
-        if (File.Exists(strFile))
-        {
-            File.Delete(strFile);
-        }
-        return iRes;
-    }
-
-    /// <summary>
     /// The host a destination names: that of a URL or of a \\host\share path. A folder on this
     /// computer names this computer.
     /// </summary>

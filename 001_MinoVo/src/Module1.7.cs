@@ -380,14 +380,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int GetCpuSpeed()
     {
-        foreach (string[] line in GetCpuInfoLines())
-        {
-            if (line[0] == "cpu MHz")
-            {
-                return (int)double.Parse(line[1], CultureInfo.InvariantCulture);
-            }
-        }
-        return 0;
+        string str = GetCpuInfoValue("cpu MHz");
+        return str.Length > 0 ? (int)double.Parse(str, CultureInfo.InvariantCulture) : 0;
     }
 
     /// <summary>
@@ -395,17 +389,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static string GetCpuName()
     {
-        if (File.Exists("/proc/cpuinfo"))
+        string str = GetCpuInfoValue("model name");
+        if (str.Length > 0)
         {
-            foreach (string line in File.ReadAllLines("/proc/cpuinfo"))
-            {
-                if (line.StartsWith("model name"))
-                {
-                    return line.Substring(line.IndexOf(':') + 1).Trim();
-                }
-            }
+            return str;
         }
-        string str = Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER");
+        str = Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER");
         return string.IsNullOrEmpty(str) ? (Environment.Is64BitOperatingSystem ? "x64" : "x86") + " processor" : str;
     }
 }

@@ -92,6 +92,21 @@ internal partial class Module1
     }
 
     /// <summary>
+    /// The first processor's value of key in /proc/cpuinfo, or "".
+    /// </summary>
+    internal static string GetCpuInfoValue(string key)
+    {
+        foreach (string[] line in GetCpuInfoLines())
+        {
+            if (line[0] == key)
+            {
+                return line[1];
+            }
+        }
+        return "";
+    }
+
+    /// <summary>
     /// A value of /proc/meminfo (or of a memory node's meminfo) in bytes; 0 where it is not given.
     /// </summary>
     internal static ulong GetMemInfo(string strFile, string strKey)

@@ -521,7 +521,6 @@ namespace MinoVo
 		private void btnApplyRemConf_Click(object sender, EventArgs e)
 		{
 			Module1.SetRemCfg((RemCfg)pCurControl._pCfg, new CheckBox[] { ch1Rem });
-			((RemCfg)pCurControl._pCfg).iPersent = (int)numUpDownRem.Value;
 			ApplyCfg(btnCancelRemConf_Click);
 		}
 

@@ -62,22 +62,7 @@ namespace MinoVo
 				{
 					return CacheSize(indx - 28) > 0;
 				}
-				return Needs[indx] == "" || (" " + CpuInfo("vendor_id") + " " + CpuInfo("flags") + " ").Contains(" " + Needs[indx] + " ");
-			}
-
-			/// <summary>
-			/// The first value of key in /proc/cpuinfo, or "".
-			/// </summary>
-			private static string CpuInfo(string key)
-			{
-				foreach (string line in File.Exists("/proc/cpuinfo") ? File.ReadAllLines("/proc/cpuinfo") : new string[0])
-				{
-					if (line.StartsWith(key) && line.IndexOf(':') > 0 && line.Substring(0, line.IndexOf(':')).Trim() == key)
-					{
-						return line.Substring(line.IndexOf(':') + 1).Trim();
-					}
-				}
-				return "";
+				return Needs[indx] == "" || (" " + Module1.GetCpuInfoValue("vendor_id") + " " + Module1.GetCpuInfoValue("flags") + " ").Contains(" " + Needs[indx] + " ");
 			}
 
 			/// <summary>
@@ -242,8 +227,8 @@ namespace MinoVo
 			/// independently: a constant, a closed form, or the same result computed another way.
 			/// </summary>
 			private static readonly Func<ulong>[,] Checks = {
-				{ () => Words(CpuInfo("vendor_id")), () => Words(0x756E6547, 0x49656E69, 0x6C65746E) },
-				{ () => Words(CpuInfo("vendor_id")), () => Words(0x68747541, 0x69746E65, 0x444D4163) },
+				{ () => Words(Module1.GetCpuInfoValue("vendor_id")), () => Words(0x756E6547, 0x49656E69, 0x6C65746E) },
+				{ () => Words(Module1.GetCpuInfoValue("vendor_id")), () => Words(0x68747541, 0x69746E65, 0x444D4163) },
 				{ () => Hwcap() >> 23 & 1, () => 1 },
 				{ () => Hwcap() >> 25 & 1, () => 1 },
 				// 3DNow! works in the MMX registers.

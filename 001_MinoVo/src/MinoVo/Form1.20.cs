@@ -59,18 +59,13 @@ namespace MinoVo
 		}
 
 		/// <summary>
-		/// The disk's information page: its volumes, and the SMART attributes of its drive in lvSmart.
+		/// The disk's information page: its SMART identity, and its drive's SMART attributes in lvSmart
+		/// (InfoShow adds its volumes).
 		/// </summary>
 		private void FillDiskInfo(DiskCfg cfg)
 		{
 			lstvHDD.Items.Clear();
 			AddInfoRow(lstvHDD, "Disk", cfg.strName);
-			foreach (VolCfg vol in cfg.arrlVolumes)
-			{
-				DriveInfo drive = new DriveInfo(vol.sVolName);
-				AddInfoRow(lstvHDD, "Volume " + vol.sVolName, drive.DriveFormat + ", " + Module1.GetSizeString((ulong)drive.AvailableFreeSpace)
-					+ " free of " + Module1.GetSizeString((ulong)drive.TotalSize));
-			}
 			lvSmart.Items.Clear();
 			SmartDrive smart = cfg.bSMARTpossible ? SmartDrive.Open(cfg.strName) : null;
 			AddInfoRow(lstvHDD, "SMART", smart == null ? "Not available" : smart.strModel + ", serial " + smart.strSerial

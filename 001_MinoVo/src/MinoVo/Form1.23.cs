@@ -122,7 +122,7 @@ namespace MinoVo
 			case 1:
 				return Module1.NetPing(strDG, isTestStopped);
 			case 2:
-				return Module1.NetTransfer(Path.Combine(strDest, strFile), iSize, isTestStopped);
+				return Module1.DiskFileTest(Path.Combine(strDest, strFile), (long)iSize << 20, 0, false, isTestStopped);
 			default:
 				return Module1.NetPing(Module1.GetDestHost(strDest), isTestStopped);
 			}
