@@ -69,4 +69,17 @@ public class PagesTests : IDisposable
         Assert.Equal("Module size", MinoVoTests.Get<ListView>(form, "listViewMemInf1").Items[1].Text);
         form.Close();
     }
+
+    [Fact]
+    public void TheMemoryInfoShowsTheCasLatenciesOfTheModulesSpd()
+    {
+        SpdEeprom.Bytes[18] = 0x14;
+        Form1 form = MinoVoTests.Start();
+        Panel<Form1.myControlsMEM>(form)._btnInfo.PerformClick();
+        SpdEeprom.Bytes[18] = 0x06;
+        string[] cas = MinoVoTests.Get<ListView>(form, "listViewMemInf1").Items.Cast<ListViewItem>()
+            .Where(item => item.Text.StartsWith("CAS Latency")).Select(item => item.SubItems[1].Text).ToArray();
+        Assert.Equal(new[] { "False", "False", "True", "False", "True", "False", "False" }, cas);
+        form.Close();
+    }
 }

@@ -89,7 +89,8 @@ internal struct _USB_DEVICE_DESCRIPTOR
 }
 
 /// <summary>
-/// One memory module's SPD data as FillMemLV shows it.
+/// One memory module's SPD data as FillMemLV shows it, filled by Module1.ReadSpd from the module's
+/// SPD bytes; the flags of one SPD byte follow each other, bit 0 first.
 /// </summary>
 internal unsafe struct _SPD_INFO
 {

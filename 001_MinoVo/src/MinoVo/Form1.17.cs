@@ -433,12 +433,13 @@ namespace MinoVo
 
 		/// <summary>
 		/// Runs while FMemInfo waits: each memory module the system shows goes to a page of the
-		/// memory information, by its size; the pages of modules not there stay empty. Then
-		/// FMemInfo closes.
+		/// memory information, by its size and its SPD EEPROM's data; the pages of modules not
+		/// there stay empty. Then FMemInfo closes.
 		/// </summary>
 		private unsafe void bgwMemInfo_DoWork(object sender, DoWorkEventArgs e)
 		{
 			System.Collections.Generic.List<ulong> sizes = Module1.GetMemModules();
+			System.Collections.Generic.List<byte[]> eeproms = Module1.GetSpdEeproms();
 			Invoke((MethodInvoker)delegate
 			{
 				ListView[] lists = { listViewMemInf1, listViewMemInf2, listViewMemInf3, listViewMemInf4 };
@@ -448,6 +449,10 @@ namespace MinoVo
 					if (i < sizes.Count)
 					{
 						_SPD_INFO spd = new _SPD_INFO();
+						if (i < eeproms.Count)
+						{
+							Module1.ReadSpd(eeproms[i], &spd);
+						}
 						spd.Module_Size = (ushort)Math.Min(sizes[i] >> 20, ushort.MaxValue);
 						Module1.FillMemLV(lists[i], &spd);
 					}
