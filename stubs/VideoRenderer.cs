@@ -46,6 +46,7 @@ namespace MinoVo
 			{
 				for (int i = 0; i + 2 < n; i += 3)
 					frame.SetPixel(i / 3 % 64, i / 3 / 64, Color.FromArgb(data[i], data[i + 1], data[i + 2]));
+				g.Clear(Color.Black);
 				g.DrawImage(frame, new Rectangle(Point.Empty, size));
 			}
 			return true;

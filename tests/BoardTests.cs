@@ -99,6 +99,21 @@ public class BoardTests : IDisposable
         Assert.True(seconds >= 2, seconds.ToString());
     }
 
+    [Fact]
+    public void AFrozenVideoFailsTheVideoSubTest()
+    {
+        Form1.myControlsDisp display = Control<Form1.myControlsDisp>();
+        DispCfg cfg = (DispCfg)display._pCfg;
+        cfg.iResolTest = cfg.iBright = cfg.iGeom = cfg.iFont = 0;
+        cfg.iVideo = 1;
+        cfg.iTimeToShowLong = 2;
+        cfg.strVideoF = Path.Combine(dir, "frozen.avi");
+        File.WriteAllBytes(cfg.strVideoF, new byte[1 << 16]);
+        RunUntilDone(display, delegate { });
+        Assert.Equal(0, display._inumPass);
+        Assert.Equal(1, display._inumFail);
+    }
+
     private static fKbTest KeyWindow()
     {
         return Application.OpenForms.OfType<fKbTest>().FirstOrDefault();
