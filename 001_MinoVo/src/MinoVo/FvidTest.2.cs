@@ -186,7 +186,9 @@ namespace MinoVo
 			{
 				_iCyrFps = pVT1.OnSecond();
 				_iMaxFps = Math.Max(_iMaxFps, _iCyrFps);
+				_iMinFps = Math.Min(_iMinFps, _iCyrFps);
 				lblCurrent.Text = "Current FPS: " + _iCyrFps;
+				lblMinimum.Text = "Minimum FPS: " + _iMinFps;
 				lblMaximum.Text = "Maximum FPS: " + _iMaxFps;
 			}
 		}

@@ -16,6 +16,7 @@ namespace MinoVo
 		private int _iTestIndx = 0;
 		private int _iCyrFps = 0;
 		private int _iMaxFps = 0;
+		private int _iMinFps = int.MaxValue;
 		private sVidTestsFuncs _svtf;
 		private System.ComponentModel.BackgroundWorker backgroundWorker1;
 		private sVidTestsParam _svtp;
