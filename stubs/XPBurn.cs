@@ -2,8 +2,9 @@
 // (CD2worker), and for the optical drive they reach: this machine has none. The drive holds a blank,
 // rewritable DVD+RW whose content is a folder (Dvd0 under MinoVo's writable folder): burning copies
 // the chosen files into it, erasing empties it, and the program reads the disc back from there.
-// Taking that folder away leaves the drive without a medium; changing a byte of a file in it makes
-// the reading tests fail.
+// Taking that folder away leaves the drive without a medium: the write, erase and tray tests then
+// fail, and the reading tests, as on a blank disc, find nothing to read and count neither passed nor
+// failed. A byte changed on the disc after burning fails the write test, which reads the files back.
 using System.Collections;
 using System.IO;
 
