@@ -56,13 +56,14 @@ public class SettingsTests : IDisposable
     }
 
     [Fact]
-    public void AutoCompareReportsAChangedMemorySize()
+    public void AutoCompareReportsAChangedMemorySizeAndNetworkAdapter()
     {
         Form1 form = MinoVoTests.Start();
         GeneralCfg gCfg = MinoVoTests.Get<GeneralCfg>(form, "gCfg");
         Module1.Init(Path.Combine(gCfg.strWriteablePath, "Computer.xml"));
         Module1.WriteBool("Computer", "Saved", true);
         Module1.WriteString("Computer", "Memory", "1 kb");
+        Module1.WriteString("Computer", "NetworkAdapter", "eth9");
         Module1.Init2();
         comparecomp cmp = new comparecomp(gCfg);
         cmp.InitF1(Module1.GetNameByVol);
@@ -73,7 +74,10 @@ public class SettingsTests : IDisposable
         cmp.InitF5(Module1.GetCpuInfo, Module1.GetCpuSpeed, Module1.GetCpuName);
         cmp.InitF6(Module1.GetVideoInfo);
         string memory = Module1.GetTestInfo(enTypeTest.enMEM);
-        Assert.Contains("Memory: 1 kb -> " + memory, cmp.Compare());
+        List<string> changes = cmp.Compare();
+        Assert.Contains("Memory: 1 kb -> " + memory, changes);
+        // This machine's cards (or the WiFi stand-in) took the place of the saved one.
+        Assert.Contains(changes, s => s.StartsWith("NetworkAdapter: eth9 -> ") && s.Length > "NetworkAdapter: eth9 -> ".Length);
         // The new configuration is saved: the next start finds nothing changed.
         Assert.Equal(new[] { "Nothing changed since the previous start." }, cmp.Compare());
         form.Close();

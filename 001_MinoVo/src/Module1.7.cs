@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -346,11 +348,34 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// The devices of a class, one a line: for "DiskDrive" the fixed disks, for "CDROM" the
-    /// removable ones, each by its name and model.
+    /// removable ones, each by its name and model; for "SoundDevice" the sound cards Linux shows
+    /// and the sound outputs (the stand-in's where there is no card); for "NetworkAdapter" the
+    /// wired and wireless cards by name and MAC, and the WiFi stand-in where no card is wireless.
     /// </summary>
     internal static string GetDeviceInfo(string strClass)
     {
         string str = "";
+        if (strClass == "SoundDevice")
+        {
+            foreach (string dir in Directory.Exists("/sys/class/sound") ? Directory.GetDirectories("/sys/class/sound", "card*") : new string[0])
+            {
+                str += Path.GetFileName(dir) + " " + File.ReadAllText(Path.Combine(dir, "id")).Trim() + "\n";
+            }
+            for (uint i = 0; i < waveOutGetNumDevs(); i++)
+            {
+                str += GetWaveOutName(i) + "\n";
+            }
+            return str.TrimEnd();
+        }
+        if (strClass == "NetworkAdapter")
+        {
+            NetworkInterface[] pWireless = NetworkInterface.GetAllNetworkInterfaces().Where(n => n.NetworkInterfaceType == NetworkInterfaceType.Wireless80211).ToArray();
+            foreach (NetworkInterface pCard in GetNetCards().Concat(pWireless))
+            {
+                str += pCard.Name + " " + GetNetMAC(pCard) + "\n";
+            }
+            return (pWireless.Length > 0 ? str : str + new WiFiAdapter().Name).TrimEnd();
+        }
         if (Directory.Exists("/sys/block"))
         {
             foreach (string dir in Directory.GetDirectories("/sys/block"))

@@ -192,8 +192,8 @@ namespace MinoVo
                 for (int i = 0; i < 32 && !string.IsNullOrEmpty(str = infos[j](i)); i++)
                     items.Add(new KeyValuePair<string, string>(names[j] + "Info" + i, str));
             }
-            foreach (string strClass in new string[] { "Win32_DiskDrive", "Win32_CDROMDrive", "Win32_SoundDevice", "Win32_NetworkAdapter" })
-                items.Add(new KeyValuePair<string, string>(strClass, _getDeviceInfo(strClass)));
+            foreach (string strClass in new string[] { "DiskDrive", "CDROM", "SoundDevice", "NetworkAdapter" })
+                items.Add(new KeyValuePair<string, string>(strClass, _getDeviceInfo(strClass).Replace("\n", ", ")));
             int iVol = 0;
             foreach (System.IO.DriveInfo drive in System.IO.DriveInfo.GetDrives())
                 if (drive.IsReady && drive.DriveType == System.IO.DriveType.Fixed)
