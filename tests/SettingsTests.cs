@@ -84,11 +84,12 @@ public class SettingsTests : IDisposable
     }
 
     [Fact]
-    public void WaitFCancelKeepsTheRunFromStarting()
+    public void WaitFCancelStopsThisStartAndKeepsTheAutoStartSetting()
     {
         Form1 form = MinoVoTests.Start();
         GeneralCfg gCfg = MinoVoTests.Get<GeneralCfg>(form, "gCfg");
         gCfg.bAutoStart = true;
+        MinoVoTests.Get<xmlini>(form, "ini").WriteString("General", "AutoStart", "1");
         WaitF wait = new WaitF(gCfg);
         wait.Show();
         Application.DoEvents();
@@ -98,5 +99,7 @@ public class SettingsTests : IDisposable
         ReportsTests.Call(form, "timerStart_Tick", null, EventArgs.Empty);
         Assert.True(MinoVoTests.Get<Button>(form, "btnStart").Enabled);
         form.Close();
+        // Cancel stops this start only: the next start counts down again.
+        Assert.Equal(1, new xmlini(Path.Combine(dir, "MinoVo", "MinoVo.xml")).ReadInt("General", "AutoStart", 0));
     }
 }

@@ -76,7 +76,7 @@ namespace MinoVo
 
 		/// <summary>
 		/// Counts down the seconds left before the run starts by itself; Cancel clears
-		/// gCfg.bAutoStart, so it does not.
+		/// gCfg.bAutoStart, so it does not this time (the setting is kept for the next start).
 		/// </summary>
 		public WaitF(GeneralCfg gCfg)
 		{

@@ -188,7 +188,8 @@ namespace MinoVo
 		}
 
 		/// <summary>
-		/// Writes the General section of the settings.
+		/// Writes the General section of the settings. AutoStart is only read: the count-down's
+		/// Cancel, an INI configuration and the edition change gCfg.bAutoStart for this start alone.
 		/// </summary>
 		private void SaveSettings()
 		{
@@ -206,7 +207,6 @@ namespace MinoVo
 			ini.WriteString("General", "UseSleeping", gCfg.bUseSleeping ? "1" : "0");
 			ini.WriteString("General", "LogPath", gCfg.strLogPath);
 			ini.WriteString("General", "ReportPath", gCfg.strReportPath);
-			ini.WriteString("General", "AutoStart", gCfg.bAutoStart ? "1" : "0");
 			ini.WriteString("General", "ReadConfFromINI", gCfg.bReadConfFromINI ? "1" : "0");
 			ini.WriteString("General", "AutoCompare", gCfg.bAutoCompare ? "1" : "0");
 			ini.WriteString("General", "Uxd27En", gCfg.iUxd27En.ToString());
