@@ -45,18 +45,14 @@ namespace MinoVo
 		}
 
 		/// <summary>
-		/// Ends a run: the panels and Start are free again and the results go to the test log.
+		/// Ends a run: the panels and Start are free again and the results go to the test log, and
+		/// only then does a time over show its message.
 		/// </summary>
 		private void onAllTestsFinished()
 		{
 			gTimeOver.Enabled = false;
 			gSleepTimer.Enabled = false;
 			bRunDone = true;
-			if (Module1.fShowTimeOverForm)
-			{
-				Module1.fShowTimeOverForm = false;
-				MessageBox.Show("The time set for the run is over.", "Time over");
-			}
 			for (int i = 0; i < arrControls.Count; i++)
 			{
 				((myControlsL)arrControls[i]).LockButtn = false;
@@ -64,6 +60,11 @@ namespace MinoVo
 			btnStart.Enabled = true;
 			btnStop.Enabled = false;
 			WriteTestLog();
+			if (Module1.fShowTimeOverForm)
+			{
+				Module1.fShowTimeOverForm = false;
+				MessageBox.Show("The time set for the run is over.", "Time over");
+			}
 		}
 
 		/// <summary>
