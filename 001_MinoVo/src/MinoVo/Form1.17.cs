@@ -185,8 +185,8 @@ namespace MinoVo
 					Module1.SetEthnetGenCheckBoxes(c, _pCbNet, cmbTransSize, txtBxNetPath, Math.Max(0, cmbNetConfig.SelectedIndex));
 					ShowPage(cfg, tabPageMain10);
 					break;
-				case NetCfg c:
-					Module1.SetEthnetCheckBoxes2(c, _pCbNet2, cmbTransSize2, txtBxNetPath2);
+				case NetCfg _:
+					ShowNetPages(cfg);
 					ShowPage(cfg, tabPageMain38);
 					break;
 				case ComCfgGen c:
