@@ -52,6 +52,7 @@ namespace MinoVo
             resources.ApplyResources(this.chModem1, "chModem1");
             this.chModem1.Name = "chModem1";
             this.chModem1.UseVisualStyleBackColor = true;
+            this.chModem1.CheckedChanged += new System.EventHandler(this.chModem1_CheckStateChanged);
 
             this.btnSelNoneModem.BackColor = System.Drawing.SystemColors.ButtonFace;
             resources.ApplyResources(this.btnSelNoneModem, "btnSelNoneModem");
