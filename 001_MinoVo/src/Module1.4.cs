@@ -106,7 +106,7 @@ using Microsoft.Win32;
 			lstView.Items.Add("Cycle time").SubItems.Add(pSPD_INFO->Period_Cycle.ToString());
 			lstView.Items.Add("Access time").SubItems.Add(pSPD_INFO->Time_Clock.ToString());
 			ListViewItem configItem = lstView.Items.Add("Configuration type");
-			switch (pSPD_INFO->Signal_Levels)
+			switch (pSPD_INFO->Config_Type)
 			{
 			case 0:
 				configItem.SubItems.Add("None");

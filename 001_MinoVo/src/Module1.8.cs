@@ -194,6 +194,7 @@ internal partial class Module1
         p->Signal_Levels = spd[8];
         p->Period_Cycle = spd[9];
         p->Time_Clock = spd[10];
+        p->Config_Type = spd[11];
         p->Refresh = (byte)(spd[12] & 127);
         p->Self_Refresh = (byte)(spd[12] & 128);
         p->Sdwidth = (byte)(spd[13] & 127);

@@ -107,6 +107,7 @@ internal unsafe struct _SPD_INFO
     public byte Signal_Levels;
     public byte Period_Cycle;
     public byte Time_Clock;
+    public byte Config_Type;
     public byte Refresh;
     public byte Self_Refresh;
     public byte Sdwidth;
