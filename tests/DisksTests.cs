@@ -72,6 +72,19 @@ public class DisksTests : IDisposable
     }
 
     [Fact]
+    public void AFirstDiskRunDoesTheReadAndWriteSubTestsItsPageShows()
+    {
+        Form1 form;
+        Form1.myControlsHDD disk = Device<Form1.myControlsHDD>(out form);
+        DiskCfg cfg = (DiskCfg)disk._pCfg;
+        ((VolCfg)cfg.arrlVolumes[0]).sVolName = dir;
+        cfg.bSMARTpossible = false;
+        cfg.iWinEL = 0;
+        Assert.Equal(new[] { 6, 0 }, Run(disk));
+        form.Close();
+    }
+
+    [Fact]
     public void AnAttributeAtItsThresholdFailsTheSmartTest()
     {
         Form1 form;

@@ -259,12 +259,12 @@ namespace MinoVo
 					volCfg.sVolName = drive.Name;
 					volCfg.wchLetter = drive.Name[0];
 					volCfg.chLetter = (sbyte)drive.Name[0];
-					volCfg.bReadLinTest = volCfg.bReadFunnTest = volCfg.bReadRandTest = true;
 					diskCfg.arrlVolumes.Add(volCfg);
 					SelectAllSubTests(_pCbHdd);
 					rbtnHDDexact.Checked = true;
 					Module1.SetDiskCfg(diskCfg, _pCbHdd, new RadioButton[] { rbtnHDDexact, rbtnHDDpersent },
 						new NumericUpDown[] { numHDDexact, numHDDpersent });
+					Module1.SetVolCfg(volCfg, diskCfg, true);
 					AddDevice(new myControlsHDD(), enTypeTest.enSTOR, iDisk, diskCfg, "Disk" + iDisk, "Hard Disk", strName);
 					iDisk++;
 				}
