@@ -10,7 +10,11 @@ namespace MinoVo
 	{
 		public static string Root = Path.Combine(Path.GetTempPath(), "MinoVo-removable");
 		/// <summary>
-		/// A 64 MB stick, less what its files take.
+		/// A 64 MB stick.
+		/// </summary>
+		public const long Size = 64L * 1024 * 1024;
+		/// <summary>
+		/// The stick's size less what its files take.
 		/// </summary>
 		public static long FreeSpace
 		{
@@ -21,7 +25,7 @@ namespace MinoVo
 				{
 					lUsed += f.Length;
 				}
-				return 64L * 1024 * 1024 - lUsed;
+				return Size - lUsed;
 			}
 		}
 	}

@@ -274,6 +274,12 @@ namespace MinoVo
 							FillDriveLV(listvDandR, drive);
 						}
 					}
+					if (listvDandR.Items.Count == 0)
+					{
+						listvDandR.Items.Add(new ListViewItem(new string[] { "Volume", RemovableDrive.Root + " (stand-in)" }));
+						listvDandR.Items.Add(new ListViewItem(new string[] { "Size", Module1.GetSizeString((ulong)RemovableDrive.Size) }));
+						listvDandR.Items.Add(new ListViewItem(new string[] { "Free", Module1.GetSizeString((ulong)RemovableDrive.FreeSpace) }));
+					}
 					ShowPage(cfg, tabPageMain12);
 					break;
 				case DvdCfg c:
