@@ -86,6 +86,26 @@ public class BoardTests : IDisposable
     }
 
     [Fact]
+    public void ABoardPartTheMachineLacksIsNeitherPassedNorFailed()
+    {
+        Form1.myControlsMB board = Control<Form1.myControlsMB>();
+        MBCfg cfg = (MBCfg)board._pCfg;
+        cfg.isACPI = cfg.isCMOS = 0;
+        cfg.isPCI = 1;
+        string root = Module1.strPciRoot;
+        Module1.strPciRoot = Path.Combine(dir, "no-pci");
+        board.iNumToRun = 1;
+        try
+        {
+            Assert.Equal(new[] { 0, 0 }, DisksTests.Run(board));
+        }
+        finally
+        {
+            Module1.strPciRoot = root;
+        }
+    }
+
+    [Fact]
     public void ADisplayRunWithOneShortPatternPassesWhenItsTimeHasElapsed()
     {
         Form1.myControlsDisp display = Control<Form1.myControlsDisp>();

@@ -131,10 +131,10 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Counts the disk errors in the system event log, the source of the Windows events report; -1
-	/// when the log cannot be read.
+	/// Counts the errors in the system event log, the source of the Windows events report, whose
+	/// source names one of strSources (the disk's, the board's parts); -1 when the log cannot be read.
 	/// </summary>
-	internal static int DiskErrorEvents()
+	internal static int ErrorEvents(params string[] strSources)
 	{
 		try
 		{
@@ -142,7 +142,7 @@ internal unsafe partial class Module1
 			EventLog logs = new EventLog("System");
 			foreach (EventLogEntry entry in logs.Entries)
 			{
-				if (entry.EntryType == EventLogEntryType.Error && entry.Source.ToUpper().IndexOf("DISK") != -1)
+				if (entry.EntryType == EventLogEntryType.Error && Array.Exists(strSources, s => entry.Source.ToUpper().IndexOf(s) != -1))
 				{
 					n++;
 				}

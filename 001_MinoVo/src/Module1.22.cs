@@ -71,8 +71,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Motherboard sub-test iTest, by its box on the page: 0 PCI, 1 SCSI, 2 ACPI, 3 CMOS, 4 IDE,
-    /// 5 floppy controller, 6 Windows error log. 0 pass, 1 fail, -1 where the machine shows no
-    /// such part.
+    /// 5 floppy controller, 6 Windows error log (the board's errors in the system event log). 0
+    /// pass, 1 fail, -1 where the machine shows no such part or no log.
     /// </summary>
     internal static int MBTest(int iTest)
     {
@@ -92,6 +92,8 @@ internal unsafe partial class Module1
                     return PartTest("/proc/ide", "hd*", "media");
                 case 5:
                     return PartTest("/sys/block", "fd*", "size");
+                case 6:
+                    return Math.Sign(ErrorEvents("ACPI", "PCI", "WHEA"));
             }
             return -1;
         }

@@ -238,7 +238,7 @@ namespace MinoVo
 						jobs.Add(new KeyValuePair<int, Func<int>>(7 + k, () => test() == 0 ? 0 : 1));
 					}
 				}
-				int nErrors = _pCfg.iWinEL != 0 ? Module1.DiskErrorEvents() : -1;
+				int nErrors = _pCfg.iWinEL != 0 ? Module1.ErrorEvents("DISK") : -1;
 				if (nErrors >= 0)
 				{
 					jobs.Add(new KeyValuePair<int, Func<int>>(11, () => nErrors == 0 ? 0 : 1));

@@ -82,7 +82,8 @@ namespace MinoVo
 		public partial class mbThreadTest
 		{
 			/// <summary>
-			/// Runs each selected sub-test in the order of the page's boxes.
+			/// Runs each selected sub-test in the order of the page's boxes; a part the machine lacks
+			/// counts as neither pass nor fail.
 			/// </summary>
 			private unsafe void RunWork()
 			{
@@ -93,7 +94,11 @@ namespace MinoVo
 					{
 						if (selected[i] != 0)
 						{
-							_pControl.onTestFinished(i, Module1.MBTest(i));
+							int iRes = Module1.MBTest(i);
+							if (iRes != -1)
+							{
+								_pControl.onTestFinished(i, iRes);
+							}
 							Module1.PostMessageW((HWND__*)_hwnd, 1039u, (uint)((i + 1) * 100 / selected.Length) << 16, 0);
 						}
 					}
