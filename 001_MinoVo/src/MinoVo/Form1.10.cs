@@ -459,11 +459,15 @@ namespace MinoVo {
 				}
 
 		/// <summary>
-		/// Called on the test's thread when the device has run all its passes; the form ends the run
-		/// once every device has.
+		/// Called on the test's thread when the device has run all its passes: its progress stands at
+		/// 100 unless Stop ended it; the form ends the run once every device has.
 		/// </summary>
 		public void onAllTestsDone() {
 					_pForm.Invoke(new System.Windows.Forms.MethodInvoker(delegate {
+						if (!Module1.cancelTests) {
+							_pForm.ProgressStep(100 - ucPersentDone);
+							ucPersentDone = 100;
+						}
 						Form1.iTestsDoneG = Form1.iTestsDoneG + 1u;
 						_pForm.pAllControlsTestFin();
 					}));

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MinoVo
@@ -90,6 +91,7 @@ namespace MinoVo
 				RunPasses(_pControl, delegate
 				{
 					int[] selected = { _pCfg.isPCI, _pCfg.isSCSI, _pCfg.isACPI, _pCfg.isCMOS, _pCfg.isIDE, _pCfg.isFDC, _pCfg.isWinEL };
+					int iDone = 0;
 					for (int i = 0; i < selected.Length && !*_isTestStopped; i++)
 					{
 						if (selected[i] != 0)
@@ -99,7 +101,7 @@ namespace MinoVo
 							{
 								_pControl.onTestFinished(i, iRes);
 							}
-							Module1.PostMessageW((HWND__*)_hwnd, 1039u, (uint)((i + 1) * 100 / selected.Length) << 16, 0);
+							Module1.PostMessageW((HWND__*)_hwnd, 1039u, (uint)(++iDone * 100 / selected.Count(s => s != 0)) << 16, 0);
 						}
 					}
 				});

@@ -107,6 +107,7 @@ namespace MinoVo
 		private static unsafe void RunSubTests(int[] selected, bool* pStop, Func<int, int> test, Action<int, int> report,
 			void* hwnd, uint msg, Func<bool> stopOnError)
 		{
+			int iDone = 0;
 			for (int i = 0; i < selected.Length && !*pStop; i++)
 			{
 				if (selected[i] == 0)
@@ -115,7 +116,7 @@ namespace MinoVo
 				}
 				int iRes = test(i);
 				report(i, iRes);
-				Module1.PostMessageW((HWND__*)hwnd, msg, (uint)((i + 1) * 99 / selected.Length) << 16, 0);
+				Module1.PostMessageW((HWND__*)hwnd, msg, (uint)(++iDone * 99 / selected.Count(s => s != 0)) << 16, 0);
 				if (iRes != 0 && stopOnError())
 				{
 					break;
