@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MinoVo
@@ -82,19 +83,25 @@ namespace MinoVo
 		public partial class mbThreadTest
 		{
 			/// <summary>
-			/// Runs each selected sub-test in the order of the page's boxes.
+			/// Runs each selected sub-test in the order of the page's boxes; a part the machine lacks
+			/// counts as neither pass nor fail.
 			/// </summary>
 			private unsafe void RunWork()
 			{
 				RunPasses(_pControl, delegate
 				{
 					int[] selected = { _pCfg.isPCI, _pCfg.isSCSI, _pCfg.isACPI, _pCfg.isCMOS, _pCfg.isIDE, _pCfg.isFDC, _pCfg.isWinEL };
+					int iDone = 0;
 					for (int i = 0; i < selected.Length && !*_isTestStopped; i++)
 					{
 						if (selected[i] != 0)
 						{
-							_pControl.onTestFinished(i, Module1.MBTest(i));
-							Module1.PostMessageW((HWND__*)_hwnd, 1039u, (uint)((i + 1) * 100 / selected.Length) << 16, 0);
+							int iRes = Module1.MBTest(i);
+							if (iRes != -1)
+							{
+								_pControl.onTestFinished(i, iRes);
+							}
+							Module1.PostMessageW((HWND__*)_hwnd, 1039u, (uint)(++iDone * 100 / selected.Count(s => s != 0)) << 16, 0);
 						}
 					}
 				});
