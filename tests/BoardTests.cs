@@ -63,7 +63,7 @@ public class BoardTests : IDisposable
     }
 
     [Fact]
-    public void ThePciTestFailsOnADeviceWhoseVendorIdReadsFFFF()
+    public void ThePciTestFailsOnADeviceWhoseVendorIdReadsFFFFAndCountsNothingWithoutPci()
     {
         Directory.CreateDirectory(Path.Combine(dir, "pci", "0000:00:00.0"));
         File.WriteAllBytes(Path.Combine(dir, "pci", "0000:00:00.0", "config"), new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
@@ -76,27 +76,10 @@ public class BoardTests : IDisposable
         try
         {
             RunUntilDone(board, delegate { });
-        }
-        finally
-        {
-            Module1.strPciRoot = root;
-        }
-        Assert.Equal(0, board._inumPass);
-        Assert.Equal(1, board._inumFail);
-    }
-
-    [Fact]
-    public void ABoardPartTheMachineLacksIsNeitherPassedNorFailed()
-    {
-        Form1.myControlsMB board = Control<Form1.myControlsMB>();
-        MBCfg cfg = (MBCfg)board._pCfg;
-        cfg.isACPI = cfg.isCMOS = 0;
-        cfg.isPCI = 1;
-        string root = Module1.strPciRoot;
-        Module1.strPciRoot = Path.Combine(dir, "no-pci");
-        board.iNumToRun = 1;
-        try
-        {
+            Assert.Equal(0, board._inumPass);
+            Assert.Equal(1, board._inumFail);
+            // A board part the machine lacks is neither passed nor failed.
+            Module1.strPciRoot = Path.Combine(dir, "no-pci");
             Assert.Equal(new[] { 0, 0 }, DisksTests.Run(board));
         }
         finally
