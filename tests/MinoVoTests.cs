@@ -238,8 +238,10 @@ public class MinoVoTests : IDisposable
             Thread.Sleep(10);
         }
         Get<Button>(form, "btnStop").PerformClick();
+        int passesAtStop = panels[0]._inumPass;
         WaitForTheRunToEnd(form);
-        Assert.InRange(panels[0]._inumPass, 4, 1000);
+        // Stop ends the repeats: at most the pass under way finishes its two sub-tests.
+        Assert.InRange(panels[0]._inumPass, Math.Max(4, passesAtStop), passesAtStop + 2);
         form.Close();
     }
 

@@ -9,7 +9,7 @@ namespace MinoVo
 	#region TSplash
 	/// <summary>
 	/// Shows a splash form on a worker thread; Hide, SetNotTopMost and Close marshal onto that
-	/// form's thread through Invoke.
+	/// form's thread through Invoke; Close waits until the form has closed or its thread ended.
 	/// </summary>
 	internal class myTreadSplash : myTreadSplashL
 	{
@@ -40,7 +40,16 @@ namespace MinoVo
 			pF = pSplash;
 			// ShowDialog blocks this thread and runs its message loop until the form closes, so pF
 			// stays valid for Invoke until then.
-			pSplash.ShowDialog();		
+			try
+			{
+				pSplash.ShowDialog();
+			}
+			catch (Exception e) when (e is NullReferenceException || e is InvalidOperationException)
+			{
+				// Mono's X11 driver can fail in this loop on an event of a window that another
+				// thread is destroying: the splash goes, and Close finds its thread ended.
+				pSplash.Hide();
+			}
 		}
 		public override void Hide()
 		{
@@ -81,7 +90,10 @@ namespace MinoVo
 			{
 				try
 				{
-					pF.Invoke(pF.pCloseThisForm);
+					IAsyncResult pClosed = pF.BeginInvoke(pF.pCloseThisForm);
+					while (!pClosed.AsyncWaitHandle.WaitOne(50) && th.IsAlive)
+					{
+					}
 					pF = null;
 				}
 				catch (Exception pError)
