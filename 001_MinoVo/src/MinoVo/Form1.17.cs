@@ -267,18 +267,17 @@ namespace MinoVo
 					break;
 				case RemCfg c:
 					listvDandR.Items.Clear();
-					foreach (DriveInfo drive in DriveInfo.GetDrives())
+					long lFree;
+					string strRoot = RemovableRoot(c.letter, out lFree);
+					if (strRoot != RemovableDrive.Root)
 					{
-						if (drive.Name[0] == c.letter && drive.DriveType == DriveType.Removable && drive.IsReady)
-						{
-							FillDriveLV(listvDandR, drive);
-						}
+						FillDriveLV(listvDandR, new DriveInfo(strRoot));
 					}
-					if (listvDandR.Items.Count == 0)
+					else
 					{
-						listvDandR.Items.Add(new ListViewItem(new string[] { "Volume", RemovableDrive.Root + " (stand-in)" }));
+						listvDandR.Items.Add(new ListViewItem(new string[] { "Volume", strRoot + " (stand-in)" }));
 						listvDandR.Items.Add(new ListViewItem(new string[] { "Size", Module1.GetSizeString((ulong)RemovableDrive.Size) }));
-						listvDandR.Items.Add(new ListViewItem(new string[] { "Free", Module1.GetSizeString((ulong)RemovableDrive.FreeSpace) }));
+						listvDandR.Items.Add(new ListViewItem(new string[] { "Free", Module1.GetSizeString((ulong)lFree) }));
 					}
 					ShowPage(cfg, tabPageMain12);
 					break;
