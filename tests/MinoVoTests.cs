@@ -226,6 +226,26 @@ public class MinoVoTests : IDisposable
     }
 
     [Fact]
+    public void AVendorSubTestOfAnotherProcessorIsNeitherPassedNorFailed()
+    {
+        Form1 form = Start();
+        List<Form1.myControlsL> panels = Get<System.Collections.ArrayList>(form, "arrControls").Cast<Form1.myControlsL>().ToList();
+        foreach (Form1.myControlsL c in panels.Skip(1))
+            c._chBox.Checked = false;
+        // Sub-test 0 needs an Intel processor, 1 an AMD one: tick the one this processor is not.
+        int other = File.ReadAllText("/proc/cpuinfo").Contains("GenuineIntel") ? 1 : 0;
+        CheckBox[] proc = Get<CheckBox[]>(form, "_pCbProc");
+        for (int i = 0; i < proc.Length; i++)
+            proc[i].Checked = i == other;
+        panels[0].SetCfg(proc);
+        Get<Button>(form, "btnStart").PerformClick();
+        WaitForTheRunToEnd(form);
+        DataGridView grid = Get<DataGridView>(form, "dgvStatus");
+        Assert.Equal(new object[] { "0", "0" }, new[] { grid.Rows[0].Cells[2].Value, grid.Rows[0].Cells[3].Value });
+        form.Close();
+    }
+
+    [Fact]
     public void StopEndsARepeatRun()
     {
         Form1 form = Start();

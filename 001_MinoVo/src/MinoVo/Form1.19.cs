@@ -34,7 +34,10 @@ namespace MinoVo
 							int iRes = Possible(i) ? Check(i, Checks[i, 1]()) : -1;
 							Module1.PostMessageW((HWND__*)_hwnd, 33767, 0x0101, 0);
 							Module1.PostMessageW((HWND__*)_hwnd, 2023, 0, 0);
-							_pControl.onTestFinished(i, iRes);
+							if (iRes != -1)
+							{
+								_pControl.onTestFinished(i, iRes);
+							}
 						}
 					}
 				});
@@ -50,7 +53,8 @@ namespace MinoVo
 
 			/// <summary>
 			/// What each sub-test needs: the vendor or the /proc/cpuinfo flag (pni is SSE3), or the
-			/// cache level. A sub-test this processor cannot do reports -1, which counts as a fail.
+			/// cache level. A sub-test this processor cannot do gives -1 and, as a board part the machine
+			/// lacks, is counted neither passed nor failed.
 			/// </summary>
 			private static readonly string[] Needs = { "GenuineIntel", "AuthenticAMD", "mmx", "sse", "3dnow", "", "", "", "",
 				"", "", "", "mmx", "mmx", "mmx", "mmx", "sse", "sse", "sse", "sse2", "sse2", "sse2", "sse2", "sse2", "sse2",
