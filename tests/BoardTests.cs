@@ -143,6 +143,38 @@ public class BoardTests : IDisposable
     }
 
     [Fact]
+    public unsafe void TheVideoWindowWaitsWhileTheKeyWindowIsOpen()
+    {
+        // Under Mono a window that another modal window opens over cannot close itself, so the
+        // two test windows, started together as in a run of all devices, open one after the other.
+        Form1.myControlsDisp display = Control<Form1.myControlsDisp>();
+        DispCfg cfg = (DispCfg)display._pCfg;
+        cfg.iBright = cfg.iGeom = cfg.iFont = 0;
+        cfg.iResolTest = 1;
+        cfg.iTimeToShowShort = 2;
+        display.iNumToRun = 1;
+        MinoVoTests.Get<GeneralCfg>(form, "gCfg").iTimeByPress = 3;
+        bool displayStarted = false;
+        bool together = false;
+        RunUntilDone(Control<Form1.myControlsKB>(), delegate
+        {
+            if (KeyWindow() != null && !displayStarted)
+            {
+                displayStarted = true;
+                form.BeginInvoke(new MethodInvoker(delegate { display.Run(1); }));
+            }
+            together |= KeyWindow() != null && Module1.hQtWizMainWin != null;
+        });
+        for (int i = 0; i < 1500 && display._inumPass + display._inumFail == 0; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        Assert.False(together);
+        Assert.Equal(1, display._inumPass);
+    }
+
+    [Fact]
     public void TheKeyboardTestFailsWhenItIsStoppedFirst()
     {
         Form1.myControlsKB keyboard = Control<Form1.myControlsKB>();

@@ -111,6 +111,13 @@ namespace MinoVo
 		public partial class dispThreadTest
 		{
 			/// <summary>
+			/// The test windows (video and keys) open one at a time: Mono drops the Close of a window
+			/// while another modal window is open over it, so a video window under the key window
+			/// would stay open for ever.
+			/// </summary>
+			internal static readonly object TestWindow = new object();
+
+			/// <summary>
 			/// Opens the video test window with the selected tests; it reports each test it ended.
 			/// </summary>
 			private unsafe void RunWork()
@@ -134,13 +141,16 @@ namespace MinoVo
 					vtp.hw = (HWND__*)_hwnd;
 					vtp.iNumTests = tests.Count;
 					vtp.iProgress = 0;
-					_pControl._pForm.Invoke(new MethodInvoker(delegate
+					lock (TestWindow)
 					{
-						using (FvidTest form = new FvidTest(vtf, vtp, 1))
+						_pControl._pForm.Invoke(new MethodInvoker(delegate
 						{
-							form.ShowDialog();
-						}
-					}));
+							using (FvidTest form = new FvidTest(vtf, vtp, 1))
+							{
+								form.ShowDialog();
+							}
+						}));
+					}
 					for (int i = 0; i < vtf.iTests.Length; i++)
 					{
 						if (vtf.iRes != null && vtf.iRes[i] != -1)
@@ -162,15 +172,18 @@ namespace MinoVo
 				RunPasses(_pControl, delegate
 				{
 					int iRes = 1;
-					_pControl._pForm.Invoke(new MethodInvoker(delegate
+					lock (dispThreadTest.TestWindow)
 					{
-						using (fKbTest form = new fKbTest(fKbTest.Layout(_pCfg), _pControl._pForm.gCfg.iTimeByPress,
-							delegate { return *_isTestStopped; }))
+						_pControl._pForm.Invoke(new MethodInvoker(delegate
 						{
-							form.ShowDialog();
-							iRes = form.iRes;
-						}
-					}));
+							using (fKbTest form = new fKbTest(fKbTest.Layout(_pCfg), _pControl._pForm.gCfg.iTimeByPress,
+								delegate { return *_isTestStopped; }))
+							{
+								form.ShowDialog();
+								iRes = form.iRes;
+							}
+						}));
+					}
 					_pControl.onTestFinished(0, iRes);
 				});
 			}
