@@ -1104,6 +1104,12 @@ namespace MinoVo
             /// check it.
             /// </summary>
             public Thread th;
+            /// <summary>
+            /// The test windows (video and keys) open one at a time: Mono drops the Close of a window
+            /// while another modal window is open over it, so a video window under the key window
+            /// would stay open for ever.
+            /// </summary>
+            protected static readonly object TestWindow = new object();
             public myThreadTest() { }
             public virtual void RunTest() { }
             public virtual void RunTestSync() { }

@@ -111,13 +111,6 @@ namespace MinoVo
 		public partial class dispThreadTest
 		{
 			/// <summary>
-			/// The test windows (video and keys) open one at a time: Mono drops the Close of a window
-			/// while another modal window is open over it, so a video window under the key window
-			/// would stay open for ever.
-			/// </summary>
-			internal static readonly object TestWindow = new object();
-
-			/// <summary>
 			/// Opens the video test window with the selected tests; it reports each test it ended.
 			/// </summary>
 			private unsafe void RunWork()
@@ -172,7 +165,7 @@ namespace MinoVo
 				RunPasses(_pControl, delegate
 				{
 					int iRes = 1;
-					lock (dispThreadTest.TestWindow)
+					lock (TestWindow)
 					{
 						_pControl._pForm.Invoke(new MethodInvoker(delegate
 						{
