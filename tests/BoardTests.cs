@@ -88,14 +88,24 @@ public class BoardTests : IDisposable
         }
     }
 
-    [Fact]
-    public void ADisplayRunWithOneShortPatternPassesWhenItsTimeHasElapsed()
+    /// <summary>
+    /// The display set to one pass of one short pattern, 2 seconds.
+    /// </summary>
+    private Form1.myControlsDisp OneShortPattern()
     {
         Form1.myControlsDisp display = Control<Form1.myControlsDisp>();
         DispCfg cfg = (DispCfg)display._pCfg;
         cfg.iBright = cfg.iGeom = cfg.iFont = 0;
         cfg.iResolTest = 1;
         cfg.iTimeToShowShort = 2;
+        display.iNumToRun = 1;
+        return display;
+    }
+
+    [Fact]
+    public void ADisplayRunWithOneShortPatternPassesWhenItsTimeHasElapsed()
+    {
+        Form1.myControlsDisp display = OneShortPattern();
         double seconds = RunUntilDone(display, delegate { });
         Assert.Equal(1, display._inumPass);
         Assert.Equal(0, display._inumFail);
@@ -147,12 +157,7 @@ public class BoardTests : IDisposable
     {
         // Under Mono a window that another modal window opens over cannot close itself, so the
         // two test windows, started together as in a run of all devices, open one after the other.
-        Form1.myControlsDisp display = Control<Form1.myControlsDisp>();
-        DispCfg cfg = (DispCfg)display._pCfg;
-        cfg.iBright = cfg.iGeom = cfg.iFont = 0;
-        cfg.iResolTest = 1;
-        cfg.iTimeToShowShort = 2;
-        display.iNumToRun = 1;
+        Form1.myControlsDisp display = OneShortPattern();
         MinoVoTests.Get<GeneralCfg>(form, "gCfg").iTimeByPress = 3;
         bool displayStarted = false;
         bool together = false;
@@ -172,6 +177,41 @@ public class BoardTests : IDisposable
         }
         Assert.False(together);
         Assert.Equal(1, display._inumPass);
+    }
+
+    [Fact]
+    public unsafe void TheVideoWindowWaitsWhileTheBatteryAsksForTheCharger()
+    {
+        // The charger steps are modal boxes too: the video window opens only once they are answered.
+        Form1.myControlsDisp display = OneShortPattern();
+        Form1.myControlsBatt battery = Control<Form1.myControlsBatt>();
+        BattCfg batt = (BattCfg)battery._pCfg;
+        batt.isInteract = 1;
+        batt.isSmart = 0;
+        Stopwatch displayStarted = null;
+        bool together = false;
+        RunUntilDone(battery, delegate
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Battery");
+            if (box != null && displayStarted == null)
+            {
+                displayStarted = Stopwatch.StartNew();
+                form.BeginInvoke(new MethodInvoker(delegate { display.Run(1); }));
+            }
+            together |= box != null && Module1.hQtWizMainWin != null;
+            if (box != null && (together || displayStarted.Elapsed.TotalSeconds > 2))
+            {
+                box.BeginInvoke(new MethodInvoker(box.Close));
+            }
+        });
+        for (int i = 0; i < 1500 && display._inumPass + display._inumFail == 0; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        Assert.False(together);
+        Assert.Equal(1, display._inumPass);
+        Assert.Equal(1, battery._inumFail);
     }
 
     [Fact]

@@ -1105,9 +1105,9 @@ namespace MinoVo
             /// </summary>
             public Thread th;
             /// <summary>
-            /// The test windows (video and keys) open one at a time: Mono drops the Close of a window
-            /// while another modal window is open over it, so a video window under the key window
-            /// would stay open for ever.
+            /// The test windows (video and keys) and the tests' questions (the battery's charger steps,
+            /// the sound's) open one at a time: Mono drops the Close of a window while another modal
+            /// window is open over it, so a video window under one of them would stay open for ever.
             /// </summary>
             protected static readonly object TestWindow = new object();
             public myThreadTest() { }

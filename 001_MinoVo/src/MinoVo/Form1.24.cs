@@ -393,10 +393,13 @@ namespace MinoVo
 				for (int iStep = 1; iStep < 3; iStep++)
 				{
 					ShowStep(iStep);
-					_pControl._pForm.Invoke(new MethodInvoker(delegate
+					lock (TestWindow)
 					{
-						MessageBox.Show(Module1.GetBattStepName(pSteps, iStep) + ", then press OK.", "Battery");
-					}));
+						_pControl._pForm.Invoke(new MethodInvoker(delegate
+						{
+							MessageBox.Show(Module1.GetBattStepName(pSteps, iStep) + ", then press OK.", "Battery");
+						}));
+					}
 					if ((Module1.ReadBattery().strStatus == "Discharging") != (iStep == 1))
 					{
 						return 1;

@@ -186,7 +186,10 @@ namespace MinoVo
 				{
 					return MessageBox.Show("Did you hear the sound?", "Sound", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				};
-				return (DialogResult)_pControl.Invoke(ask) == DialogResult.Yes ? 0 : 1;
+				lock (TestWindow)
+				{
+					return (DialogResult)_pControl.Invoke(ask) == DialogResult.Yes ? 0 : 1;
+				}
 			}
 		}
 
