@@ -56,6 +56,59 @@ public class SettingsTests : IDisposable
     }
 
     [Fact]
+    public void OkWithALogButNoLogFileWarnsAndCancelThenKeepsTheSettings()
+    {
+        Form1 form = MinoVoTests.Start();
+        GeneralCfg gCfg = MinoVoTests.Get<GeneralCfg>(form, "gCfg");
+        gCfg.strLogPath = "";
+        gCfg.iLogFilter = 0;
+        int runType = gCfg.iRunType;
+        // OK with a log chosen and no file warns; the warning is answered, then the dialog cancelled.
+        int step = 0;
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            cnfgform cfg = Application.OpenForms.OfType<cnfgform>().FirstOrDefault();
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Info");
+            if (cfg == null)
+                return;
+            if (step == 0)
+            {
+                step = 1;
+                MinoVoTests.Get<RadioButton>(cfg, "rbOnlyResults").Checked = true;
+                MinoVoTests.Get<RadioButton>(cfg, runType == 0 ? "rbAll" : "rbTbT").Checked = true;
+                cfg.BeginInvoke(new MethodInvoker(MinoVoTests.Get<Button>(cfg, "btnOK").PerformClick));
+            }
+            else if (step == 1 && box != null)
+            {
+                step = 2;
+                box.BeginInvoke(new MethodInvoker(box.Close));
+            }
+            else if (step == 2 && box == null)
+            {
+                timer.Stop();
+                MinoVoTests.Get<Button>(cfg, "btnCancel").PerformClick();
+            }
+        };
+        timer.Start();
+        ReportsTests.Call(form, "btnCfg_Click", null, EventArgs.Empty);
+        Assert.Equal(2, step);
+        Assert.Equal(runType, gCfg.iRunType);
+        form.Close();
+    }
+
+    [Fact]
+    public void AKeyWrittenTwiceInASectionIsReadBackAtItsFirstPlace()
+    {
+        Directory.CreateDirectory(dir);
+        string file = Path.Combine(dir, "keys.xml");
+        File.WriteAllText(file, "<root><General><LogPath>a</LogPath><LogPath>b</LogPath></General></root>");
+        xmlini ini = new xmlini(file);
+        ini.WriteString("General", "LogPath", "c");
+        Assert.Equal("c", ini.ReadString("General", "LogPath", ""));
+    }
+
+    [Fact]
     public void AutoCompareReportsAChangedMemorySizeAndNetworkAdapter()
     {
         Form1 form = MinoVoTests.Start();

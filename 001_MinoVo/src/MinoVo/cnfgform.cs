@@ -769,7 +769,10 @@ namespace MinoVo
 		private void cnfgform_Load(object sender, System.EventArgs e)
 		{
 			//Set Final Layout
-			if(this.CreateGraphics().DpiX == 120)
+			Graphics graphics = this.CreateGraphics();
+			float fDpiX = graphics.DpiX;
+			graphics.Dispose();
+			if(fDpiX == 120)
 			{
 				SizeF scaleSize = new SizeF(0.8f, 0.8f);
 				
@@ -919,6 +922,7 @@ namespace MinoVo
 			{
 				MessageBox.Show("To enable logging You have to select log file", "Info", 
 					MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
 			}
 			else
 			{
@@ -1011,6 +1015,10 @@ namespace MinoVo
 			if (this.odialgLog.ShowDialog() == DialogResult.OK)
 			{
 				this.tboxPath.Text = odialgLog.FileName;
+			}
+			else
+			{
+				return;
 			}
 			_gCfg.bUseSleeping = chUseSleep.Checked;
 			int iMinuteInSeconds = 60;
