@@ -66,9 +66,7 @@ public class xmlini
         node = nav.Select(_strRootName + rootstr + str1 + rootstr + str2);
         if (node.MoveNext())
         {
-            // The first MoveNext already positioned on the match; this second call advances again,
-            // so only a second matching element gets the new value.
-            node.MoveNext();
+            // MoveNext positioned on the first match, which gets the new value.
             node.Current.SetValue(strValue);
         }
         else
@@ -85,9 +83,7 @@ public class xmlini
                 doc.DocumentElement.AppendChild(tmpnode);
 
                 XmlNode tmpn;
-                // This overload takes the second argument as a prefix and the third as the local
-                // name, so the child is named "str1:" with an empty local part rather than str2.
-                tmpn = doc.CreateNode(XmlNodeType.Element, str1, str2, string.Empty);
+                tmpn = doc.CreateNode(XmlNodeType.Element, str2, string.Empty);
                 tmpn.InnerText = strValue;
                 tmpnode.AppendChild(tmpn);
             }
@@ -289,12 +285,9 @@ public class xmlini2
         node = nav.Select(_strRootName + rootstr + strLvl1 + rootstr + strEntryName);
         if (node.MoveNext())
         {
-            // As in WriteString, this advances past the first match, so the attribute lands on a
-            // second matching element.
-            node.MoveNext();
-
-
-            if (node.Current.MoveToAttribute(strAttrib1, string.Empty) == false)
+            // As in WriteString, the attribute lands on the first matching element; a clone looks
+            // for it, so the iterator's own current node stays on the element.
+            if (node.Current.Clone().MoveToAttribute(strAttrib1, string.Empty) == false)
             {
                 node.Current.CreateAttribute("", strAttrib1, string.Empty, strAttrib1Val);
             }
@@ -337,7 +330,7 @@ public class xmlini2
 
 
                 XmlNode tmpn;
-                tmpn = doc.CreateNode(XmlNodeType.Element, strLvl1, strEntryName, string.Empty);
+                tmpn = doc.CreateNode(XmlNodeType.Element, strEntryName, string.Empty);
                 tmpnode.AppendChild(tmpn);
 
                 rootstr = "/";
@@ -357,7 +350,6 @@ public class xmlini2
         node = nav.Select(_strRootName + rootstr + strLvl1 + rootstr + strEntryName);
         if (node.MoveNext())
         {
-            node.MoveNext();
             node.Current.SetValue(strValue);
         }
         else
@@ -374,7 +366,7 @@ public class xmlini2
                 doc.DocumentElement.AppendChild(tmpnode);
 
                 XmlNode tmpn;
-                tmpn = doc.CreateNode(XmlNodeType.Element, strLvl1, strEntryName, string.Empty);
+                tmpn = doc.CreateNode(XmlNodeType.Element, strEntryName, string.Empty);
                 tmpn.InnerText = strValue;
                 tmpnode.AppendChild(tmpn);
             }
@@ -522,9 +514,9 @@ public class do_summary
     public void EndClassCaption()
     {
         pArrLst.Add("\t</TABLE>");
-        // Closes the outer row and opens the next one, so each Begin/End pair sits inside a
-        // surrounding table row.
-        pArrLst.Add("\t</TR></TD>");
+        // Closes the outer cell and row and opens the next one, so each Begin/End pair sits inside
+        // a surrounding table row.
+        pArrLst.Add("\t</TD></TR>");
         pArrLst.Add("\t<TR><TD>");
     }
 
@@ -741,7 +733,7 @@ public class my_html2
         pStrEntries.Add("              <tr>");
         // Rows are appended inside the inner table opened by a Begin call, so they must come
         // before the matching End call.
-        pStrEntries.Add("                <td width=\"167\" class=\"component-detail\"<div  align=\"right\" >" + strLeft + "</div></td>");
+        pStrEntries.Add("                <td width=\"167\" class=\"component-detail\"><div  align=\"right\" >" + strLeft + "</div></td>");
         pStrEntries.Add("                <td width=\"20\" class=\"component-detail\"><img src=\"QTW_SysInfo\\bg-grey.gif\" alt=\"\" width=\"20\" height=\"1\" /></td>");
         pStrEntries.Add("                <td width=\"230\" class=\"component-value\">" + strRight + "</td>");
         pStrEntries.Add("              </tr>");
@@ -752,7 +744,7 @@ public class my_html2
         iHDDentryes++;
 
         pStrEntries.Add("              <tr>");
-        pStrEntries.Add("                <td width=\"167\" class=\"component-detail\"<div  align=\"right\" >" + strLeft + "</div></td>");
+        pStrEntries.Add("                <td width=\"167\" class=\"component-detail\"><div  align=\"right\" >" + strLeft + "</div></td>");
         pStrEntries.Add("                <td width=\"20\" class=\"component-detail\"><img src=\"QTW_SysInfo\\bg-grey.gif\" alt=\"\" width=\"20\" height=\"1\" /></td>");
         pStrEntries.Add("                <td width=\"230\" class=\"component-value\">" + strRight + "</td>");
         pStrEntries.Add("              </tr>");
