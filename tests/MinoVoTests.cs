@@ -95,6 +95,13 @@ public class MinoVoTests : IDisposable
     }
 
     [Fact]
+    public void ASizeInGbShowsItsHundredthsWithTwoDigits()
+    {
+        // The panels' names give the memory's and the disks' sizes this way.
+        Assert.Equal("2.05 GB", Module1.GetSizeString((ulong)(2.055 * 1024 * 1024 * 1024)));
+    }
+
+    [Fact]
     public void AFinishedTestShowsItsCountsInTheGridAndTheList()
     {
         Form1 form = Start();

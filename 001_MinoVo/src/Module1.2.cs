@@ -19,7 +19,7 @@ internal partial class Module1
             byte* descEnd = desc + *((ushort*) (desc + 2));
             if ((desc + 2) < descEnd)
             {
-                while (true)
+                while ((desc + 2) <= descEnd)
                 {
                     byte length = desc[0];
                     // A zero length would loop forever, and a length that runs past the end would
@@ -148,10 +148,9 @@ internal partial class Module1
                 num *= 0.0009765625;
                 num2++;
             }
-            while (num >= 1024.0);
+            while (num >= 1024.0 && num2 < 3);
         }
-        // Only counts 0 to 3 have a case. A size of 1024^4 bytes or more reaches count 4 and
-        // returns the empty string.
+        // The count stops at 3, so a size of 1024^4 bytes or more is given in GB.
         switch (num2)
         {
             case 0:
@@ -171,12 +170,9 @@ internal partial class Module1
             }
             case 3:
             {
-                // Adding 0.1 rounds the whole part up only when the fraction is at least 0.9. For
-                // 2.95 GB the whole part becomes 3, so the fraction part comes out negative and is
-                // clamped to 0, which prints "3.0 GB".
-                int num3 = (int) (num + 0.1);
-                // The fraction is truncated to hundredths. For 2.5 GB this gives 50, which prints
-                // "2.50 GB".
+                int num3 = (int) num;
+                // The fraction is truncated to hundredths, always written with two digits. For
+                // 2.5 GB this gives 50, which prints "2.50 GB"; 5 hundredths print as "2.05 GB".
                 int num4 = (int) ((num - num3) * 100.0);
                 if (num4 < 0)
                 {
@@ -184,7 +180,7 @@ internal partial class Module1
                 }
                 int num8 = num4;
                 int num9 = num3;
-                return (((num9.ToString() + ".") + num8.ToString()) + " GB");
+                return (((num9.ToString() + ".") + num8.ToString("D2")) + " GB");
             }
         }
         return str;

@@ -196,9 +196,9 @@ internal partial class Module1
           for (j = 0; j < lv.Items[i].SubItems.Count; ++j)
           {
             strTemp = " ";
-            strTmp = new string(' ', (int)(vectColumnWidth[j]) - lv.Items[i].SubItems[j].Text.Length) + strTemp + chSeparator + strTemp;
-            strTmp = strTmp.Insert((strTmp.Length - 2) / 2, lv.Items[i].SubItems[j].Text);
-            strLine = strLine + strTmp;
+            strSeparator = new string(' ', (int)(vectColumnWidth[j]) - lv.Items[i].SubItems[j].Text.Length) + strTemp + chSeparator + strTemp;
+            strSeparator = strSeparator.Insert((strSeparator.Length - 2) / 2, lv.Items[i].SubItems[j].Text);
+            strLine = strLine + strSeparator;
           }
         }
       // indent every new string line... and save...
@@ -410,7 +410,7 @@ internal partial class Module1
     dbl = ulSize;
     if (dbl >= 1024.0)
     {
-      for (metricIndex = 0; dbl >= 1024.0; ++metricIndex)
+      for (metricIndex = 0; dbl >= 1024.0 && metricIndex < 3; ++metricIndex)
         dbl = dbl / 1024.0;
     }
     else
@@ -432,7 +432,7 @@ internal partial class Module1
       str = y1Mg.ToString() + " MB";
       break;
     case 3:
-      int z = (int)(dbl + 0.1);
+      int z = (int)dbl;
       int i1dig = (int)((dbl - z) * 100);
       if (i1dig < 0)
         i1dig = 0;
