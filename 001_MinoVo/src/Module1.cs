@@ -142,22 +142,22 @@ internal partial class Module1
     [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern void delete(void* memory);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint CM_Locate_DevNodeW(uint* devInst, char* deviceId, uint flags);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint CM_Get_Sibling(uint* sibling, uint devInst, uint flags);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint CM_Get_Child(uint* child, uint devInst, uint flags);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint CM_Get_DevNode_Registry_PropertyW(uint devInst, uint property, uint* registryDataType, void* buffer, uint* length, uint flags);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint CM_Get_Device_IDW(uint devInst, char* buffer, uint bufferLength, uint flags);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint CM_Get_DevNode_Status(uint* status, uint* problemNumber, uint devInst, uint flags);
 
     [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
@@ -185,7 +185,7 @@ internal partial class Module1
     [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern WideString* ConstructWideString(WideString* text, WideString* source);
 
-    [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("MSVCR80.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern void _CxxThrowException(void* exceptionObject, _s__ThrowInfo* throwInfo);
 
     [DllImport("MSVCR80.dll", EntryPoint="_invalid_parameter_noinfo", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
@@ -248,7 +248,7 @@ internal partial class Module1
     [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* WideStringData(WideString* text);
 
-    [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SetWindowPos(HWND__* window, HWND__* insertAfter, int x, int y, int width, int height, uint flags);
 
     /// <summary>
@@ -294,7 +294,7 @@ internal partial class Module1
     [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* LocalFree(void* memory);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("MSVCR80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* malloc(uint size);
 
     [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
@@ -389,7 +389,7 @@ internal partial class Module1
     [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint CM_Get_Parent(uint* parent, uint devInst, uint flags);
 
-    [DllImport("SETUPAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int UnregisterDeviceNotification(void* notification);
 
     /// <summary>
@@ -415,7 +415,7 @@ internal partial class Module1
     [DllImport("MSVCR80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int memmove_s(void* destination, uint destinationSize, void* source, uint count);
 
-    [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern HWND__* GetActiveWindow();
 
     /// <summary>
@@ -474,7 +474,7 @@ internal partial class Module1
     [DllImport("SHLWAPI.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int PathFileExistsW(char* path);
 
-    [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("OLE32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int CLSIDFromString(char* text, _GUID* clsid);
 
     /// <summary>
@@ -490,7 +490,7 @@ internal partial class Module1
     [DllImport("SHELL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SHGetSpecialFolderPathW(HWND__* owner, char* path, int folder, int create);
 
-    [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("OLE32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int StringFromGUID2(_GUID* guid, char* buffer, int bufferLength);
 
     /// <summary>
@@ -530,7 +530,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* AllocateMemory(uint size);
 
-    [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static extern uint SetErrorMode(uint mode);
 
     /// <summary>
@@ -541,7 +541,7 @@ internal partial class Module1
     [DllImport("MSVCR80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int _vsnwprintf(char* buffer, uint count, char* format, sbyte* arguments);
 
-    [DllImport("KERNEL32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("USER32.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static extern int GetSystemMetrics(int index);
 
     /// <summary>
@@ -607,7 +607,7 @@ internal partial class Module1
     [DllImport("WINMM.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint waveOutGetDevCapsW(uint deviceId, tagWAVEOUTCAPSW* caps, uint capsSize);
 
-    [DllImport("MSVCP80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [DllImport("MSVCR80.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     public static unsafe extern int memcmp(void* first, void* second, uint count);
 
     /// <summary>
