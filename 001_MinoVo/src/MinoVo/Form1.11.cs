@@ -98,11 +98,11 @@ namespace MinoVo
                 // the base handler.
                 if (m.Msg == 33767)
                 {
-                    // The low byte of WParam is scaled by 128 and rounded, so part is always 0, 1
-                    // or 2. For example, 255 / 128 + 0.5 = 2.49, which becomes 2.
-                    byte part = (byte)((byte)m.WParam.ToInt32() / 128.0 + 0.5);
-                    // Example: with 2 of 19 done and part 1, (200 + 1) / 19 + 0.5 = 11.08, which
-                    // becomes 11.
+                    // The low byte of WParam, 0 to 255, is scaled to a percent of the subtest and
+                    // rounded. For example, 128 / 2.55 + 0.5 = 50.7, which becomes 50.
+                    byte part = (byte)((byte)m.WParam.ToInt32() / 2.55 + 0.5);
+                    // Example: with 2 of 19 done and part 50, (200 + 50) / 19 + 0.5 = 13.66, which
+                    // becomes 13.
                     byte percent = (byte)((float)(iTestsDone * 100 + part) / (float)iTestsToDo + 0.5);
                     ucPersentCur = percent;
                     byte done = ucPersentDone;

@@ -115,8 +115,7 @@ namespace MinoVo
 					}
 					// Overall percent averages per-card progress over all cards, rounded half up.
 					// Example: 3 cards, 1 done, current at 50 gives (100+50)/3 + 0.5 = 50.5,
-					// stored as 50. numNetCards is not assigned in this class; at zero the
-					// division yields infinity or NaN before the byte cast.
+					// stored as 50. RunTest counts the cards.
 					byte b3 = (byte)((double)(float)(cardsDone * 100 + b2) / (double)(float)numNetCards + 0.5);
 					ucPersentCur = b3;
 					b = ucPersentDone;

@@ -194,14 +194,13 @@ namespace MinoVo
 		}
 
 		/// <summary>
-		/// Stop posts message 1059 to this window while it runs (btnStop_Click); timer1 counts half
-		/// seconds; the test panel fills the window below the FPS bar.
+		/// Stop posts message 1059 to this window while it runs (btnStop_Click); the test panel fills
+		/// the window below the FPS bar.
 		/// </summary>
 		private unsafe void FvidTest_Load(object sender, EventArgs e)
 		{
 			_hwSelf = (HWND__*)Handle.ToPointer();
 			Module1.hQtWizMainWin = _hwSelf;
-			timer1.Period = 500;
 			panTest.Bounds = new Rectangle(0, panStat.Bottom, ClientSize.Width, ClientSize.Height - panStat.Bottom);
 			pVT1 = new myControlVT();
 			pVT1.Init(panTest, 0, 0, _svtf, panTest.Width, panTest.Height, _hwSelf);

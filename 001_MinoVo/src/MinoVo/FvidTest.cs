@@ -211,7 +211,7 @@ namespace MinoVo
 			this.mmTimer1sec.SynchronizingObject = this;
 			this.mmTimer1sec.Tick += new System.EventHandler(this.mmTimer1sec_Tick);
 			this.timer1.Mode = Multimedia.TimerMode.Periodic;
-			this.timer1.Period = 10000;
+			this.timer1.Period = 500;
 			this.timer1.Resolution = 1000;
 			this.timer1.SynchronizingObject = this;
 			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);

@@ -154,7 +154,7 @@ namespace MinoVo
 			int num4 = this.pH.Height / 2;
 			this.lblMax.Location = new System.Drawing.Point(num + 65, num4 - size3.Height / 2);
 			this.lblMax.TabIndex = 4;
-			this.lblMax.Text = "Minimum FPS: ";
+			this.lblMax.Text = "Maximum FPS: ";
 			// pMain is re-placed at (x, y) only after it joins the caller's panel, replacing the
 			// placeholder location set above.
 			pMainPanel.Controls.Add(this.pMain);
