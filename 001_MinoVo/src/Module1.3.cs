@@ -558,6 +558,7 @@ internal partial class Module1
 
 	internal static void SetDvdCfg(DvdCfg pCfg, CheckBox[] pCh, TextBox tbx)
 	{
+		pCfg.strPath = tbx.Text;
 		if (true == pCh[0].Checked)
 		{
 			pCfg.iLinearEn = 1;

@@ -290,7 +290,9 @@ using Microsoft.Win32;
 				{
 					result = classKey.GetValue("Class").ToString();
 				}
+				classKey?.Close();
 			}
+			registryKey?.Close();
 			return result;
 		}
 
@@ -342,7 +344,7 @@ using Microsoft.Win32;
 		internal static bool IsDVDreadPossible(ArrayList pArr)
 		{
 			bool result = false;
-			if (pArr.IndexOf(16u) != -1 || pArr.IndexOf(18u) != -1 || pArr.IndexOf(19u) != -1 || pArr.IndexOf(20u) != -1 || pArr.IndexOf(21u) != -1 || pArr.IndexOf(22u) != -1 || pArr.IndexOf(26u) != -1 || pArr.IndexOf(27u) != -1 || pArr.IndexOf(42u) != -1 || pArr.IndexOf(43u) != -1)
+			if (pArr.IndexOf(16u) != -1 || pArr.IndexOf(17u) != -1 || pArr.IndexOf(18u) != -1 || pArr.IndexOf(19u) != -1 || pArr.IndexOf(20u) != -1 || pArr.IndexOf(21u) != -1 || pArr.IndexOf(22u) != -1 || pArr.IndexOf(26u) != -1 || pArr.IndexOf(27u) != -1 || pArr.IndexOf(42u) != -1 || pArr.IndexOf(43u) != -1)
 			{
 				result = true;
 			}
@@ -484,16 +486,20 @@ using Microsoft.Win32;
 									}
 								}
 							}
+							instanceKey.Close();
 						}
 						catch (Exception)
 						{
 						}
 						k++;
 					}
+					deviceKey.Close();
 					j++;
 				}
+				enumeratorKey.Close();
 				i++;
 			}
+			registryKey.Close();
 			return found;
 		}
 

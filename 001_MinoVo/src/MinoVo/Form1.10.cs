@@ -239,6 +239,7 @@ namespace MinoVo {
 
 				// Derived controls add their own setup here, after all base child controls exist.
 				InitSpec();
+				_pPanel.ResumeLayout();
 			}
 
 		/// <summary>

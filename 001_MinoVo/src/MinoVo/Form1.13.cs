@@ -321,8 +321,7 @@ namespace MinoVo
                 {
                     _inumFail++;
                     string newFileName;
-                    // This panel opens the same help page name as the parallel-port panel.
-                    string origFileName = "lpt.html";
+                    string origFileName = "battery.html";
                     newFileName = System.IO.Path.Combine(Directory.GetCurrentDirectory(), "html");
                     newFileName = System.IO.Path.Combine(newFileName, origFileName);
                     if (System.IO.File.Exists(newFileName))

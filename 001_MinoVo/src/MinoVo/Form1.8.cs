@@ -40,6 +40,7 @@ namespace MinoVo {
 				}
 				aboutF form= new aboutF(this.qtvVerInfo);
 				form.ShowDialog();
+				form.Dispose();
 			}
 		}
 
@@ -827,7 +828,7 @@ namespace MinoVo {
 			}else if( ( cntr != 0 )&&(totCntr != this._pCbHdd.Length) ){
 				this.btnSelNoneHDD.Enabled = true;
 				this.btnSelAllHDD.Enabled = true;
-			}else if( ( lstCntr != 0 )&&(lstTotCntr != this.lstVolumes.Items.Count) ){
+			}else if( ( lstCntr != 0 )||( cntr != 0 ) ){
 				this.btnSelNoneHDD.Enabled = true;
 				this.btnSelAllHDD.Enabled = true;
 			}

@@ -18,8 +18,8 @@ namespace MinoVo
 		private ProcessesMonitor.qtvVersionInfo _pVerInfo;
 
 		/// <summary>
-		/// Starts the splash thread and returns once the splash form exists, so Close always
-		/// reaches it.
+		/// Starts the splash thread and returns once the splash form and its window exist, so
+		/// Close always reaches it.
 		/// </summary>
 		public myTreadSplash(ProcessesMonitor.qtvVersionInfo pVerInfo)
 		{
@@ -37,6 +37,9 @@ namespace MinoVo
 		private void Run()
 		{
 			SplashF pSplash = new SplashF(ref _pVerInfo);
+			// Reading Handle creates the form's window on this thread first, so Invoke from
+			// Hide, SetNotTopMost or Close always finds it.
+			IntPtr hSplash = pSplash.Handle;
 			pF = pSplash;
 			// ShowDialog blocks this thread and runs its message loop until the form closes, so pF
 			// stays valid for Invoke until then.
