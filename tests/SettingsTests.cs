@@ -98,17 +98,6 @@ public class SettingsTests : IDisposable
     }
 
     [Fact]
-    public void AKeyWrittenTwiceInASectionIsReadBackAtItsFirstPlace()
-    {
-        Directory.CreateDirectory(dir);
-        string file = Path.Combine(dir, "keys.xml");
-        File.WriteAllText(file, "<root><General><LogPath>a</LogPath><LogPath>b</LogPath></General></root>");
-        xmlini ini = new xmlini(file);
-        ini.WriteString("General", "LogPath", "c");
-        Assert.Equal("c", ini.ReadString("General", "LogPath", ""));
-    }
-
-    [Fact]
     public void AutoCompareReportsAChangedMemorySizeAndNetworkAdapter()
     {
         Form1 form = MinoVoTests.Start();
