@@ -285,8 +285,7 @@ public class xmlini2
         node = nav.Select(_strRootName + rootstr + strLvl1 + rootstr + strEntryName);
         if (node.MoveNext())
         {
-            // As in WriteString, the attribute lands on the first matching element; a clone looks
-            // for it, so the iterator's own current node stays on the element.
+            // As in WriteString, the attribute lands on the first matching element.
             if (node.Current.Clone().MoveToAttribute(strAttrib1, string.Empty) == false)
             {
                 node.Current.CreateAttribute("", strAttrib1, string.Empty, strAttrib1Val);
