@@ -10,32 +10,32 @@ internal unsafe partial class Module1
 	internal static readonly XPBurn.ComplFunc[] cdEraseCompls = { cdEraseCompl0, cdEraseCompl1, cdEraseCompl2, cdEraseCompl3, cdEraseCompl4 };
 
 	/// <summary>
-	/// Drive i's progress is posted to bdd, bdc, bdb, bda or bcz.
+	/// Drive i's progress is posted to hwCd0 to hwCd4.
 	/// </summary>
 	internal static void SetCdWindow(int i, HWND__* hwnd)
 	{
 		switch (i)
 		{
-		case 0: bdd = hwnd; break;
-		case 1: bdc = hwnd; break;
-		case 2: bdb = hwnd; break;
-		case 3: bda = hwnd; break;
-		default: bcz = hwnd; break;
+		case 0: hwCd0 = hwnd; break;
+		case 1: hwCd1 = hwnd; break;
+		case 2: hwCd2 = hwnd; break;
+		case 3: hwCd3 = hwnd; break;
+		default: hwCd4 = hwnd; break;
 		}
 	}
 
 	/// <summary>
-	/// The status drive i's last erase left in bcy, bcx, bcw, bcv or bcu.
+	/// The status drive i's last erase left in uiCdStatus0 to uiCdStatus4.
 	/// </summary>
 	internal static uint CdStatus(int i)
 	{
 		switch (i)
 		{
-		case 0: return bcy;
-		case 1: return bcx;
-		case 2: return bcw;
-		case 3: return bcv;
-		default: return bcu;
+		case 0: return uiCdStatus0;
+		case 1: return uiCdStatus1;
+		case 2: return uiCdStatus2;
+		case 3: return uiCdStatus3;
+		default: return uiCdStatus4;
 		}
 	}
 

@@ -280,16 +280,16 @@ internal partial class Module1
             LogFileN n = new LogFileN();
             n.Init(new string((char*) ((byte*) logFile + 0x2e)));
             LogFile2* buffer = (LogFile2*) ((byte*) logFile + 0x1c);
-            // The buffer at offset 0x1c is handed to bok only after all lines have been written.
-            // If writing throws, bok is skipped and the lines stay in the buffer.
-            if (bgg((std.cg*) buffer) != 0)
+            // The buffer at offset 0x1c is handed to VectorClear only after all lines have been
+            // written. If writing throws, VectorClear is skipped and the lines stay in the buffer.
+            if (VectorSize((std.string_vector*) buffer) != 0)
             {
-                for (uint i = 0; i < bgg((std.cg*) buffer); i++)
+                for (uint i = 0; i < VectorSize((std.string_vector*) buffer); i++)
                 {
-                    n.Log(new string(bum(bla((std.cg*) buffer, i))), false);
+                    n.Log(new string(StringChars(VectorAt((std.string_vector*) buffer, i))), false);
                 }
                 n.Close();
-                bok((std.cg*) buffer);
+                VectorClear((std.string_vector*) buffer);
             }
             n.Close();
             // The lock is released on the normal path and in the catch, so an exception never
@@ -314,19 +314,19 @@ internal partial class Module1
         try
         {
             LogFile2* buffer = (LogFile2*) ((byte*) logFile + 0x1c);
-            if (bgg((std.cg*) buffer) != 0)
+            if (VectorSize((std.string_vector*) buffer) != 0)
             {
                 LogFileN n2 = new LogFileN();
                 n2.Init(new string((char*) ((byte*) logFile + 0x2e)));
-                if (bgg((std.cg*) buffer) != 0)
+                if (VectorSize((std.string_vector*) buffer) != 0)
                 {
-                    for (uint i = 0; i < bgg((std.cg*) buffer); i++)
+                    for (uint i = 0; i < VectorSize((std.string_vector*) buffer); i++)
                     {
-                        n2.Log(new string(bum(bla((std.cg*) buffer, i))), false);
+                        n2.Log(new string(StringChars(VectorAt((std.string_vector*) buffer, i))), false);
                     }
                     n2.Close();
                     *((sbyte*) ((byte*) logFile + 0x2c)) = 0;
-                    bok((std.cg*) buffer);
+                    VectorClear((std.string_vector*) buffer);
                 }
                 n2.Close();
                 *((sbyte*) ((byte*) logFile + 0x2c)) = 1;

@@ -490,269 +490,269 @@ internal partial class Module1
 
   internal unsafe static int GlobalFunk(int TestID, int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    if (azg)
+    *iStop = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbUsbError(int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    if (azg)
+    *iStop = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbSoundError(int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    if (azg)
+    *iStop = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbSoundError1(int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    return azu ? 1 : 0;
+    *iStop = bStopTests ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbLptError(int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    if (azg)
+    *iStop = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbModemError(int iTestID, bool* iStop)
   {
-    *iStop = azu;
-    if (azg)
+    *iStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbKBError(int iTestID, bool* iStop)
   {
-    *iStop = azu;
-    if (azg)
+    *iStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbComError(int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    if (azg)
+    *iStop = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbNetCallBack(int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    if (azg)
+    *iStop = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbSmCallBack(int iTestID, int* iStop)
   {
-    *iStop = azu ? 1 : 0;
-    if (azg)
+    *iStop = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkDispl(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (!azu && azg)
+    *bStop = bStopTests;
+    if (!bStopTests && bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
     return *bStop ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkMB(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkMEM(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkIEEE(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkBLUE(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkDVD(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkHdd(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int GlobalFunkCPU(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbProgressPageFile(uint dw)
   {
     PostMessageW(hwMemTest,
-      1040, (((uint)((float)(dw / 128.0 / (uint)uchNumMemTests * 100.0) + (uint)avk + 0.5)) & 0xFF) << 16, 0);
+      1040, (((uint)((float)(dw / 128.0 / (uint)uchNumMemTests * 100.0) + (uint)uiMemDonePercent + 0.5)) & 0xFF) << 16, 0);
 
-    if (azg)
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbProgressVirtMem(int iTestID, int* piStopTest)
   {
-    *piStopTest = azu ? 1 : 0;
-    if (azg)
+    *piStopTest = bStopTests ? 1 : 0;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 
   internal unsafe static int cbHddProgress(int iTestID, bool* bStop)
   {
-    *bStop = azu;
-    if (azg)
+    *bStop = bStopTests;
+    if (bPauseTests)
     {
       do
       {
         Sleep(1500);
-      } while (azg);
+      } while (bPauseTests);
     }
-    return azu ? 1 : 0;
+    return bStopTests ? 1 : 0;
   }
 }

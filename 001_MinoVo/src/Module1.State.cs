@@ -21,24 +21,24 @@ internal unsafe partial class Module1
     internal static volatile bool fTimeOver;
     internal static volatile bool fTimeToExit;
     internal static bool fSecondRun;
-    internal static bool bab;
+    internal static bool bDriveTestPossible;
     internal static int iCurrTestDone;
     internal static int iCurrTestNum;
     internal static int g_iTotalTests;
-    internal static volatile int tc;
-    internal static volatile int tb;
-    internal static volatile bool sz;
-    internal static volatile bool azu;
-    internal static volatile bool azg;
+    internal static volatile int iStopVideoTests;
+    internal static volatile int iEndVideoTest;
+    internal static volatile bool bVideoTimersStarted;
+    internal static volatile bool bStopTests;
+    internal static volatile bool bPauseTests;
     internal static byte uchNumMemTests;
-    internal static uint avk;
+    internal static uint uiMemDonePercent;
     internal static bool bWriteFinished;
-    internal static uint bcs;
-    internal static uint bcy;
-    internal static uint bcx;
-    internal static uint bcw;
-    internal static uint bcv;
-    internal static uint bcu;
+    internal static uint uiBurnStatus;
+    internal static uint uiCdStatus0;
+    internal static uint uiCdStatus1;
+    internal static uint uiCdStatus2;
+    internal static uint uiCdStatus3;
+    internal static uint uiCdStatus4;
     internal static int axg;
     internal static int axh;
     internal static int axi;
@@ -55,13 +55,13 @@ internal unsafe partial class Module1
     // Windows that progress and stop messages are posted to.
     internal static HWND__* hQtWizMainWin;
     internal static HWND__* hEventForm;
-    internal static HWND__* azs;
+    internal static HWND__* hwMainForm;
     internal static HWND__* hwMemTest;
-    internal static HWND__* bdd;
-    internal static HWND__* bdc;
-    internal static HWND__* bdb;
-    internal static HWND__* bda;
-    internal static HWND__* bcz;
+    internal static HWND__* hwCd0;
+    internal static HWND__* hwCd1;
+    internal static HWND__* hwCd2;
+    internal static HWND__* hwCd3;
+    internal static HWND__* hwCd4;
 
     private static xmlini cmpIni;
 
@@ -222,17 +222,17 @@ internal unsafe partial class Module1
     // The line buffer of LogFile2 is a native vector of 28-byte strings: first element pointer at
     // +4, end pointer at +8; a string keeps its characters inline at +4 while its capacity (at
     // +24) is below 16, else behind the pointer at +4.
-    internal static uint bgg(std.cg* vector)
+    internal static uint VectorSize(std.string_vector* vector)
     {
         return (uint)((*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4)) / 28);
     }
 
-    internal static std.at* bla(std.cg* vector, uint index)
+    internal static std.string_record* VectorAt(std.string_vector* vector, uint index)
     {
-        return (std.at*)(uint)(*(int*)((byte*)vector + 4) + index * 28);
+        return (std.string_record*)(uint)(*(int*)((byte*)vector + 4) + index * 28);
     }
 
-    internal static sbyte* bum(std.at* text)
+    internal static sbyte* StringChars(std.string_record* text)
     {
         if (*(uint*)((byte*)text + 24) < 16u)
         {
@@ -241,17 +241,17 @@ internal unsafe partial class Module1
         return (sbyte*)(uint)*(int*)((byte*)text + 4);
     }
 
-    internal static void bok(std.cg* vector)
+    internal static void VectorClear(std.string_vector* vector)
     {
         *(int*)((byte*)vector + 8) = *(int*)((byte*)vector + 4);
     }
 
-    internal static void bui(std.at* dest, std.at* source)
+    internal static void CopyRecord(std.string_record* dest, std.string_record* source)
     {
         Buffer.MemoryCopy(source, dest, 28, 28);
     }
 
-    internal static void bue(std.bb* record)
+    internal static void RecordDestructor(std.destructible_record* record)
     {
     }
 
@@ -266,7 +266,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The exit handler RegisterExitHandler installs: the open comparison settings are saved.
     /// </summary>
-    internal static void btv()
+    internal static void SaveCompareSettings()
     {
         if (cmpIni != null)
         {

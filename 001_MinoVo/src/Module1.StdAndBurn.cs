@@ -13,7 +13,7 @@ unsafe partial class Module1
     /// _invalid_parameter_noinfo is called before the element pointers are compared.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IteratorEquals(std.cs* iterator, std.cs* _Right)
+    internal static bool IteratorEquals(std.checked_iterator* iterator, std.checked_iterator* _Right)
     {
         uint container;
 
@@ -29,7 +29,7 @@ unsafe partial class Module1
     /// Builds a route-row iterator. _Ptr must lie between the container's second and third words,
     /// bounds included, so a past-the-end position is accepted.
     /// </summary>
-    internal static std.gd* ConstructIterator(std.gd* iterator, _MIB_IPFORWARDROW* _Ptr, std._Container_base* _Pvector)
+    internal static std.route_const_iterator* ConstructIterator(std.route_const_iterator* iterator, _MIB_IPFORWARDROW* _Ptr, std._Container_base* _Pvector)
     {
         *(std._Container_base**)iterator = null;
         // The null test comes first so a null container's words are never read.
@@ -42,7 +42,7 @@ unsafe partial class Module1
         return iterator;
     }
 
-    internal static int IteratorDistance(std.gd* iterator, std.hu* _Right)
+    internal static int IteratorDistance(std.route_const_iterator* iterator, std.route_iterator* _Right)
     {
         uint container;
 
@@ -56,7 +56,7 @@ unsafe partial class Module1
         return (*(int*)((byte*)iterator + 4) - *(int*)((byte*)_Right + 4)) / 56;
     }
 
-    internal static std.ge* ConstructConstIterator(std.ge* iterator, uint* _Ptr, std._Container_base* _Pvector)
+    internal static std.dword_const_iterator* ConstructConstIterator(std.dword_const_iterator* iterator, uint* _Ptr, std._Container_base* _Pvector)
     {
         *(uint**)iterator = null;
         if (_Pvector == null || ((uint*)_Pvector)[1] > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= ((uint*)_Pvector)[2]))
@@ -68,7 +68,7 @@ unsafe partial class Module1
         return iterator;
     }
 
-    internal static int ConstIteratorDistance(std.ge* iterator, std.hv* _Right)
+    internal static int ConstIteratorDistance(std.dword_const_iterator* iterator, std.dword_iterator* _Right)
     {
         uint container;
 
@@ -83,7 +83,7 @@ unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IteratorNotEquals(std.hv* iterator, std.hv* _Right)
+    internal static bool IteratorNotEquals(std.dword_iterator* iterator, std.dword_iterator* _Right)
     {
         uint container;
 
@@ -99,7 +99,7 @@ unsafe partial class Module1
     /// Largest record count whose byte size fits in 32 bits: 4294967295 / 28 rounds down to
     /// 153391689.
     /// </summary>
-    internal static uint GetMaxAllocCountRecord(std.hj* allocator)
+    internal static uint GetMaxAllocCountRecord(std.record_allocator* allocator)
     {
         return 153391689u;
     }
@@ -107,7 +107,7 @@ unsafe partial class Module1
     /// <summary>
     /// 4294967295 / 56 rounds down to 76695844 route rows.
     /// </summary>
-    internal static uint GetMaxAllocCountRoute(std.gg* allocator)
+    internal static uint GetMaxAllocCountRoute(std.route_allocator* allocator)
     {
         return 76695844u;
     }
@@ -115,14 +115,14 @@ unsafe partial class Module1
     /// <summary>
     /// Route rows need no teardown, so releasing a range does nothing.
     /// </summary>
-    internal static void ReleaseRouteRange(std.gg* allocator, _MIB_IPFORWARDROW* _First, _MIB_IPFORWARDROW* _Last)
+    internal static void ReleaseRouteRange(std.route_allocator* allocator, _MIB_IPFORWARDROW* _First, _MIB_IPFORWARDROW* _Last)
     {
     }
 
     /// <summary>
     /// count is not used. The whole buffer is freed in one call.
     /// </summary>
-    internal static void DeallocateRouteBuffer(std.hx* allocator, _MIB_IPFORWARDROW* _Ptr, uint count)
+    internal static void DeallocateRouteBuffer(std.route_buffer_allocator* allocator, _MIB_IPFORWARDROW* _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -130,7 +130,7 @@ unsafe partial class Module1
     /// <summary>
     /// 4294967295 / 4 rounds down to 1073741823 DWORDs.
     /// </summary>
-    internal static uint GetMaxDwordCount(std.hm* allocator)
+    internal static uint GetMaxDwordCount(std.dword_allocator* allocator)
     {
         return 1073741823u;
     }
@@ -138,9 +138,9 @@ unsafe partial class Module1
     /// <summary>
     /// Same checks and layout as ConstructIterator.
     /// </summary>
-    internal static std.hu* MakeRouteIterator(std.hu* iterator, _MIB_IPFORWARDROW* _Ptr, std._Container_base* _Pvector)
+    internal static std.route_iterator* MakeRouteIterator(std.route_iterator* iterator, _MIB_IPFORWARDROW* _Ptr, std._Container_base* _Pvector)
     {
-        *(std.hu**)iterator = null;
+        *(std.route_iterator**)iterator = null;
         if (_Pvector == null || ((uint*)_Pvector)[1] > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= ((uint*)_Pvector)[2]))
         {
             _invalid_parameter_noinfo();
@@ -150,7 +150,7 @@ unsafe partial class Module1
         return iterator;
     }
 
-    internal static int RouteIteratorDistance(std.hu* iterator, std.hu* _Right)
+    internal static int RouteIteratorDistance(std.route_iterator* iterator, std.route_iterator* _Right)
     {
         uint container;
 
@@ -162,7 +162,7 @@ unsafe partial class Module1
         return (*(int*)((byte*)iterator + 4) - *(int*)((byte*)_Right + 4)) / 56;
     }
 
-    internal static std.hv* MakeDwordIterator(std.hv* iterator, uint* _Ptr, std._Container_base* _Pvector)
+    internal static std.dword_iterator* MakeDwordIterator(std.dword_iterator* iterator, uint* _Ptr, std._Container_base* _Pvector)
     {
         *(uint**)iterator = null;
         if (_Pvector == null || ((uint*)_Pvector)[1] > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= ((uint*)_Pvector)[2]))
@@ -174,7 +174,7 @@ unsafe partial class Module1
         return iterator;
     }
 
-    internal static int DwordIteratorDistance(std.hv* iterator, std.hv* _Right)
+    internal static int DwordIteratorDistance(std.dword_iterator* iterator, std.dword_iterator* _Right)
     {
         uint container;
 
@@ -187,7 +187,7 @@ unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool DwordIteratorEquals(std.hv* iterator, std.hv* _Right)
+    internal static bool DwordIteratorEquals(std.dword_iterator* iterator, std.dword_iterator* _Right)
     {
         uint container;
 
@@ -199,37 +199,38 @@ unsafe partial class Module1
         return *(uint*)((byte*)iterator + 4) == *(uint*)((byte*)_Right + 4);
     }
 
-    internal static std.hz* InitEmptyHandle(std.hz* handle)
+    internal static std.handle* InitEmptyHandle(std.handle* handle)
     {
-        *(std.hz**)handle = null;
+        *(std.handle**)handle = null;
         return handle;
     }
 
-    internal static std.ia* InitEmptyIterator(std.ia* iterator)
+    internal static std.iterator* InitEmptyIterator(std.iterator* iterator)
     {
-        *(std.ia**)iterator = null;
+        *(std.iterator**)iterator = null;
         return iterator;
     }
 
     /// <summary>
     /// Same bound as a route-row count: 4294967295 / 56.
     /// </summary>
-    internal static uint GetMaxByteCount(std.hx* allocator)
+    internal static uint GetMaxByteCount(std.route_buffer_allocator* allocator)
     {
         return 76695844u;
     }
 
     /// <summary>
-    /// Moves 28-byte records front to back. Source record i is passed to bui with destination slot
-    /// i. Returns the destination end, so 3 records (84 bytes) give _Dest + 84 bytes.
+    /// Moves 28-byte records front to back. Source record i is passed to CopyRecord with
+    /// destination slot i. Returns the destination end, so 3 records (84 bytes) give _Dest + 84
+    /// bytes.
     /// </summary>
-    internal static std.at* MoveRecordRange(std.at* _First, std.at* _Last, std.at* _Dest)
+    internal static std.string_record* MoveRecordRange(std.string_record* _First, std.string_record* _Last, std.string_record* _Dest)
     {
-        std.at* result;
-        std.at* current;
+        std.string_record* result;
+        std.string_record* current;
         long offset;
 
-        result = (std.at*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 28 * 28);
+        result = (std.string_record*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 28 * 28);
         current = _First;
         if (_First != _Last)
         {
@@ -237,8 +238,8 @@ unsafe partial class Module1
             offset = (byte*)_Dest - (byte*)_First;
             do
             {
-                bui((std.at*)((byte*)current + offset), current);
-                current = (std.at*)((byte*)current + 28);
+                CopyRecord((std.string_record*)((byte*)current + offset), current);
+                current = (std.string_record*)((byte*)current + 28);
             }
             while (current != _Last);
         }
@@ -268,7 +269,7 @@ unsafe partial class Module1
     /// <summary>
     /// Writes *_Val into _Count consecutive slots. A count of 0 writes nothing.
     /// </summary>
-    internal static void FillDwordRange(uint* _First, uint _Count, uint* _Val, std.hm* _Al)
+    internal static void FillDwordRange(uint* _First, uint _Count, uint* _Val, std.dword_allocator* _Al)
     {
         uint* current;
         uint remaining;
@@ -288,19 +289,19 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Tears down each 28-byte record with bue, in order. An empty range does nothing.
+    /// Tears down each 28-byte record with RecordDestructor, in order. An empty range does nothing.
     /// </summary>
-    internal static void DestroyRecordRange(std.bb* _First, std.bb* _Last, std.hj* _Al)
+    internal static void DestroyRecordRange(std.destructible_record* _First, std.destructible_record* _Last, std.record_allocator* _Al)
     {
-        std.bb* current;
+        std.destructible_record* current;
 
         current = _First;
         if (_First != _Last)
         {
             do
             {
-                bue(current);
-                current = (std.bb*)((byte*)current + 28);
+                RecordDestructor(current);
+                current = (std.destructible_record*)((byte*)current + 28);
             }
             while (current != _Last);
         }
@@ -309,11 +310,11 @@ unsafe partial class Module1
     /// <summary>
     /// DWORDs need no teardown.
     /// </summary>
-    internal static void DestroyDwordRange(uint* _First, uint* _Last, std.hm* _Al)
+    internal static void DestroyDwordRange(uint* _First, uint* _Last, std.dword_allocator* _Al)
     {
     }
 
-    internal static uint* CopyDwordsAndAdvance(std.hi* allocator, uint* _First, uint* _Last, uint* _Ptr)
+    internal static uint* CopyDwordsAndAdvance(std.dword_buffer_allocator* allocator, uint* _First, uint* _Last, uint* _Ptr)
     {
         uint* result;
         uint count;
@@ -365,7 +366,7 @@ unsafe partial class Module1
         return destination;
     }
 
-    internal static void DestroyRouteRange(_MIB_IPFORWARDROW* _First, _MIB_IPFORWARDROW* _Last, std.hx* _Al)
+    internal static void DestroyRouteRange(_MIB_IPFORWARDROW* _First, _MIB_IPFORWARDROW* _Last, std.route_buffer_allocator* _Al)
     {
     }
 
@@ -373,21 +374,21 @@ unsafe partial class Module1
     /// Behaves like MoveRecordRange. The tag parameters only select this overload and are never
     /// read.
     /// </summary>
-    internal static std.at* MoveRecordRangeTagged(std.at* _First, std.at* _Last, std.at* _Dest, std.random_access_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static std.string_record* MoveRecordRangeTagged(std.string_record* _First, std.string_record* _Last, std.string_record* _Dest, std.random_access_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        std.at* result;
-        std.at* current;
+        std.string_record* result;
+        std.string_record* current;
         long offset;
 
-        result = (std.at*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 28 * 28);
+        result = (std.string_record*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 28 * 28);
         current = _First;
         if (_First != _Last)
         {
             offset = (byte*)_Dest - (byte*)_First;
             do
             {
-                bui((std.at*)((byte*)current + offset), current);
-                current = (std.at*)((byte*)current + 28);
+                CopyRecord((std.string_record*)((byte*)current + offset), current);
+                current = (std.string_record*)((byte*)current + 28);
             }
             while (current != _Last);
         }
@@ -433,7 +434,7 @@ unsafe partial class Module1
         return result;
     }
 
-    internal static void FillDwordRangeTagged(uint* _First, uint _Count, uint* _Val, std.hm* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static void FillDwordRangeTagged(uint* _First, uint _Count, uint* _Val, std.dword_allocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         uint* current;
         uint remaining;
@@ -452,19 +453,19 @@ unsafe partial class Module1
         }
     }
 
-    internal static std._Nonscalar_ptr_iterator_tag NonscalarIteratorTag(std.bb** first, std.bb** last)
+    internal static std._Nonscalar_ptr_iterator_tag NonscalarIteratorTag(std.destructible_record** first, std.destructible_record** last)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
 
-    internal static void DestroyRecordRangeTagged(std.bb* _First, std.bb* _Last, std.hj* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
+    internal static void DestroyRecordRangeTagged(std.destructible_record* _First, std.destructible_record* _Last, std.record_allocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
     {
         if (_First != _Last)
         {
             do
             {
-                bue(_First);
-                _First = (std.bb*)((byte*)_First + 28);
+                RecordDestructor(_First);
+                _First = (std.destructible_record*)((byte*)_First + 28);
             }
             while (_First != _Last);
         }
@@ -485,11 +486,11 @@ unsafe partial class Module1
         return default(std._Undefined_move_tag);
     }
 
-    internal static void DestroyDwordRangeTagged(uint* _First, uint* _Last, std.hm* _Al, std._Scalar_ptr_iterator_tag pointerCategory)
+    internal static void DestroyDwordRangeTagged(uint* _First, uint* _Last, std.dword_allocator* _Al, std._Scalar_ptr_iterator_tag pointerCategory)
     {
     }
 
-    internal static uint* CopyDwordRangeAlloc(uint* _First, uint* _Last, uint* _Dest, std.hm* _Al)
+    internal static uint* CopyDwordRangeAlloc(uint* _First, uint* _Last, uint* _Dest, std.dword_allocator* _Al)
     {
         uint* result;
         uint count;
@@ -539,31 +540,31 @@ unsafe partial class Module1
         return destination;
     }
 
-    internal static void DestroyRouteRangeTagged(_MIB_IPFORWARDROW* _First, _MIB_IPFORWARDROW* _Last, std.hx* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
+    internal static void DestroyRouteRangeTagged(_MIB_IPFORWARDROW* _First, _MIB_IPFORWARDROW* _Last, std.route_buffer_allocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
     {
     }
 
-    internal static void DestroyRecord(std.hj* allocator, std.bb* _Ptr)
+    internal static void DestroyRecord(std.record_allocator* allocator, std.destructible_record* _Ptr)
     {
-        bue(_Ptr);
+        RecordDestructor(_Ptr);
     }
 
-    internal static void DestroyRoute(std.hx* allocator, _MIB_IPFORWARDROW* _Ptr)
+    internal static void DestroyRoute(std.route_buffer_allocator* allocator, _MIB_IPFORWARDROW* _Ptr)
     {
     }
 
     /// <summary>
     /// Returns the advanced destination, _Dest + 28 bytes per record copied.
     /// </summary>
-    internal static std.at* CopyRecordRangeForwardTagged(std.at* _First, std.at* _Last, std.at* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static std.string_record* CopyRecordRangeForwardTagged(std.string_record* _First, std.string_record* _Last, std.string_record* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         if (_First != _Last)
         {
             do
             {
-                bui(_Dest, _First);
-                _Dest = (std.at*)((byte*)_Dest + 28);
-                _First = (std.at*)((byte*)_First + 28);
+                CopyRecord(_Dest, _First);
+                _Dest = (std.string_record*)((byte*)_Dest + 28);
+                _First = (std.string_record*)((byte*)_First + 28);
             }
             while (_First != _Last);
         }
@@ -599,7 +600,7 @@ unsafe partial class Module1
         return *_It;
     }
 
-    internal static uint* CopyDwordRangeUndefTag(uint* _First, uint* _Last, uint* _Dest, std.hm* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static uint* CopyDwordRangeUndefTag(uint* _First, uint* _Last, uint* _Dest, std.dword_allocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         uint* result;
         uint count;
@@ -631,9 +632,9 @@ unsafe partial class Module1
         return destination;
     }
 
-    internal static void DestroyRecordSingle(std.bb* _Ptr)
+    internal static void DestroyRecordSingle(std.destructible_record* _Ptr)
     {
-        bue(_Ptr);
+        RecordDestructor(_Ptr);
     }
 
     internal static void DestroyRouteSingle(_MIB_IPFORWARDROW* _Ptr)
@@ -641,12 +642,12 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// bue always runs. Bit 0 of flags also frees the memory. The address passed in is returned
-    /// unchanged, so once freed it must not be dereferenced.
+    /// RecordDestructor always runs. Bit 0 of flags also frees the memory. The address passed in
+    /// is returned unchanged, so once freed it must not be dereferenced.
     /// </summary>
-    internal static void* ReleaseRecord(std.bb* record, uint flags)
+    internal static void* ReleaseRecord(std.destructible_record* record, uint flags)
     {
-        bue(record);
+        RecordDestructor(record);
         if ((flags & 1) != 0)
         {
             delete(record);
@@ -678,7 +679,7 @@ unsafe partial class Module1
         }
     }
 
-    internal static uint* CopyDwordRangeFinal(uint* _First, uint* _Last, uint* _Dest, std.hm* _Al)
+    internal static uint* CopyDwordRangeFinal(uint* _First, uint* _Last, uint* _Dest, std.dword_allocator* _Al)
     {
         uint* result;
         uint count;
@@ -708,7 +709,7 @@ unsafe partial class Module1
         }
     }
 
-    internal static uint* CopyDwordRangeChecked(uint* _First, uint* _Last, uint* _Dest, std.hm* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static uint* CopyDwordRangeChecked(uint* _First, uint* _Last, uint* _Dest, std.dword_allocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         uint* result;
         uint count;
@@ -1109,8 +1110,8 @@ unsafe partial class Module1
 
     internal static void RegisterExitHandler()
     {
-        // Registers btv through _atexit_m so it runs at shutdown.
-        _atexit_m(&btv);
+        // Registers SaveCompareSettings through _atexit_m so it runs at shutdown.
+        _atexit_m(&SaveCompareSettings);
     }
 
     /// <summary>
@@ -1121,76 +1122,76 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Completion is signalled only through bcs and bWriteFinished; no message is posted.
+    /// Completion is signalled only through uiBurnStatus and bWriteFinished; no message is posted.
     /// </summary>
     internal static void cdBurnCompl(uint status)
     {
-        bcs = status;
+        uiBurnStatus = status;
         bWriteFinished = true;
     }
 
     /// <summary>
-    /// Status is stored before posting. PostMessageW returns before the handler for bdd runs, so
+    /// Status is stored before posting. PostMessageW returns before the handler for hwCd0 runs, so
     /// the value is already set when that handler reads it.
     /// </summary>
     internal static void cdEraseCompl0(uint status)
     {
-        bcy = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus0 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdEraseCompl1(uint status)
     {
-        bcx = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus1 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdEraseCompl2(uint status)
     {
-        bcw = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus2 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdEraseCompl3(uint status)
     {
-        bcv = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus3 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdEraseCompl4(uint status)
     {
-        bcu = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus4 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdBurnCompl0(uint status)
     {
-        bcy = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus0 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdBurnCompl1(uint status)
     {
-        bcx = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus1 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdBurnCompl2(uint status)
     {
-        bcw = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus2 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdBurnCompl3(uint status)
     {
-        bcv = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus3 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     internal static void cdBurnCompl4(uint status)
     {
-        bcu = status;
-        Module1.PostMessageW(bdd, 1050u, 0u, 0);
+        uiCdStatus4 = status;
+        Module1.PostMessageW(hwCd0, 1050u, 0u, 0);
     }
 
     /// <summary>
@@ -1202,7 +1203,7 @@ unsafe partial class Module1
         // Any exception from computing or posting is discarded here.
         try
         {
-            Module1.PostMessageW(bdd, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
+            Module1.PostMessageW(hwCd0, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
         }
         catch (Exception)
         {
@@ -1210,26 +1211,26 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same packing as cdProg0, sent to bdc with no exception handling.
+    /// Same packing as cdProg0, sent to hwCd1 with no exception handling.
     /// </summary>
     internal static void cdProg1(int xCur, int yAll)
     {
-        Module1.PostMessageW(bdc, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
+        Module1.PostMessageW(hwCd1, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
     }
 
     internal static void cdProg2(int xCur, int yAll)
     {
-        Module1.PostMessageW(bdb, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
+        Module1.PostMessageW(hwCd2, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
     }
 
     internal static void cdProg3(int xCur, int yAll)
     {
-        Module1.PostMessageW(bda, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
+        Module1.PostMessageW(hwCd3, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
     }
 
     internal static void cdProg4(int xCur, int yAll)
     {
-        Module1.PostMessageW(bcz, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
+        Module1.PostMessageW(hwCd4, 1049u, (uint)((double)(float)xCur / (double)(float)yAll * 100.0 + 0.5) << 16, 0);
     }
 
 }

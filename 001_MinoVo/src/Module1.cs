@@ -14,22 +14,22 @@ internal partial class Module1
     internal static int ProgressIndex;
 
     [FixedAddressValueType]
-    internal static b.Progress.State CurrentState;
+    internal static CrtImplementationDetails.Progress.State CurrentState;
 
     [FixedAddressValueType]
     internal static bool IsRunning;
 
     [FixedAddressValueType]
-    internal static b.Progress.State PreviousState;
+    internal static CrtImplementationDetails.Progress.State PreviousState;
 
     [FixedAddressValueType]
     internal static int RetryCount;
 
     [FixedAddressValueType]
-    internal static b.Progress.State PendingState;
+    internal static CrtImplementationDetails.Progress.State PendingState;
 
     [FixedAddressValueType]
-    internal static b.Progress.State FinalState;
+    internal static CrtImplementationDetails.Progress.State FinalState;
 
     [FixedAddressValueType]
     internal static unsafe void* FiberPointer;

@@ -194,25 +194,25 @@ namespace std
     internal struct forward_iterator_tag { }
     internal struct exception { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct at { }
+    internal struct string_record { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct bb { }
-    internal struct cg { }
-    internal struct cs { }
-    internal struct gd { }
-    internal struct ge { }
-    internal struct gg { }
-    internal struct hi { }
-    internal struct hj { }
-    internal struct hm { }
-    internal struct hu { }
-    internal struct hv { }
-    internal struct hx { }
-    internal struct hz { }
-    internal struct ia { }
+    internal struct destructible_record { }
+    internal struct string_vector { }
+    internal struct checked_iterator { }
+    internal struct route_const_iterator { }
+    internal struct dword_const_iterator { }
+    internal struct route_allocator { }
+    internal struct dword_buffer_allocator { }
+    internal struct record_allocator { }
+    internal struct dword_allocator { }
+    internal struct route_iterator { }
+    internal struct dword_iterator { }
+    internal struct route_buffer_allocator { }
+    internal struct handle { }
+    internal struct iterator { }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal class Progress
     {

@@ -20,7 +20,7 @@ namespace uxd27 {
         throw ;
       }
     }
-    private void dw() {
+    private void DisposeComponents() {
       {
         Container container = this.components;
         if ((container != null)) {
@@ -93,12 +93,12 @@ namespace uxd27 {
       try {
         {
           if (disposing) {
-            this.dw();
+            this.DisposeComponents();
           }
         }
       }
       finally {
-        // In finally so the base form is disposed even if dw throws.
+        // In finally so the base form is disposed even if DisposeComponents throws.
         base.Dispose(disposing);
       }
     }

@@ -383,7 +383,7 @@ namespace MinoVo
 						{
 							continue;
 						}
-						Module1.avk = (uint)(iDone * 100 / Math.Max(1, (int)Module1.uchNumMemTests));
+						Module1.uiMemDonePercent = (uint)(iDone * 100 / Math.Max(1, (int)Module1.uchNumMemTests));
 						int iBad;
 						if (i == 0)
 						{

@@ -532,7 +532,7 @@ namespace MinoVo
         /// for 25 s, and this repeats. iTimeCycle must be larger than iTimeByPress, or the second
         /// interval is zero or negative.
         /// </summary>
-        private void OnSleepTimedEvent(Object source, ElapsedEventArgs bgw)
+        private void OnSleepTimedEvent(Object source, ElapsedEventArgs e)
         {
             if (Module1.fDisablePressed)
             {
@@ -553,7 +553,7 @@ namespace MinoVo
         /// The timer is disabled first so the time-over flags are raised only once. This handler
         /// runs on a timer thread, so it only sets flags and does not touch the form.
         /// </summary>
-        private void OnTimeOverEvent(Object source, ElapsedEventArgs bgw)
+        private void OnTimeOverEvent(Object source, ElapsedEventArgs e)
         {
             gTimeOver.Enabled = false;
             Module1.fShowTimeOverForm = true;

@@ -539,11 +539,11 @@ namespace MinoVo
             }
 
             /// <summary>
-            /// A double-click sets TestPossible from Module1.bab.
+            /// A double-click sets TestPossible from Module1.bDriveTestPossible.
             /// </summary>
             private void _Panel_DoubleClick(object sender, EventArgs e)
             {
-                TestPossible = Module1.bab;
+                TestPossible = Module1.bDriveTestPossible;
             }
 
             public override void InitSpec()

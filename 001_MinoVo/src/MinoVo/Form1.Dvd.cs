@@ -257,7 +257,7 @@ namespace MinoVo
 				{
 					return -1;
 				}
-				if (Module1.bcs != 0 || strRoot == null)
+				if (Module1.uiBurnStatus != 0 || strRoot == null)
 				{
 					return 1;
 				}

@@ -482,7 +482,7 @@ namespace MinoVo
 		{
 			private void _Panel_DoubleClick(object sender, EventArgs e)
 			{
-				TestPossible = Module1.bab;
+				TestPossible = Module1.bDriveTestPossible;
 			}
 		}
 

@@ -17,7 +17,7 @@ namespace MinoVo
 			Module1.cancelTests = false;
 			Module1.fTimeOver = false;
 			Module1.fSleepLock = false;
-			Module1.azu = false;
+			Module1.bStopTests = false;
 			vtp.iStopTests = 0;
 			btnStart.Enabled = false;
 			btnStop.Enabled = true;

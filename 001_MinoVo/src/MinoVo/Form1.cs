@@ -77,10 +77,10 @@ namespace MinoVo
 
       { //scope
         // Reading Handle creates the window handle if it does not exist yet. It is stored in
-        // Module1.azs before RunWorkerAsync, so it is set when the worker starts.
+        // Module1.hwMainForm before RunWorkerAsync, so it is set when the worker starts.
         IntPtr myPointer = this.Handle;
         void* val = myPointer.ToPointer();
-        Module1.azs = (HWND__*)val;
+        Module1.hwMainForm = (HWND__*)val;
       }
       backgroundWorker2.RunWorkerAsync();
     }

@@ -12,7 +12,8 @@ namespace MinoVo
 		/// <summary>
 		/// Runs the tests _svtf names in turn, each for its time: the 2D patterns (0 to 4) full
 		/// screen in f2, the video file (5) and the 3D scenes (6 to 12) in the panel pVT1. Time
-		/// and Stop end a test through Module1.tb; a test Stop ends keeps its result -1.
+		/// and Stop end a test through Module1.iEndVideoTest; a test Stop ends keeps its result
+		/// -1.
 		/// </summary>
 		private unsafe void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -21,13 +22,13 @@ namespace MinoVo
 			{
 				_svtf.iRes[i] = -1;
 			}
-			for (int i = 0; i < _svtf.iTests.Length && Module1.tc == 0 && _svtp.iStopTests == 0; i++)
+			for (int i = 0; i < _svtf.iTests.Length && Module1.iStopVideoTests == 0 && _svtp.iStopTests == 0; i++)
 			{
 				iTestType = _svtf.iTests[i];
 				_iTestIndx = i;
 				_svtp.iSecToRun = iTestType < 5 ? _svtf.iSecShort : _svtf.iSecLong;
 				fSecPassed = 0;
-				Module1.tb = 0;
+				Module1.iEndVideoTest = 0;
 				f2 full = null;
 				Bitmap pattern = null;
 				if (iTestType < 5)
@@ -42,7 +43,7 @@ namespace MinoVo
 					Invoke(new MethodInvoker(delegate { pVT1.RunTest(iTestType); }));
 				}
 				Module1.PostMessageW(_hwSelf, 1049u, 0u, 0);
-				while (Module1.tb == 0)
+				while (Module1.iEndVideoTest == 0)
 				{
 					Thread.Sleep(50);
 				}
@@ -60,7 +61,7 @@ namespace MinoVo
 					}
 					iRes = pVT1._iRes;
 				}
-				if (Module1.tc == 0)
+				if (Module1.iStopVideoTests == 0)
 				{
 					_svtf.iRes[i] = iRes;
 				}
@@ -98,7 +99,7 @@ namespace MinoVo
 			}
 			full.Close();
 			pattern.Dispose();
-			if (iRes == 0 && iTestType == 2 && Module1.tc == 0)
+			if (iRes == 0 && iTestType == 2 && Module1.iStopVideoTests == 0)
 			{
 				iRes = MessageBox.Show(this, "Was every pixel of the screen lit in each colour band?", Text,
 					MessageBoxButtons.YesNo) == DialogResult.Yes ? 0 : 1;
@@ -214,7 +215,7 @@ namespace MinoVo
 		{
 			timer1.Stop();
 			mmTimer1sec.Stop();
-			Module1.tb = 1;
+			Module1.iEndVideoTest = 1;
 			Module1.hQtWizMainWin = null;
 		}
 	}

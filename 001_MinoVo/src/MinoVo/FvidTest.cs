@@ -54,10 +54,10 @@ namespace MinoVo
 				this._svtf = svtf;
 				this._svtp = svtp;
 				this._iTestIndx = -1;
-				// Module1.tc and tb are shared stop flags. They are cleared here so a stop request
-				// from an earlier run does not end this one at once.
-				Module1.tc = 0;
-				Module1.tb = 0;
+				// Module1.iStopVideoTests and iEndVideoTest are shared stop flags. They are cleared
+				// here so a stop request from an earlier run does not end this one at once.
+				Module1.iStopVideoTests = 0;
+				Module1.iEndVideoTest = 0;
 				this._iType = iType;
 				Module1.SetForegroundWindow((HWND__*)this.Handle.ToPointer());
 				flag = true;
@@ -101,9 +101,9 @@ namespace MinoVo
 				case 1049:
 				{
 					this.timer1.Start();
-					Module1.sz = true;
-					// The short pause after setting Module1.sz gives the start a head start before
-					// the one-second FPS timer begins ticking.
+					Module1.bVideoTimersStarted = true;
+					// The short pause after setting Module1.bVideoTimersStarted gives the start a head
+					// start before the one-second FPS timer begins ticking.
 					Thread.Sleep(100);
 					this.mmTimer1sec.Start();
 					break;
@@ -120,8 +120,8 @@ namespace MinoVo
 					{
 						// Message 1059 requests a stop. The next timer1 tick sees the flags and
 						// closes the form.
-						Module1.tc = 1;
-						Module1.tb = 1;
+						Module1.iStopVideoTests = 1;
+						Module1.iEndVideoTest = 1;
 					}
 					base.WndProc(ref m);
 					break;
@@ -132,7 +132,7 @@ namespace MinoVo
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		private void bwp()
+		private void DisposeComponents()
 		{
 			System.ComponentModel.IContainer @object = this.components;
 			if (@object != null)
@@ -303,13 +303,13 @@ namespace MinoVo
 		{
 			bool flag = true;
 			this.fSecPassed += 0.5f;
-			// Once the run time is reached, tb is set so the same tick goes on to the close path
-			// below.
+			// Once the run time is reached, iEndVideoTest is set so the same tick goes on to the
+			// close path below.
 			if ((double)this.fSecPassed >= (double)(float)this._svtp.iSecToRun)
 			{
-				Module1.tb = 1;
+				Module1.iEndVideoTest = 1;
 			}
-			if (Module1.tb == 1)
+			if (Module1.iEndVideoTest == 1)
 			{
 				switch (this._iType)
 				{
@@ -355,9 +355,9 @@ namespace MinoVo
 					}
 				}
 			}
-			if (Module1.tc == 1)
+			if (Module1.iStopVideoTests == 1)
 			{
-				Module1.tb = 1;
+				Module1.iEndVideoTest = 1;
 			}
 			sVidTestsParam svtp = this._svtp;
 			if (svtp.hw != null)
@@ -406,7 +406,7 @@ namespace MinoVo
 			{
 				try
 				{
-					this.bwp();
+					this.DisposeComponents();
 				}
 				finally
 				{

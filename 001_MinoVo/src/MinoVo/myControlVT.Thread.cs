@@ -11,8 +11,8 @@ namespace MinoVo
 
 		/// <summary>
 		/// The drawing thread of one video test panel: it draws the frames of test _iTstIndx (5 the
-		/// video file, 6 to 12 the 3D scenes) until Module1.tb ends the test. The test passes when
-		/// the frames drawn changed, so a frozen picture or a file giving no frame fails.
+		/// video file, 6 to 12 the 3D scenes) until Module1.iEndVideoTest ends the test. The test
+		/// passes when the frames drawn changed, so a frozen picture or a file giving no frame fails.
 		/// </summary>
 		private void ThreadProc()
 		{
@@ -27,7 +27,7 @@ namespace MinoVo
 				{
 					file = File.OpenRead(_svtf.strVideoF);
 				}
-				while (Module1.tb == 0)
+				while (Module1.iEndVideoTest == 0)
 				{
 					using (Graphics g = Graphics.FromImage(frame))
 					{

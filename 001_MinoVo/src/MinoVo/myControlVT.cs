@@ -57,7 +57,7 @@ namespace MinoVo
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		private void bwo()
+		private void DisposeComponents()
 		{
 			// Releases designer components, then waits up to 1500 ms for the test thread so
 			// disposal does not race a thread that is still drawing.
@@ -204,7 +204,7 @@ namespace MinoVo
 			{
 				try
 				{
-					this.bwo();
+					this.DisposeComponents();
 				}
 				finally
 				{
