@@ -33,10 +33,9 @@ namespace MinoVo
         g.CompositingQuality = CompositingQuality.HighQuality;
         g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
         g.SmoothingMode = SmoothingMode.HighQuality;
-        drawLab dr = labRenderer;
-        g.DrawString(dr.str, dr.myFont, dr.Brush, dr.X, dr.Y, dr.strFormat);
-        drawLab dr2 = labRenderer;
-        g.DrawString("QTW", dr2.myFont2, dr2.Brush, dr2.SecondX, dr2.SecondY);
+        g.DrawString(labRenderer.str, labRenderer.myFont, labRenderer.Brush, labRenderer.X, labRenderer.Y,
+          labRenderer.strFormat);
+        g.DrawString("QTW", labRenderer.myFont2, labRenderer.Brush, labRenderer.SecondX, labRenderer.SecondY);
       }
     }
 
@@ -75,13 +74,9 @@ namespace MinoVo
       // this stays 0.
       uiNumStepsToDo = uiNumTests * 100;
 
-      { //scope
-        // Reading Handle creates the window handle if it does not exist yet. It is stored in
-        // Module1.hwMainForm before RunWorkerAsync, so it is set when the worker starts.
-        IntPtr myPointer = this.Handle;
-        void* val = myPointer.ToPointer();
-        Module1.hwMainForm = (HWND__*)val;
-      }
+      // Reading Handle creates the window handle if it does not exist yet. It is stored in
+      // Module1.hwMainForm before RunWorkerAsync, so it is set when the worker starts.
+      Module1.hwMainForm = (HWND__*)this.Handle.ToPointer();
       backgroundWorker2.RunWorkerAsync();
     }
 
@@ -127,10 +122,9 @@ namespace MinoVo
 
     private void DisposeComponents()
     {
-      IContainer container = components;
-      if (container != null)
+      if (components != null)
       {
-        container.Dispose();
+        components.Dispose();
       }
     }
   }
