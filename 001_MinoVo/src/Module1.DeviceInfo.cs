@@ -215,7 +215,7 @@ using Microsoft.Win32;
 			{
 				// For a byte value, HexEscape returns "%" followed by two uppercase hex digits, so
 				// 0x7F becomes "%7F". The loop below strips the "%", which leaves "7F".
-				string escaped = Uri.HexEscape(Convert.ToChar((byte)pSPD_INFO->Jedec_ID[index]));
+				string escaped = Uri.HexEscape(Convert.ToChar(pSPD_INFO->Jedec_ID[index]));
 				string digits = "";
 				for (int i = 0; i < escaped.Length; i++)
 				{
@@ -316,11 +316,11 @@ using Microsoft.Win32;
 		/// </summary>
 		internal static void ShowEpsonErrRep(string strFileName)
 		{
-			string text = Path.Combine(Directory.GetCurrentDirectory(), "html");
-			text = Path.Combine(text, strFileName);
-			if (File.Exists(text))
+			string strPath = Path.Combine(Directory.GetCurrentDirectory(), "html");
+			strPath = Path.Combine(strPath, strFileName);
+			if (File.Exists(strPath))
 			{
-				Process.Start(text);
+				Process.Start(strPath);
 			}
 		}
 
@@ -448,23 +448,23 @@ using Microsoft.Win32;
 							bool hasClass = false;
 							bool hasDriver = false;
 							bool hasHardwareId = false;
-							int num = 0;
-							while (num < valueNames.Length)
+							int iValue = 0;
+							while (iValue < valueNames.Length)
 							{
-								string text = valueNames[num];
-								if (text == "Class")
+								string strValueName = valueNames[iValue];
+								if (strValueName == "Class")
 								{
 									hasClass = true;
 								}
-								if (text == "Driver")
+								if (strValueName == "Driver")
 								{
 									hasDriver = true;
 								}
-								if (text == "HardwareID")
+								if (strValueName == "HardwareID")
 								{
 									hasHardwareId = true;
 								}
-								num++;
+								iValue++;
 							}
 							// This is true when exactly one of the two values exists. Instances
 							// with both values, or with neither, are skipped.
