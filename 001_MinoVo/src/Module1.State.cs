@@ -211,10 +211,10 @@ internal unsafe partial class Module1
         node->LanguageID = LanguageID;
         node->bLength = (byte)(2 + str.Length * 2);
         node->bDescriptorType = 3;
-        char* text = &node->bString;
+        char* pChars = &node->bString;
         for (int i = 0; i < str.Length; i++)
         {
-            text[i] = str[i];
+            pChars[i] = str[i];
         }
         return node;
     }
