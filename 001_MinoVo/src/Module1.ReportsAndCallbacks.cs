@@ -110,7 +110,7 @@ internal partial class Module1
       strListHeader.Add(lv.Columns[i].Text);
 
     for (i = 0; i < nNumColumns; i = i + 1)
-      vectLens.Add(((string)(strListHeader[i])).Length);
+      vectLens.Add(strListHeader[i].Length);
 
     for (k = 0; k < nNumColumns; k = k + 1)
       vectTempWid.Add(0);
@@ -118,13 +118,13 @@ internal partial class Module1
     for (i = 0; i < lv.Items.Count; i = i + 1)
     {
       for (j = 0; j < lv.Items[i].SubItems.Count; j = j + 1)
-        if (lv.Items[i].SubItems[j].Text.Length > (int)(vectTempWid[j]))
+        if (lv.Items[i].SubItems[j].Text.Length > vectTempWid[j])
           vectTempWid[j] = lv.Items[i].SubItems[j].Text.Length;
     }
 
     for (pp = 0; pp < nNumColumns; ++pp)
     {
-      if (vectLens[pp] > (int)(vectTempWid[pp]))
+      if (vectLens[pp] > vectTempWid[pp])
         vectColumnWidth.Add(vectLens[pp]);
       else
         vectColumnWidth.Add(vectTempWid[pp]);
@@ -134,7 +134,7 @@ internal partial class Module1
     {
       iSumColWidths = 0;
       for (i = 0; i < vectColumnWidth.Count; ++i)
-        iSumColWidths = (int)(vectColumnWidth[i]) + iSumColWidths;
+        iSumColWidths = vectColumnWidth[i] + iSumColWidths;
 
       // 3symbol=a padding and =a separator symol, -1=last separator symbol...
       iSumColWidths = vectColumnWidth.Count * 3 + iSumColWidths - 1;
@@ -149,12 +149,12 @@ internal partial class Module1
         if (j == 0)
         {
           iHeadLen = 1 - strListHeader[0].Length;
-          strSeparator = new string(' ', (int)(vectColumnWidth[0]) + iHeadLen) + chSeparator;
+          strSeparator = new string(' ', vectColumnWidth[0] + iHeadLen) + chSeparator;
         }
         else
         {
           iHeadLen = 2 - strListHeader[j].Length;
-          strSeparator = new string(' ', (int)(vectColumnWidth[j]) + iHeadLen) + chSeparator;
+          strSeparator = new string(' ', vectColumnWidth[j] + iHeadLen) + chSeparator;
         }
         // insert header to center of odd-length string...
         strLine = strLine + strSeparator.Insert(strSeparator.Length / 2, strListHeader[j]);
@@ -166,9 +166,9 @@ internal partial class Module1
       for (k = 0; k < strListHeader.Count; k = k + 1)
       {
         if (k == 0)
-          strSeparator = new string('-', (int)(vectColumnWidth[0]) + 1) + chSeparator;
+          strSeparator = new string('-', vectColumnWidth[0] + 1) + chSeparator;
         else
-          strSeparator = new string('-', (int)(vectColumnWidth[k]) + 2) + chSeparator;
+          strSeparator = new string('-', vectColumnWidth[k] + 2) + chSeparator;
         strLine = strLine + strSeparator;
       }
       // set below header lower horisontal line and draw it
@@ -184,7 +184,7 @@ internal partial class Module1
         for (j = 0; j < lv.Items[i].SubItems.Count; ++j)
         {
           strTemp = " ";
-          strSeparator = new string(' ', (int)(vectColumnWidth[j]) - lv.Items[i].SubItems[j].Text.Length) + strTemp + chSeparator + strTemp;
+          strSeparator = new string(' ', vectColumnWidth[j] - lv.Items[i].SubItems[j].Text.Length) + strTemp + chSeparator + strTemp;
           strSeparator = lv.Items[i].SubItems[j].Text + strSeparator;
           // + sep + space
           strLine = strLine + strSeparator;
@@ -196,7 +196,7 @@ internal partial class Module1
           for (j = 0; j < lv.Items[i].SubItems.Count; ++j)
           {
             strTemp = " ";
-            strSeparator = new string(' ', (int)(vectColumnWidth[j]) - lv.Items[i].SubItems[j].Text.Length) + strTemp + chSeparator + strTemp;
+            strSeparator = new string(' ', vectColumnWidth[j] - lv.Items[i].SubItems[j].Text.Length) + strTemp + chSeparator + strTemp;
             strSeparator = strSeparator.Insert((strSeparator.Length - 2) / 2, lv.Items[i].SubItems[j].Text);
             strLine = strLine + strSeparator;
           }
@@ -247,11 +247,10 @@ internal partial class Module1
           if ((logs.Entries[i].Source.ToUpper().IndexOf("HAL") != -1))
           {
             const int eventId = 12;
-            li = lvWinEvents.Items.Add(((int)eventId).ToString());
+            li = lvWinEvents.Items.Add(eventId.ToString());
             li.SubItems.Add(logs.Entries[i].Message.Replace("\r\n", ""));
-            DateTime generated = logs.Entries[i].TimeGenerated;
-            li.SubItems.Add(generated.ToString());
-            li.SubItems.Add(((EventLogEntryType)logs.Entries[i].EntryType).ToString());
+            li.SubItems.Add(logs.Entries[i].TimeGenerated.ToString());
+            li.SubItems.Add(logs.Entries[i].EntryType.ToString());
           }
         }
         else if (iEventID == 16)
@@ -260,10 +259,10 @@ internal partial class Module1
           {
             // 0x0010
             const int eventId = 16;
-            li = lvWinEvents.Items.Add(((int)eventId).ToString());
+            li = lvWinEvents.Items.Add(eventId.ToString());
             li.SubItems.Add(logs.Entries[i].Message.Replace("\r\n", ""));
             li.SubItems.Add(logs.Entries[i].TimeGenerated.ToString());
-            li.SubItems.Add(((EventLogEntryType)logs.Entries[i].EntryType).ToString());
+            li.SubItems.Add(logs.Entries[i].EntryType.ToString());
           }
         }
         else if (iEventID == 4101)
@@ -272,19 +271,19 @@ internal partial class Module1
           {
             // 0x1005
             const int eventId = 4101;
-            li = lvWinEvents.Items.Add(((int)eventId).ToString());
+            li = lvWinEvents.Items.Add(eventId.ToString());
             li.SubItems.Add(logs.Entries[i].Message.Replace("\r\n", ""));
             li.SubItems.Add(logs.Entries[i].TimeGenerated.ToString());
-            li.SubItems.Add(((EventLogEntryType)logs.Entries[i].EntryType).ToString());
+            li.SubItems.Add(logs.Entries[i].EntryType.ToString());
           }
         }
         else if (iEventID == 6008)
         {
           const int eventId = 6008;
-          li = lvWinEvents.Items.Add(((int)eventId).ToString());
+          li = lvWinEvents.Items.Add(eventId.ToString());
           li.SubItems.Add(logs.Entries[i].Message.Replace("\r\n", ""));
           li.SubItems.Add(logs.Entries[i].TimeGenerated.ToString());
-          li.SubItems.Add(((EventLogEntryType)logs.Entries[i].EntryType).ToString());
+          li.SubItems.Add(logs.Entries[i].EntryType.ToString());
         }
         --i;
       }
@@ -297,12 +296,12 @@ internal partial class Module1
       {
         iEventID = logs.Entries[i].EventID & 0xFFFF;
         if (logs.Entries[i].EventID == 1000 || logs.Entries[i].EventID == 1002)
-          if (((EventLogEntryType)logs.Entries[i].EntryType).ToString() == "Error")
+          if (logs.Entries[i].EntryType.ToString() == "Error")
           {
-            li = lvWinEvents.Items.Add(((int)iEventID).ToString());
+            li = lvWinEvents.Items.Add(iEventID.ToString());
             li.SubItems.Add(logs.Entries[i].Message.Replace("\r\n", ""));
             li.SubItems.Add(logs.Entries[i].TimeGenerated.ToString());
-            li.SubItems.Add(((EventLogEntryType)logs.Entries[i].EntryType).ToString());
+            li.SubItems.Add(logs.Entries[i].EntryType.ToString());
           }
         --i;
       }
@@ -333,7 +332,7 @@ internal partial class Module1
 
     for (i = 0; i < len; ++i)
     {
-      strBuffer = ((byte)(uchBuf[i])).ToString("X2");
+      strBuffer = uchBuf[i].ToString("X2");
       if (i < (len - 1))
         ret = ret + strBuffer + "-";
       else
@@ -352,7 +351,7 @@ internal partial class Module1
     {
       for (i = 2; i < 6; ++i)
       {
-        strBuffer = ((byte)(uchBuf[i])).ToString("D");
+        strBuffer = uchBuf[i].ToString("D");
         if (i < 5)
           ret = ret + strBuffer + ".";
         else
@@ -432,12 +431,10 @@ internal partial class Module1
       str = y1Mg.ToString() + " MB";
       break;
     case 3:
-      int z = (int)dbl;
-      int i1dig = (int)((dbl - z) * 100);
-      if (i1dig < 0)
-        i1dig = 0;
-      int yGBdig = i1dig;
-      int yGB = z;
+      int yGB = (int)dbl;
+      int yGBdig = (int)((dbl - yGB) * 100);
+      if (yGBdig < 0)
+        yGBdig = 0;
       str = yGB.ToString() + "." + yGBdig.ToString("D2") + " GB";
       break;
     }
@@ -718,7 +715,7 @@ internal partial class Module1
   internal unsafe static int cbProgressPageFile(uint dw)
   {
     PostMessageW(hwMemTest,
-      1040, (((uint)((float)(dw / 128.0 / (uint)uchNumMemTests * 100.0) + (uint)uiMemDonePercent + 0.5)) & 0xFF) << 16, 0);
+      1040, (((uint)((float)(dw / 128.0 / uchNumMemTests * 100.0) + uiMemDonePercent + 0.5)) & 0xFF) << 16, 0);
 
     if (bPauseTests)
     {
