@@ -1075,8 +1075,7 @@ unsafe partial class Module1
         subItems = lstView.Items.Add("Bits on color pixel").SubItems;
         subItems.Add(new string((sbyte*)((uint)pVideoInfo + 1u + 2560u)));
 
-        ListViewItem item = lstView.Items.Add("Color planes");
-        subItems = item.SubItems;
+        subItems = lstView.Items.Add("Color planes").SubItems;
         subItems.Add(new string((sbyte*)((uint)pVideoInfo + 1u + 2816u)));
         // Byte 3073 follows the twelfth field (2817 + 256). When it is nonzero, four extra rows
         // are shown.
@@ -1092,8 +1091,7 @@ unsafe partial class Module1
             subItems = lstView.Items.Add("Number of device-specific fonts").SubItems;
             subItems.Add(new string((sbyte*)((uint)pVideoInfo + 3586u)));
 
-            item = lstView.Items.Add("Number of entries in the device''s color table");
-            subItems = item.SubItems;
+            subItems = lstView.Items.Add("Number of entries in the device''s color table").SubItems;
             subItems.Add(new string((sbyte*)((uint)pVideoInfo + 3842u)));
         }
 
