@@ -44,11 +44,9 @@ public class xmlini
         doc.Load(_strFilePath);
         nav = doc.CreateNavigator();
 
-        XmlElement rootel;
-        rootel = doc.DocumentElement;
         // Later XPath strings are built from this name, so files whose root is not "root" are
         // still addressed correctly.
-        _strRootName = rootel.Name;
+        _strRootName = doc.DocumentElement.Name;
     }
 
     public void Save()
@@ -234,9 +232,7 @@ public class xmlini2
         doc.Load(_strFilePath);
         nav = doc.CreateNavigator();
 
-        XmlElement rootel;
-        rootel = doc.DocumentElement;
-        _strRootName = rootel.Name;
+        _strRootName = doc.DocumentElement.Name;
     }
     /// <summary>
     /// Same as the three-argument form but keeps an existing file and names a new root "root".
@@ -265,9 +261,7 @@ public class xmlini2
         doc.Load(_strFilePath);
         nav = doc.CreateNavigator();
 
-        XmlElement rootel;
-        rootel = doc.DocumentElement;
-        _strRootName = rootel.Name;
+        _strRootName = doc.DocumentElement.Name;
     }
     public void Save()
     {
