@@ -774,10 +774,8 @@ namespace MinoVo
 			graphics.Dispose();
 			if(fDpiX == 120)
 			{
-				SizeF scaleSize = new SizeF(0.8f, 0.8f);
-				
 				//Fonts.
-				this.Scale(scaleSize);
+				this.Scale(new SizeF(0.8f, 0.8f));
 				this.Font = new Font(this.Font.FontFamily, this.Font.Size - 1.5F);
 			}
 			
@@ -830,10 +828,8 @@ namespace MinoVo
 				this.numTimes.Enabled = true;
 				this.numMinutes.Enabled = false;
 			}
-			decimal numberI = (decimal) _gCfg.iNumToRun;
-			this.numTimes.Value = numberI;
-			numberI = (decimal) _gCfg.iTimeToRun;
-			this.numMinutes.Value = numberI;
+			this.numTimes.Value = _gCfg.iNumToRun;
+			this.numMinutes.Value = _gCfg.iTimeToRun;
 			if (_gCfg.iStopOnFail != 0)
 			{
 				rbStop.Checked = true;
@@ -858,8 +854,7 @@ namespace MinoVo
 			{
 				iMin = 3;
 			}
-			decimal iNewVal = (decimal)iMin;
-			numCycle.Value = iNewVal;
+			numCycle.Value = iMin;
 			// Share of the cycle given by iTimeByPress, in percent. For example 150 out of 300
 			// gives (0.5 + 0.005) * 100 = 50.5, which truncates to 50. A result outside 20..90
 			// falls back to 50.
@@ -868,8 +863,7 @@ namespace MinoVo
 			{
 				iPerc = 50;
 			}
-			iNewVal = (decimal)iPerc;
-			numPerc.Value = iNewVal;
+			numPerc.Value = iPerc;
 			// From here on, the loop-mode radio buttons write their changes straight into _gCfg.
 			bLock = false;
 			// A value of -1 means the power mode cannot be chosen. Both buttons are disabled and
@@ -975,24 +969,16 @@ namespace MinoVo
 				_gCfg.bTime = false;
 				_gCfg.bNum = true;
 			}
-			decimal numberI;
-			numberI = this.numTimes.Value;
-			_gCfg.iNumToRun = Convert.ToInt32(numberI);
-			numberI = this.numMinutes.Value;
-			_gCfg.iTimeToRun = Convert.ToInt32(numberI);
+			_gCfg.iNumToRun = Convert.ToInt32(this.numTimes.Value);
+			_gCfg.iTimeToRun = Convert.ToInt32(this.numMinutes.Value);
 
 			_gVerCfg.strTechnician = txtBxTechnician.Text;
 			_gCfg.bUseSleeping = chUseSleep.Checked;
-			int mTemp;
-			numberI = this.numCycle.Value;
-			mTemp = (int)numberI;
 			// Minutes are converted back to seconds, for example 5 becomes 300.
-			mTemp = mTemp * mMinuteInSeconds;
-			_gCfg.iTimeCycle = mTemp;
-			numberI = this.numPerc.Value;
+			_gCfg.iTimeCycle = (int)this.numCycle.Value * mMinuteInSeconds;
 			// The percentage is turned into seconds and rounded to the nearest second. For example
 			// 50% of 300 gives 150.
-			_gCfg.iTimeByPress = (int)(((Convert.ToDouble(numberI) * Convert.ToDouble(_gCfg.iTimeCycle))/100.0) + 0.5);
+			_gCfg.iTimeByPress = (int)(((Convert.ToDouble(this.numPerc.Value) * Convert.ToDouble(_gCfg.iTimeCycle))/100.0) + 0.5);
 			// The power mode is written only when its buttons are enabled, so a stored -1 is kept.
 			if (rbPwrEn.Enabled == mTrue && rbPwrDis.Enabled == mTrue)
 			{
@@ -1022,16 +1008,10 @@ namespace MinoVo
 			}
 			_gCfg.bUseSleeping = chUseSleep.Checked;
 			int iMinuteInSeconds = 60;
-			int mTemp;
-			decimal numberI;
-			numberI = this.numCycle.Value;
-			mTemp = (int)numberI;
-			mTemp = mTemp * iMinuteInSeconds;
-			_gCfg.iTimeCycle = mTemp;
-			numberI = this.numPerc.Value;
+			_gCfg.iTimeCycle = (int)this.numCycle.Value * iMinuteInSeconds;
 			// Unlike the OK handler, this truncates instead of rounding. For example 33% of 300
 			// gives 99.
-			_gCfg.iTimeByPress = (int)((Convert.ToDouble(numberI) * Convert.ToDouble(_gCfg.iTimeCycle))/100.0);
+			_gCfg.iTimeByPress = (int)((Convert.ToDouble(this.numPerc.Value) * Convert.ToDouble(_gCfg.iTimeCycle))/100.0);
 			return;
 		}
 		private void btnOpenRepPath_Click(object sender, System.EventArgs e)
