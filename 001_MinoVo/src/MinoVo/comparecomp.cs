@@ -87,11 +87,9 @@ namespace MinoVo
         private void InitializeComponent()
         {
             base.SuspendLayout();
-            System.Drawing.SizeF sizeF = new System.Drawing.SizeF(6f, 13f);
-            base.AutoScaleDimensions = sizeF;
+            base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            System.Drawing.Size size = new System.Drawing.Size(292, 273);
-            base.ClientSize = size;
+            base.ClientSize = new System.Drawing.Size(292, 273);
             base.Name = "comparecomp";
             this.Text = "comparecomp";
             base.Load += new System.EventHandler(this.comparecomp_Load);
