@@ -47,7 +47,7 @@ namespace MinoVo
 
 		public unsafe FvidTest(sVidTestsFuncs svtf, sVidTestsParam svtp, int iType)
 		{
-			bool flag = false;
+			bool bCreated = false;
 			try
 			{
 				this.InitializeComponent();
@@ -60,11 +60,11 @@ namespace MinoVo
 				Module1.iEndVideoTest = 0;
 				this._iType = iType;
 				Module1.SetForegroundWindow((HWND__*)this.Handle.ToPointer());
-				flag = true;
+				bCreated = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bCreated)
 				{
 					base.Dispose(true);
 				}
@@ -73,16 +73,16 @@ namespace MinoVo
 
 		public unsafe FvidTest()
 		{
-			bool flag = false;
+			bool bCreated = false;
 			try
 			{
 				this.InitializeComponent();
 				Module1.SetForegroundWindow((HWND__*)this.Handle.ToPointer());
-				flag = true;
+				bCreated = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bCreated)
 				{
 					base.Dispose(true);
 				}
@@ -134,10 +134,9 @@ namespace MinoVo
 		/// </summary>
 		private void DisposeComponents()
 		{
-			System.ComponentModel.IContainer @object = this.components;
-			if (@object != null)
+			if (this.components != null)
 			{
-				@object.Dispose();
+				this.components.Dispose();
 			}
 		}
 
@@ -301,7 +300,6 @@ namespace MinoVo
 		/// </summary>
 		private unsafe void timer1_Tick(object sender, EventArgs e)
 		{
-			bool flag = true;
 			this.fSecPassed += 0.5f;
 			// Once the run time is reached, iEndVideoTest is set so the same tick goes on to the
 			// close path below.
@@ -316,36 +314,32 @@ namespace MinoVo
 					case 2:
 					case 4:
 					{
-						myControlVT vT = this.pVT1;
 						// Blocks the UI thread until each panel's test thread clears bRunning, so
 						// the form does not close while a panel is still drawing.
-						if (vT != null && vT.bRunning == flag)
+						if (this.pVT1 != null && this.pVT1.bRunning)
 						{
-							while (this.pVT1.bRunning == flag)
+							while (this.pVT1.bRunning)
 							{
 								Module1.Sleep(50u);
 							}
 						}
-						myControlVT vT2 = this.pVT2;
-						if (vT2 != null && vT2.bRunning == flag)
+						if (this.pVT2 != null && this.pVT2.bRunning)
 						{
-							while (this.pVT2.bRunning == flag)
+							while (this.pVT2.bRunning)
 							{
 								Module1.Sleep(50u);
 							}
 						}
-						myControlVT vT3 = this.pVT3;
-						if (vT3 != null && vT3.bRunning == flag)
+						if (this.pVT3 != null && this.pVT3.bRunning)
 						{
-							while (this.pVT3.bRunning == flag)
+							while (this.pVT3.bRunning)
 							{
 								Module1.Sleep(50u);
 							}
 						}
-						myControlVT vT4 = this.pVT4;
-						if (vT4 != null && vT4.bRunning == flag)
+						if (this.pVT4 != null && this.pVT4.bRunning)
 						{
-							while (this.pVT4.bRunning == flag)
+							while (this.pVT4.bRunning)
 							{
 								Module1.Sleep(50u);
 							}
@@ -359,8 +353,7 @@ namespace MinoVo
 			{
 				Module1.iEndVideoTest = 1;
 			}
-			sVidTestsParam svtp = this._svtp;
-			if (svtp.hw != null)
+			if (this._svtp.hw != null)
 			{
 				// Progress is posted to the caller as message 1039 with the percentage in the high
 				// word of wParam. The elapsed time is clamped first so the value never exceeds 100
@@ -374,8 +367,8 @@ namespace MinoVo
 					int iNumTests = this._svtp.iNumTests;
 					// Mode 1 spreads progress over several tests. For example, 5 s of a 10 s test,
 					// 1 of 4 tests passed and iProgress 0 gives 12.5 + 25 = 37 after truncation.
-					uint num = (uint)((float)((double)this.fSecPassed / (double)this._svtp.iSecToRun * 100.0 / (double)iNumTests) + (((double)this.iNumTestsPassed / (double)iNumTests) * 100.0 + (float)this._svtp.iProgress)) & 65535u;
-					Module1.PostMessageW(this._svtp.hw, 1039u, (num << 16) | 0u, 0);
+					uint uiPercent = (uint)((float)((double)this.fSecPassed / (double)this._svtp.iSecToRun * 100.0 / (double)iNumTests) + (((double)this.iNumTestsPassed / (double)iNumTests) * 100.0 + (float)this._svtp.iProgress)) & 65535u;
+					Module1.PostMessageW(this._svtp.hw, 1039u, (uiPercent << 16) | 0u, 0);
 				}
 				if (this._iType == 4)
 				{
@@ -385,8 +378,8 @@ namespace MinoVo
 					}
 					// Single-run modes report the elapsed share directly. For example, 3 s of 6 s
 					// gives 50.
-					uint num2 = (uint)(((double)this.fSecPassed / (double)this._svtp.iSecToRun * 100.0)) & 65535u;
-					Module1.PostMessageW(this._svtp.hw, 1039u, (num2 << 16) | 0u, 0);
+					uint uiPercent = (uint)(((double)this.fSecPassed / (double)this._svtp.iSecToRun * 100.0)) & 65535u;
+					Module1.PostMessageW(this._svtp.hw, 1039u, (uiPercent << 16) | 0u, 0);
 				}
 				if (this._iType == 2)
 				{
@@ -394,8 +387,8 @@ namespace MinoVo
 					{
 						this.fSecPassed = this._svtp.iSecToRun;
 					}
-					uint num3 = (uint)(((double)this.fSecPassed / (double)this._svtp.iSecToRun * 100.0)) & 65535u;
-					Module1.PostMessageW(this._svtp.hw, 1039u, (num3 << 16) | 0u, 0);
+					uint uiPercent = (uint)(((double)this.fSecPassed / (double)this._svtp.iSecToRun * 100.0)) & 65535u;
+					Module1.PostMessageW(this._svtp.hw, 1039u, (uiPercent << 16) | 0u, 0);
 				}
 			}
 		}
