@@ -39,15 +39,15 @@ namespace MinoVo
 		/// </summary>
 		public myControlVT()
 		{
-			bool flag = false;
+			bool bCreated = false;
 			try
 			{
 				this.bRunning = false;
-				flag = true;
+				bCreated = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bCreated)
 				{
 					base.Dispose(true);
 				}
@@ -61,10 +61,9 @@ namespace MinoVo
 		{
 			// Releases designer components, then waits up to 1500 ms for the test thread so
 			// disposal does not race a thread that is still drawing.
-			System.ComponentModel.IContainer @object = this.components;
-			if (@object != null)
+			if (this.components != null)
 			{
-				@object.Dispose();
+				this.components.Dispose();
 			}
 			if (this.pThread != null)
 			{
@@ -131,28 +130,22 @@ namespace MinoVo
 			this.lblCur.Name = "lblCur";
 			// Labels sit at fixed offsets from the horizontal centre: -135, -35 and +65 pixels.
 			// Each is centred vertically in the header.
-			int num = xi / 2;
-			System.Drawing.Size size = this.lblCur.Size;
-			int num2 = this.pH.Height / 2;
-			this.lblCur.Location = new System.Drawing.Point(num - 135, num2 - size.Height / 2);
+			int iMidX = xi / 2;
+			this.lblCur.Location = new System.Drawing.Point(iMidX - 135, this.pH.Height / 2 - this.lblCur.Size.Height / 2);
 			this.lblCur.TabIndex = 1;
 			this.lblCur.Text = "Current FPS: ";
 			this.lblMin.AutoSize = true;
 			this.lblMin.ForeColor = System.Drawing.Color.Yellow;
 			this.lblMin.Name = "lblMin";
 			this.lblMin.Size = new System.Drawing.Size(77, 13);
-			System.Drawing.Size size2 = this.lblMin.Size;
-			int num3 = this.pH.Height / 2;
-			this.lblMin.Location = new System.Drawing.Point(num - 35, num3 - size2.Height / 2);
+			this.lblMin.Location = new System.Drawing.Point(iMidX - 35, this.pH.Height / 2 - this.lblMin.Size.Height / 2);
 			this.lblMin.TabIndex = 3;
 			this.lblMin.Text = "Minimum FPS: ";
 			this.lblMax.AutoSize = true;
 			this.lblMax.ForeColor = System.Drawing.Color.Yellow;
 			this.lblMax.Name = "lblMax";
 			this.lblMax.Size = new System.Drawing.Size(77, 13);
-			System.Drawing.Size size3 = this.lblMax.Size;
-			int num4 = this.pH.Height / 2;
-			this.lblMax.Location = new System.Drawing.Point(num + 65, num4 - size3.Height / 2);
+			this.lblMax.Location = new System.Drawing.Point(iMidX + 65, this.pH.Height / 2 - this.lblMax.Size.Height / 2);
 			this.lblMax.TabIndex = 4;
 			this.lblMax.Text = "Maximum FPS: ";
 			// pMain is re-placed at (x, y) only after it joins the caller's panel, replacing the
@@ -165,8 +158,7 @@ namespace MinoVo
 			base.ResumeLayout();
 			// Reading Handle forces creation of the draw panel's native window, and native drawing
 			// targets this pointer.
-			IntPtr handle = this.pDraw.Handle;
-			this._hw = (HWND__*)handle.ToPointer();
+			this._hw = (HWND__*)this.pDraw.Handle.ToPointer();
 			this.bRunning = false;
 		}
 
