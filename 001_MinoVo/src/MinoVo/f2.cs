@@ -150,10 +150,9 @@ namespace MinoVo
 			// A zero interval shows nothing; the form closes without covering the screen.
 			if (_interval != 0)
 			{
-				Rectangle pR = Screen.PrimaryScreen.Bounds;
 				// Covers the whole primary screen; the form is borderless and topmost, so it hides
 				// everything else.
-				Bounds = pR;
+				Bounds = Screen.PrimaryScreen.Bounds;
 				timer1.Interval = _interval;
 				timer1.Start();
 			}
