@@ -21,11 +21,8 @@ namespace uxd27 {
       }
     }
     private void DisposeComponents() {
-      {
-        Container container = this.components;
-        if ((container != null)) {
-          container.Dispose();
-        }
+      if (this.components != null) {
+        this.components.Dispose();
       }
     }
     private void InitializeComponent() {
@@ -33,52 +30,28 @@ namespace uxd27 {
       this.button1 = new Button();
       this.SuspendLayout();
       this.label1.AutoSize = true;
-      {
-        Point pt = new Point(107, 74);
-        this.label1.Location = pt;
-      }
-      {
-        Padding pd = new Padding(6, 0, 6, 0);
-        this.label1.Margin = pd;
-      }
+      this.label1.Location = new Point(107, 74);
+      this.label1.Margin = new Padding(6, 0, 6, 0);
       this.label1.Name = "label1";
-      {
-        Size sz = new Size(161, 26);
-        this.label1.Size = sz;
-      }
+      this.label1.Size = new Size(161, 26);
       this.label1.TabIndex = 0;
       this.label1.Text = "I am uxd27.exe";
       this.button1.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 204);
-      {
-        Point pt = new Point(294, 165);
-        this.button1.Location = pt;
-      }
+      this.button1.Location = new Point(294, 165);
       this.button1.Name = "button1";
-      {
-        Size sz = new Size(75, 23);
-        this.button1.Size = sz;
-      }
+      this.button1.Size = new Size(75, 23);
       this.button1.TabIndex = 1;
       this.button1.Text = "Close";
       this.button1.UseVisualStyleBackColor = true;
       this.button1.Click += new System.EventHandler(this.button1_Click);
-      {
-        SizeF sz = new SizeF(12f, 25f);
-        this.AutoScaleDimensions = sz;
-      }
+      this.AutoScaleDimensions = new SizeF(12f, 25f);
       this.AutoScaleMode = AutoScaleMode.Font;
-      {
-        Size sz = new Size(382, 210);
-        this.ClientSize = sz;
-      }
+      this.ClientSize = new Size(382, 210);
       this.Controls.Add(this.button1);
       this.Controls.Add(this.label1);
       this.Font = new Font("Microsoft Sans Serif", 16f, FontStyle.Regular, GraphicsUnit.Point, 204);
       this.FormBorderStyle = FormBorderStyle.FixedSingle;
-      {
-        Padding pd = new Padding(6, 6, 6, 6);
-        this.Margin = pd;
-      }
+      this.Margin = new Padding(6, 6, 6, 6);
       this.MaximizeBox = false;
       this.Name = "Form1";
       this.Text = "uxd27.exe";
