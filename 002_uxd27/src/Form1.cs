@@ -9,9 +9,7 @@ namespace uxd27 {
     private Container components;
     public Form1() {
       try {
-        {
-          InitializeComponent();
-        }
+        InitializeComponent();
       }
       catch {
         // Release the half-built form before rethrowing, so a failed InitializeComponent leaves no
@@ -64,10 +62,8 @@ namespace uxd27 {
     }
     protected override void Dispose(bool disposing) {
       try {
-        {
-          if (disposing) {
-            this.DisposeComponents();
-          }
+        if (disposing) {
+          this.DisposeComponents();
         }
       }
       finally {
