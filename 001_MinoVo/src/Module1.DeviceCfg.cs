@@ -87,10 +87,8 @@ internal partial class Module1
 		}
 		// Convert.ToInt32 rounds a fractional decimal to the nearest integer, with ties going to
 		// even, so 2.5 becomes 2.
-		decimal value = pNu[0].Value;
-		pCfg.iSize = Convert.ToInt32(value);
-		value = pNu[1].Value;
-		pCfg.iPercent = Convert.ToInt32(value);
+		pCfg.iSize = Convert.ToInt32(pNu[0].Value);
+		pCfg.iPercent = Convert.ToInt32(pNu[1].Value);
 	}
 
 	/// <summary>
@@ -100,82 +98,81 @@ internal partial class Module1
 	/// </summary>
 	internal static bool isAnyDiskSubTestsSelected(DiskCfg pCfg)
 	{
-		int num = 0;
+		int iNumSubTests = 0;
 		if (0 < pCfg.arrlVolumes.Count)
 		{
-			int num2 = 0;
+			int i = 0;
 			do
 			{
 				// Each element of arrlVolumes must be a VolCfg, otherwise the cast throws.
-				if (((VolCfg)pCfg.arrlVolumes[num2]).bDriveToDrive)
+				if (((VolCfg)pCfg.arrlVolumes[i]).bDriveToDrive)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((VolCfg)pCfg.arrlVolumes[num2]).bReadFunnTest)
+				if (((VolCfg)pCfg.arrlVolumes[i]).bReadFunnTest)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((VolCfg)pCfg.arrlVolumes[num2]).bReadLinTest)
+				if (((VolCfg)pCfg.arrlVolumes[i]).bReadLinTest)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((VolCfg)pCfg.arrlVolumes[num2]).bReadRandTest)
+				if (((VolCfg)pCfg.arrlVolumes[i]).bReadRandTest)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((VolCfg)pCfg.arrlVolumes[num2]).bWriteFunnTest)
+				if (((VolCfg)pCfg.arrlVolumes[i]).bWriteFunnTest)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((VolCfg)pCfg.arrlVolumes[num2]).bWriteLinTest)
+				if (((VolCfg)pCfg.arrlVolumes[i]).bWriteLinTest)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((VolCfg)pCfg.arrlVolumes[num2]).bWriteRandTest)
+				if (((VolCfg)pCfg.arrlVolumes[i]).bWriteRandTest)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				num2++;
+				i++;
 			}
-			while (num2 < pCfg.arrlVolumes.Count);
+			while (i < pCfg.arrlVolumes.Count);
 		}
 		if (0 != pCfg.iWinEL)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (0 != pCfg.iSTlog)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (0 != pCfg.iSTshort)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (0 != pCfg.iSTextended)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (0 != pCfg.iSTconveyance)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (0 != pCfg.iSSDintel)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (0 != pCfg.iSSDsams)
 		{
-			num++;
+			iNumSubTests++;
 		}
-		return num != 0;
+		return iNumSubTests != 0;
 	}
 
 	internal static void SetDvdCheckBoxesHP(DvdCfg pCfg, CheckBox[] pCh, RadioButton[] pRb, ComboBox[] pCmb, GeneralCfg gCfg)
 	{
 		// Stored size maps to combo index as 50→1, 100→2, anything else→0, so an unexpected value
 		// such as 7 shows as the first entry and saves back as 5.
-		int num = pCfg.iCDsize;
-		switch (num)
+		switch (pCfg.iCDsize)
 		{
 		default:
 			pCmb[0].SelectedIndex = 0;
@@ -187,8 +184,7 @@ internal partial class Module1
 			pCmb[0].SelectedIndex = 2;
 			break;
 		}
-		num = pCfg.iDVDsize;
-		switch (num)
+		switch (pCfg.iDVDsize)
 		{
 		default:
 			pCmb[1].SelectedIndex = 0;
@@ -200,8 +196,7 @@ internal partial class Module1
 			pCmb[1].SelectedIndex = 2;
 			break;
 		}
-		num = pCfg.iBLUEsize;
-		switch (num)
+		switch (pCfg.iBLUEsize)
 		{
 		default:
 			pCmb[2].SelectedIndex = 0;
@@ -365,8 +360,7 @@ internal partial class Module1
 
 	internal static void SetDvdCheckBoxes(DvdCfg pCfg, CheckBox[] pCh, NumericUpDown pUD, TextBox tbx)
 	{
-		decimal value = Convert.ToDecimal(pCfg.iPersent);
-		pUD.Value = value;
+		pUD.Value = Convert.ToDecimal(pCfg.iPersent);
 		tbx.Text = pCfg.strPath;
 		if (1 == pCfg.iLinearEn)
 		{
@@ -603,50 +597,50 @@ internal partial class Module1
 
 	internal static bool isAnyDvdSubTestsSelectedHP(DvdCfg pCfg)
 	{
-		int num = 0;
+		int iNumSubTests = 0;
 		if (pCfg.iCD_HPen != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iDVD_HPen != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iBLUE_HPen != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iMedia != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
-		return num != 0;
+		return iNumSubTests != 0;
 	}
 
 	internal static bool isAnyDvdSubTestsSelected(DvdCfg pCfg)
 	{
-		int num = 0;
+		int iNumSubTests = 0;
 		if (pCfg.iFinnEn != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iLinearEn != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iRandEn != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iWrite != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iErase != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
-		return num != 0;
+		return iNumSubTests != 0;
 	}
 
 	/// <summary>
@@ -654,8 +648,7 @@ internal partial class Module1
 	/// </summary>
 	internal static void SetRemCheckBoxes(RemCfg pCfg, CheckBox[] pCh, NumericUpDown pUD)
 	{
-		decimal value = Convert.ToDecimal(pCfg.iPersent);
-		pUD.Value = value;
+		pUD.Value = Convert.ToDecimal(pCfg.iPersent);
 	}
 
 	internal static void SetRemCfg(RemCfg pCfg, CheckBox[] pCh)
@@ -787,36 +780,36 @@ internal partial class Module1
 
 	internal static bool isAnyMBSubTestsSelected(MBCfg pCfg)
 	{
-		int num = 0;
+		int iNumSubTests = 0;
 		if (pCfg.isACPI != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isCMOS != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isFDC != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isIDE != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isPCI != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isSCSI != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isWinEL != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
-		return num != 0;
+		return iNumSubTests != 0;
 	}
 
 	internal static void SetDispCheckBoxes(DispCfg pCfg, CheckBox[] pCh, NumericUpDown pUDs, NumericUpDown pUDl)
@@ -835,10 +828,8 @@ internal partial class Module1
 		}
 		// NumericUpDown.Value throws if the stored number lies outside the control's
 		// Minimum..Maximum range.
-		decimal value = Convert.ToDecimal(pCfg.iTimeToShowShort);
-		pUDs.Value = value;
-		value = Convert.ToDecimal(pCfg.iTimeToShowLong);
-		pUDl.Value = value;
+		pUDs.Value = Convert.ToDecimal(pCfg.iTimeToShowShort);
+		pUDl.Value = Convert.ToDecimal(pCfg.iTimeToShowLong);
 		pCh[0].Checked = 0 != pCfg.iResolTest;
 		pCh[1].Checked = 0 != pCfg.iBright;
 		pCh[2].Checked = 0 != pCfg.iLCD;
@@ -882,66 +873,65 @@ internal partial class Module1
 	/// </summary>
 	internal static int isAnyDispSubTestsSelected(DispCfg pCfg)
 	{
-		int num = 0;
+		int iNumSubTests = 0;
 		if (pCfg.iResolTest != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iBright != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iLCD != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iGeom != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iFont != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iVideo != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iOglParticles != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iOglSalute != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iD3Dhlsl != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iD3Dmm != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iD3Dshasm != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iD3Dmesh != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.iOglElectro != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
-		return num;
+		return iNumSubTests;
 	}
 
 	internal static void SetSoundCheckBoxes(SoundCfg pCfg, NumericUpDown pUD, TextBox pTxt, CheckBox[] pCh, RadioButton[] pRb)
 	{
-		decimal value = Convert.ToDecimal(pCfg.iTimeToRun);
-		pUD.Value = value;
+		pUD.Value = Convert.ToDecimal(pCfg.iTimeToRun);
 		pTxt.Text = pCfg.strPath;
 		pCh[0].Checked = 0 != pCfg.isCodeck;
 		pCh[1].Checked = 0 != pCfg.isSpeaks;
@@ -991,20 +981,20 @@ internal partial class Module1
 	/// </summary>
 	internal static bool isAnySoundSubTestsSelected(SoundCfg pCfg)
 	{
-		int num = 0;
+		int iNumSubTests = 0;
 		if (pCfg.isCodeck != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isSpeaks != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
 		if (pCfg.isCable != 0)
 		{
-			num++;
+			iNumSubTests++;
 		}
-		return num != 0;
+		return iNumSubTests != 0;
 	}
 
 	internal static void SetEthnetGenCheckBoxes(EthnetCfgGen pCfg, CheckBox[] pCh, ComboBox pCombo, TextBox pTex, int indx)
@@ -1091,32 +1081,32 @@ internal partial class Module1
 	/// </summary>
 	internal static bool isAnyEthnetSubTestsSelected(EthnetCfgGen pCfg)
 	{
-		int num = 0;
-		int num2 = 0;
+		int iNumSubTests = 0;
+		int i = 0;
 		if (0 < pCfg.arrlNetCfg.Count)
 		{
 			do
 			{
-				if (((NetCfg)pCfg.arrlNetCfg[num2]).iPingGate != 0)
+				if (((NetCfg)pCfg.arrlNetCfg[i]).iPingGate != 0)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((NetCfg)pCfg.arrlNetCfg[num2]).iPingLocal != 0)
+				if (((NetCfg)pCfg.arrlNetCfg[i]).iPingLocal != 0)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((NetCfg)pCfg.arrlNetCfg[num2]).iTrasfer != 0)
+				if (((NetCfg)pCfg.arrlNetCfg[i]).iTrasfer != 0)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				if (((NetCfg)pCfg.arrlNetCfg[num2]).iInternetTest != 0)
+				if (((NetCfg)pCfg.arrlNetCfg[i]).iInternetTest != 0)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				num2++;
+				i++;
 			}
-			while (num2 < pCfg.arrlNetCfg.Count);
-			if (0 != num)
+			while (i < pCfg.arrlNetCfg.Count);
+			if (0 != iNumSubTests)
 			{
 				return true;
 			}
