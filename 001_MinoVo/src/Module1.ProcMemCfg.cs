@@ -114,7 +114,7 @@ internal partial class Module1
         if (0 < NumLanguageIDs)
         {
             _STRING_DESCRIPTOR_NODE* stringDescNode;
-            uint num = NumLanguageIDs;
+            uint uiRemaining = NumLanguageIDs;
             do
             {
                 stringDescNode = GetStringDescriptor(hHubDevice, ConnectionIndex, DescriptorIndex, *LanguageIDs);
@@ -127,63 +127,57 @@ internal partial class Module1
                 }
                 // Language IDs are 16-bit, so the pointer steps 2 bytes per entry.
                 LanguageIDs = (ushort*) ((byte*) LanguageIDs + 2);
-                num--;
+                uiRemaining--;
             }
-            while (num > 0);
+            while (uiRemaining > 0);
         }
         return StringDescNodeTail;
     }
 
     internal static string GetSizeString(ulong ulSize)
     {
-        string str = "";
-        double num = ulSize;
-        int num2 = 0;
-        if (num >= 1024.0)
+        double dSize = ulSize;
+        int iUnit = 0;
+        if (dSize >= 1024.0)
         {
             do
             {
                 // 0.0009765625 is 1/1024, so each pass moves up one unit. For example, 1536 bytes
                 // becomes 1.5 after one pass and prints "2 kb" after rounding.
-                num *= 0.0009765625;
-                num2++;
+                dSize *= 0.0009765625;
+                iUnit++;
             }
-            while (num >= 1024.0 && num2 < 3);
+            while (dSize >= 1024.0 && iUnit < 3);
         }
         // The count stops at 3, so a size of 1024^4 bytes or more is given in GB.
-        switch (num2)
+        switch (iUnit)
         {
             case 0:
             {
-                int num7 = (int) (num + 0.5);
-                return (num7.ToString() + " bytes");
+                return (((int) (dSize + 0.5)).ToString() + " bytes");
             }
             case 1:
             {
-                int num6 = (int) (num + 0.5);
-                return (num6.ToString() + " kb");
+                return (((int) (dSize + 0.5)).ToString() + " kb");
             }
             case 2:
             {
-                int num5 = (int) (num + 0.5);
-                return (num5.ToString() + " MB");
+                return (((int) (dSize + 0.5)).ToString() + " MB");
             }
             case 3:
             {
-                int num3 = (int) num;
+                int iWhole = (int) dSize;
                 // The fraction is truncated to hundredths, always written with two digits. For
                 // 2.5 GB this gives 50, which prints "2.50 GB"; 5 hundredths print as "2.05 GB".
-                int num4 = (int) ((num - num3) * 100.0);
-                if (num4 < 0)
+                int iHundredths = (int) ((dSize - iWhole) * 100.0);
+                if (iHundredths < 0)
                 {
-                    num4 = 0;
+                    iHundredths = 0;
                 }
-                int num8 = num4;
-                int num9 = num3;
-                return (((num9.ToString() + ".") + num8.ToString("D2")) + " GB");
+                return (((iWhole.ToString() + ".") + iHundredths.ToString("D2")) + " GB");
             }
         }
-        return str;
+        return "";
     }
 
     /// <summary>
@@ -193,57 +187,57 @@ internal partial class Module1
     /// </summary>
     internal static Vendors GetVendor(string str)
     {
-        Vendors undefined = Vendors.Undefined;
+        Vendors vendor = Vendors.Undefined;
         if (str.ToUpper().IndexOf("QTW FOR HP") != -1)
         {
-            undefined = Vendors.HP;
+            vendor = Vendors.HP;
         }
         if (str.ToUpper().IndexOf("VELOCITY") != -1)
         {
-            undefined = Vendors.Velocity;
+            vendor = Vendors.Velocity;
         }
         if (str.ToUpper().IndexOf("LENOVO") != -1)
         {
-            undefined = Vendors.Lenovo;
+            vendor = Vendors.Lenovo;
         }
         if (str.ToUpper().IndexOf("FRYS") != -1)
         {
-            undefined = Vendors.Frys;
+            vendor = Vendors.Frys;
         }
         if (str.ToUpper().IndexOf("QTW FOR EU") != -1)
         {
-            undefined = Vendors.EU;
+            vendor = Vendors.EU;
         }
         if (str.ToUpper().IndexOf("QTW FOR KNOW") != -1)
         {
-            undefined = Vendors.Know;
+            vendor = Vendors.Know;
         }
         if (str.ToUpper().IndexOf("QTW FOR XPS") != -1)
         {
-            undefined = Vendors.XPS;
+            vendor = Vendors.XPS;
         }
         if (str.ToUpper().IndexOf("VOSTRO") != -1)
         {
-            undefined = Vendors.Vostro;
+            vendor = Vendors.Vostro;
         }
         if (str.ToUpper().IndexOf("ACER") != -1)
         {
-            undefined = Vendors.Acer;
+            vendor = Vendors.Acer;
         }
         if (str.ToUpper().IndexOf("JAPAN") != -1)
         {
-            undefined = Vendors.Japan;
+            vendor = Vendors.Japan;
         }
         // This branch assigns the same value as the branch just above it.
         if (str.ToUpper().IndexOf("WINDOWS") != -1)
         {
-            undefined = Vendors.Japan;
+            vendor = Vendors.Japan;
         }
         if (str.ToUpper().IndexOf("EPSON") != -1)
         {
-            undefined = Vendors.Epson;
+            vendor = Vendors.Epson;
         }
-        return undefined;
+        return vendor;
     }
 
     /// <summary>
@@ -259,12 +253,12 @@ internal partial class Module1
 
     internal static unsafe void FreeWcharToChar(WcharToChar* converter)
     {
-        uint num = (uint) *((int*) ((byte*) converter + 12));
+        uint uiBuffer = (uint) *((int*) ((byte*) converter + 12));
         // A zero at offset 12 means nothing was allocated, so a converter that was only
         // initialised is left alone.
-        if (num != 0)
+        if (uiBuffer != 0)
         {
-            free((void*) num);
+            free((void*) uiBuffer);
         }
     }
 
@@ -277,8 +271,8 @@ internal partial class Module1
         EnterCriticalSection((_RTL_CRITICAL_SECTION*) logFile);
         try
         {
-            LogFileN n = new LogFileN();
-            n.Init(new string((char*) ((byte*) logFile + 0x2e)));
+            LogFileN log = new LogFileN();
+            log.Init(new string((char*) ((byte*) logFile + 0x2e)));
             LogFile2* buffer = (LogFile2*) ((byte*) logFile + 0x1c);
             // The buffer at offset 0x1c is handed to VectorClear only after all lines have been
             // written. If writing throws, VectorClear is skipped and the lines stay in the buffer.
@@ -286,12 +280,12 @@ internal partial class Module1
             {
                 for (uint i = 0; i < VectorSize((std.string_vector*) buffer); i++)
                 {
-                    n.Log(new string(StringChars(VectorAt((std.string_vector*) buffer, i))), false);
+                    log.Log(new string(StringChars(VectorAt((std.string_vector*) buffer, i))), false);
                 }
-                n.Close();
+                log.Close();
                 VectorClear((std.string_vector*) buffer);
             }
-            n.Close();
+            log.Close();
             // The lock is released on the normal path and in the catch, so an exception never
             // leaves the section held. The exception is shown to the user rather than passed on to
             // the caller.
@@ -316,19 +310,19 @@ internal partial class Module1
             LogFile2* buffer = (LogFile2*) ((byte*) logFile + 0x1c);
             if (VectorSize((std.string_vector*) buffer) != 0)
             {
-                LogFileN n2 = new LogFileN();
-                n2.Init(new string((char*) ((byte*) logFile + 0x2e)));
+                LogFileN log = new LogFileN();
+                log.Init(new string((char*) ((byte*) logFile + 0x2e)));
                 if (VectorSize((std.string_vector*) buffer) != 0)
                 {
                     for (uint i = 0; i < VectorSize((std.string_vector*) buffer); i++)
                     {
-                        n2.Log(new string(StringChars(VectorAt((std.string_vector*) buffer, i))), false);
+                        log.Log(new string(StringChars(VectorAt((std.string_vector*) buffer, i))), false);
                     }
-                    n2.Close();
+                    log.Close();
                     *((sbyte*) ((byte*) logFile + 0x2c)) = 0;
                     VectorClear((std.string_vector*) buffer);
                 }
-                n2.Close();
+                log.Close();
                 *((sbyte*) ((byte*) logFile + 0x2c)) = 1;
             }
         }
@@ -345,12 +339,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe string GetBattStepName(BattTest* battTest, int indx)
     {
-        string str = "";
+        string strName = "";
         if ((indx < *((int*) battTest)) && (indx >= 0))
         {
-            str = new string((char*) (((indx * 0xa68) + *((long*) ((byte*) battTest + 4))) + 0x204));
+            strName = new string((char*) (((indx * 0xa68) + *((long*) ((byte*) battTest + 4))) + 0x204));
         }
-        return str;
+        return strName;
     }
 
     /// <summary>
@@ -888,137 +882,136 @@ internal partial class Module1
     /// </summary>
     internal static bool isAnyProcSubTestsSelected(ProcCfg pCfg)
     {
-        int num = 0;
+        int iNumSubTests = 0;
         if (pCfg.isIntelEnabled == 1)
         {
-            num = 1;
+            iNumSubTests = 1;
         }
         if (pCfg.isAMDEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMMXEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSSEEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.is3DNowEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isGpMoveEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isGpArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isGpShiftEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isGpLogicEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isFpMoveEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isFpArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isFpTsdEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMmxMoveEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMmxArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMmxLogicEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMmxShiftEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSseMoveEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSseArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSseLogicEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse2FpMoveEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse2FpArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse2FpLogicEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse2IntMoveEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse2IntArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse2IntLogicEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse2IntShiftEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse3MoveEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSse3ArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSsse3ArithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isL1Enabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isL2Enabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isL3Enabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
-        byte num2 = (num == 0) ? ((byte) 0) : ((byte) 1);
-        return (num2 != 0);
+        return iNumSubTests != 0;
     }
 
     /// <summary>
@@ -1204,89 +1197,88 @@ internal partial class Module1
     /// </summary>
     internal static bool isAnyMemSubTestsSelected(MemCfg pCfg)
     {
-        int num = 0;
+        int iNumSubTests = 0;
         if (pCfg.isPageFileTestsEnabled == 1)
         {
-            num = 1;
+            iNumSubTests = 1;
         }
         if (pCfg.isStuckHigh == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isStuckLow == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isSequential == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isWeave == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isGallop == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMatrix == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMatrixRandom == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isBounceX == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isBounceRand == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isBounceDat == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isToggle1EhEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isToggleE1hEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isBounce1Enabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isBounce2Enabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isBounce3Enabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isBounce4Enabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMarthWithoutEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isMarthWithEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
         if (pCfg.isWinErrLogEnabled == 1)
         {
-            num++;
+            iNumSubTests++;
         }
-        byte num2 = (num == 0) ? ((byte) 0) : ((byte) 1);
-        return (num2 != 0);
+        return iNumSubTests != 0;
     }
 
     internal static void SetDiskCheckBoxes(DiskCfg pCfg, CheckBox[] pCh, RadioButton[] pRb, NumericUpDown[] pNu)
@@ -1363,18 +1355,14 @@ internal partial class Module1
         }
         else
         {
-            byte num2;
-            byte num3;
             pCh[7].Enabled = true;
-            byte num = (pCfg.iSMART == 0) ? ((byte) 0) : ((byte) 1);
-            pCh[7].Checked = num != 0;
+            pCh[7].Checked = pCfg.iSMART != 0;
             // The Intel and Samsung options are offered only when the drive name contains that
             // word, in any case. Otherwise the box is disabled and cleared. A null strName throws.
             if (pCfg.strName.ToUpper().IndexOf("INTEL") != -1)
             {
                 pCh[13].Enabled = true;
-                num3 = (pCfg.iSSDintel == 0) ? ((byte) 0) : ((byte) 1);
-                pCh[13].Checked = num3 != 0;
+                pCh[13].Checked = pCfg.iSSDintel != 0;
             }
             else
             {
@@ -1384,8 +1372,7 @@ internal partial class Module1
             if (pCfg.strName.ToUpper().IndexOf("SAMSUNG") != -1)
             {
                 pCh[14].Enabled = true;
-                num2 = (pCfg.iSSDsams == 0) ? ((byte) 0) : ((byte) 1);
-                pCh[14].Checked = num2 != 0;
+                pCh[14].Checked = pCfg.iSSDsams != 0;
             }
             else
             {
