@@ -55,10 +55,10 @@ namespace MinoVo
 				if (iRes != 0)
 				{
 					_inumFail = _inumFail + 1;
-					string text = "audio.html";
+					string strFileName = "audio.html";
 					string path = Directory.GetCurrentDirectory();
 					path = Path.Combine(path, "html");
-					path = Path.Combine(path, text);
+					path = Path.Combine(path, strFileName);
 					// The help page is opened only if it exists next to the current working
 					// directory under html; a missing file leaves the failure silent.
 					if (File.Exists(path))
@@ -82,8 +82,7 @@ namespace MinoVo
 					iRes,
 					_iControlIndx
 				};
-				Form1 pForm = _pForm;
-				pForm.Invoke(pForm.pDadaGirdUpdateFin, args);
+				_pForm.Invoke(_pForm.pDadaGirdUpdateFin, args);
 			}
 		}
 
@@ -95,35 +94,34 @@ namespace MinoVo
 
 			protected override void WndProc(ref Message m)
 			{
-				byte b = 0;
+				byte done = 0;
 				// Messages 1064 (progress) and 1065 (done) come from the network worker;
 				// everything else goes to the base window procedure.
 				switch (m.Msg)
 				{
 				case 1064:
 				{
-					IntPtr wParam = m.WParam;
 					// The high word of wParam carries the current card's percent; the low word is
 					// ignored. A value of 100 means that card finished.
-					byte b2 = (byte)(wParam.ToInt32() >> 16);
+					byte part = (byte)(m.WParam.ToInt32() >> 16);
 					// A card's 100 is folded into cardsDone and its partial share reset to 0, so
 					// it is counted once, not twice.
-					if (b2 == 100)
+					if (part == 100)
 					{
 						cardsDone = cardsDone + 1;
-						b2 = 0;
+						part = 0;
 					}
 					// Overall percent averages per-card progress over all cards, rounded half up.
 					// Example: 3 cards, 1 done, current at 50 gives (100+50)/3 + 0.5 = 50.5,
 					// stored as 50. RunTest counts the cards.
-					byte b3 = (byte)((double)(float)(cardsDone * 100 + b2) / (double)(float)numNetCards + 0.5);
-					ucPersentCur = b3;
-					b = ucPersentDone;
+					byte percent = (byte)((double)(float)(cardsDone * 100 + part) / (double)(float)numNetCards + 0.5);
+					ucPersentCur = percent;
+					done = ucPersentDone;
 					// The progress bar only moves forward: it gets the difference from the last
 					// reported percent, and a lower or equal value is ignored.
-					if (b3 > b)
+					if (percent > done)
 					{
-						_pForm.ProgressStep(b3 - b);
+						_pForm.ProgressStep(percent - done);
 						ucPersentDone = ucPersentCur;
 					}
 					break;
@@ -132,10 +130,10 @@ namespace MinoVo
 				// intermediate messages were missed.
 				case 1065:
 					ucPersentCur = 100;
-					b = ucPersentDone;
-					if (ucPersentCur > b)
+					done = ucPersentDone;
+					if (ucPersentCur > done)
 					{
-						_pForm.ProgressStep(ucPersentCur - b);
+						_pForm.ProgressStep(ucPersentCur - done);
 						ucPersentDone = ucPersentCur;
 					}
 					ucPersentCur = 100;
@@ -148,7 +146,7 @@ namespace MinoVo
 
 			public override void IsAnySubtestsSelected()
 			{
-				_bAnySubTestSelected = Module1.isAnyEthnetSubTestsSelected((EthnetCfgGen)(object)_pCfg);
+				_bAnySubTestSelected = Module1.isAnyEthnetSubTestsSelected((EthnetCfgGen)_pCfg);
 			}
 
 			/// <summary>
@@ -157,7 +155,7 @@ namespace MinoVo
 			/// </summary>
 			public myControlsEthnet()
 			{
-				bool flag = false;
+				bool bInit = false;
 				try
 				{
 					_pTreadTest = new ethnetThreadTest();
@@ -168,11 +166,11 @@ namespace MinoVo
 					{
 						_hwChild = (HWND__ *)(void *)handle;
 					}
-					flag = true;
+					bInit = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!bInit)
 					{
 						Dispose(true);
 					}
@@ -189,7 +187,7 @@ namespace MinoVo
 
 			public virtual void SetCfg2(CheckBox[] pCb, ComboBox cmbTransSize, TextBox txtBxNetPath, int indx)
 			{
-				Module1.SetEthnetCfgGen((EthnetCfgGen)(object)_pCfg, pCb, cmbTransSize, txtBxNetPath, indx);
+				Module1.SetEthnetCfgGen((EthnetCfgGen)_pCfg, pCb, cmbTransSize, txtBxNetPath, indx);
 			}
 
 			public override void InitSpec()
@@ -272,10 +270,10 @@ namespace MinoVo
 				if (iRes != 0)
 				{
 					_inumFail = _inumFail + 1;
-					string text = "network.html";
+					string strFileName = "network.html";
 					string path = Directory.GetCurrentDirectory();
 					path = Path.Combine(path, "html");
-					path = Path.Combine(path, text);
+					path = Path.Combine(path, strFileName);
 					if (File.Exists(path))
 					{
 						Process.Start(path);
@@ -293,8 +291,7 @@ namespace MinoVo
 					iRes,
 					_iControlIndx
 				};
-				Form1 pForm = _pForm;
-				pForm.Invoke(pForm.pDadaGirdUpdateFin, args);
+				_pForm.Invoke(_pForm.pDadaGirdUpdateFin, args);
 			}
 		}
 
@@ -306,34 +303,33 @@ namespace MinoVo
 
 			protected override void WndProc(ref Message m)
 			{
-				byte b = 0;
+				byte done = 0;
 				switch (m.Msg)
 				{
 				case 1064:
 				{
-					IntPtr wParam = m.WParam;
-					byte b2 = (byte)(wParam.ToInt32() >> 16);
-					if (b2 == 100)
+					byte part = (byte)(m.WParam.ToInt32() >> 16);
+					if (part == 100)
 					{
 						cardsDone = cardsDone + 1;
-						b2 = 0;
+						part = 0;
 					}
-					byte b3 = (byte)((double)(float)(cardsDone * 100 + b2) / (double)(float)numNetCards + 0.5);
-					ucPersentCur = b3;
-					b = ucPersentDone;
-					if (b3 > b)
+					byte percent = (byte)((double)(float)(cardsDone * 100 + part) / (double)(float)numNetCards + 0.5);
+					ucPersentCur = percent;
+					done = ucPersentDone;
+					if (percent > done)
 					{
-						_pForm.ProgressStep(b3 - b);
+						_pForm.ProgressStep(percent - done);
 						ucPersentDone = ucPersentCur;
 					}
 					break;
 				}
 				case 1065:
 					ucPersentCur = 100;
-					b = ucPersentDone;
-					if (ucPersentCur > b)
+					done = ucPersentDone;
+					if (ucPersentCur > done)
 					{
-						_pForm.ProgressStep(ucPersentCur - b);
+						_pForm.ProgressStep(ucPersentCur - done);
 						ucPersentDone = ucPersentCur;
 					}
 					ucPersentCur = 100;
@@ -346,12 +342,12 @@ namespace MinoVo
 
 			public override void IsAnySubtestsSelected()
 			{
-				_bAnySubTestSelected = Module1.isAnyEthnetSubTestsSelected2((NetCfg)(object)_pCfg);
+				_bAnySubTestSelected = Module1.isAnyEthnetSubTestsSelected2((NetCfg)_pCfg);
 			}
 
 			public myControlsEthnet2()
 			{
-				bool flag = false;
+				bool bInit = false;
 				try
 				{
 					_pTreadTest = new ethnetThreadTest2();
@@ -360,11 +356,11 @@ namespace MinoVo
 					{
 						_hwChild = (HWND__ *)(void *)handle;
 					}
-					flag = true;
+					bInit = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!bInit)
 					{
 						Dispose(true);
 					}
@@ -378,7 +374,7 @@ namespace MinoVo
 
 			public virtual void SetCfg2(CheckBox[] pCb, ComboBox cmbTransSize, TextBox txtBxNetPath)
 			{
-				Module1.SetEthnetCfg2((NetCfg)(object)_pCfg, pCb, cmbTransSize, txtBxNetPath);
+				Module1.SetEthnetCfg2((NetCfg)_pCfg, pCb, cmbTransSize, txtBxNetPath);
 			}
 
 			public override void InitSpec()
@@ -453,10 +449,10 @@ namespace MinoVo
 				if (iRes != 0)
 				{
 					_inumFail = _inumFail + 1;
-					string text = "network.html";
+					string strFileName = "network.html";
 					string path = Directory.GetCurrentDirectory();
 					path = Path.Combine(path, "html");
-					path = Path.Combine(path, text);
+					path = Path.Combine(path, strFileName);
 					if (File.Exists(path))
 					{
 						Process.Start(path);
@@ -474,8 +470,7 @@ namespace MinoVo
 					iRes,
 					_iControlIndx
 				};
-				Form1 pForm = _pForm;
-				pForm.Invoke(pForm.pDadaGirdUpdateFin, args);
+				_pForm.Invoke(_pForm.pDadaGirdUpdateFin, args);
 			}
 		}
 
@@ -487,38 +482,37 @@ namespace MinoVo
 
 			protected override void WndProc(ref Message m)
 			{
-				byte b = 0;
+				byte done = 0;
 				// 1074 reports per-port progress, 1079 reports completion; other messages go to
 				// the base handler.
 				switch (m.Msg)
 				{
 				case 1074:
 				{
-					IntPtr wParam = m.WParam;
-					byte b2 = (byte)(wParam.ToInt32() >> 16);
-					if (b2 == 100)
+					byte part = (byte)(m.WParam.ToInt32() >> 16);
+					if (part == 100)
 					{
 						portsDone = portsDone + 1;
-						b2 = 0;
+						part = 0;
 					}
 					// Same averaging as the network panel: 2 ports, 1 done, current at 40 gives
 					// (100+40)/2 + 0.5 = 70.5, stored as 70. RunTest counts the ports.
-					byte b3 = (byte)((double)(float)(portsDone * 100 + b2) / (double)(float)numComPorts + 0.5);
-					ucPersentCur = b3;
-					b = ucPersentDone;
-					if (b3 > b)
+					byte percent = (byte)((double)(float)(portsDone * 100 + part) / (double)(float)numComPorts + 0.5);
+					ucPersentCur = percent;
+					done = ucPersentDone;
+					if (percent > done)
 					{
-						_pForm.ProgressStep(b3 - b);
+						_pForm.ProgressStep(percent - done);
 						ucPersentDone = ucPersentCur;
 					}
 					break;
 				}
 				case 1079:
 					ucPersentCur = 100;
-					b = ucPersentDone;
-					if (ucPersentCur > b)
+					done = ucPersentDone;
+					if (ucPersentCur > done)
 					{
-						_pForm.ProgressStep(ucPersentCur - b);
+						_pForm.ProgressStep(ucPersentCur - done);
 						ucPersentDone = ucPersentCur;
 					}
 					ucPersentCur = 100;
@@ -531,14 +525,14 @@ namespace MinoVo
 
 			protected override void RunTest()
 			{
-				numComPorts = ((ComCfgGen)(object)_pCfg).arrlComCfg.Count;
+				numComPorts = ((ComCfgGen)_pCfg).arrlComCfg.Count;
 				portsDone = 0;
 				base.RunTest();
 			}
 
 			protected override void RunTestSync()
 			{
-				numComPorts = ((ComCfgGen)(object)_pCfg).arrlComCfg.Count;
+				numComPorts = ((ComCfgGen)_pCfg).arrlComCfg.Count;
 				portsDone = 0;
 				base.RunTestSync();
 			}
@@ -546,7 +540,7 @@ namespace MinoVo
 			public override void IsAnySubtestsSelected()
 			{
 				_bAnySubTestSelected = false;
-				ComCfgGen comCfgGen = (ComCfgGen)(object)_pCfg;
+				ComCfgGen comCfgGen = (ComCfgGen)_pCfg;
 				// Serial tests count as selected if any port's configuration has a subtest
 				// enabled; an empty list leaves the flag false.
 				for (int i = 0; i < comCfgGen.arrlComCfg.Count; i++)
@@ -558,7 +552,7 @@ namespace MinoVo
 
 			public myControlsCom()
 			{
-				bool flag = false;
+				bool bInit = false;
 				try
 				{
 					_pTreadTest = new comThreadTest();
@@ -567,11 +561,11 @@ namespace MinoVo
 					{
 						_hwChild = (HWND__ *)(void *)handle;
 					}
-					flag = true;
+					bInit = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!bInit)
 					{
 						Dispose(true);
 					}
@@ -580,7 +574,7 @@ namespace MinoVo
 
 			public override void SetCfg(CheckBox[] pCb)
 			{
-				ComCfgGen comCfgGen = (ComCfgGen)(object)_pCfg;
+				ComCfgGen comCfgGen = (ComCfgGen)_pCfg;
 				// Only the first port's configuration takes the checkbox state, so arrlComCfg must
 				// hold at least one entry.
 				ComCfg pCfg = (ComCfg)comCfgGen.arrlComCfg[0];
@@ -659,10 +653,10 @@ namespace MinoVo
 				if (iRes != 0)
 				{
 					_inumFail = _inumFail + 1;
-					string text = "com.html";
+					string strFileName = "com.html";
 					string path = Directory.GetCurrentDirectory();
 					path = Path.Combine(path, "html");
-					path = Path.Combine(path, text);
+					path = Path.Combine(path, strFileName);
 					if (File.Exists(path))
 					{
 						Process.Start(path);
@@ -680,8 +674,7 @@ namespace MinoVo
 					iRes,
 					_iControlIndx
 				};
-				Form1 pForm = _pForm;
-				pForm.Invoke(pForm.pDadaGirdUpdateFin, args);
+				_pForm.Invoke(_pForm.pDadaGirdUpdateFin, args);
 			}
 		}
 
@@ -695,7 +688,7 @@ namespace MinoVo
 
 			public myControlsExtType100()
 			{
-				bool flag = false;
+				bool bInit = false;
 				try
 				{
 					_pTreadTest = new ext100ThreadTest();
@@ -704,11 +697,11 @@ namespace MinoVo
 					{
 						_hwChild = (HWND__ *)(void *)handle;
 					}
-					flag = true;
+					bInit = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!bInit)
 					{
 						Dispose(true);
 					}
@@ -789,10 +782,10 @@ namespace MinoVo
 					_inumFail = _inumFail + 1;
 					// This panel opens the serial help page on failure, the same page the serial
 					// panel uses.
-					string text = "com.html";
+					string strFileName = "com.html";
 					string path = Directory.GetCurrentDirectory();
 					path = Path.Combine(path, "html");
-					path = Path.Combine(path, text);
+					path = Path.Combine(path, strFileName);
 					if (File.Exists(path))
 					{
 						Process.Start(path);
@@ -810,8 +803,7 @@ namespace MinoVo
 					iRes,
 					_iControlIndx
 				};
-				Form1 pForm = _pForm;
-				pForm.Invoke(pForm.pDadaGirdUpdateFin, args);
+				_pForm.Invoke(_pForm.pDadaGirdUpdateFin, args);
 			}
 		}
 
@@ -819,12 +811,12 @@ namespace MinoVo
 		{
 			public override void IsAnySubtestsSelected()
 			{
-				_bAnySubTestSelected = Module1.isAnyKBSubTestsSelected((KBCfg)(object)_pCfg);
+				_bAnySubTestSelected = Module1.isAnyKBSubTestsSelected((KBCfg)_pCfg);
 			}
 
 			public myControlsKB()
 			{
-				bool flag = false;
+				bool bInit = false;
 				try
 				{
 					_pTreadTest = new kbThreadTest();
@@ -833,11 +825,11 @@ namespace MinoVo
 					{
 						_hwChild = (HWND__ *)(void *)handle;
 					}
-					flag = true;
+					bInit = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!bInit)
 					{
 						Dispose(true);
 					}
@@ -849,8 +841,7 @@ namespace MinoVo
 			/// </summary>
 			public override void SetCfg(RadioButton[] pRb)
 			{
-				KBCfg pCfg = (KBCfg)(object)_pCfg;
-				Module1.SetKBCfg(pCfg, pRb);
+				Module1.SetKBCfg((KBCfg)_pCfg, pRb);
 			}
 
 			public override void InitSpec()
@@ -925,10 +916,10 @@ namespace MinoVo
 				if (iRes != 0)
 				{
 					_inumFail = _inumFail + 1;
-					string text = "keyboard.html";
+					string strFileName = "keyboard.html";
 					string path = Directory.GetCurrentDirectory();
 					path = Path.Combine(path, "html");
-					path = Path.Combine(path, text);
+					path = Path.Combine(path, strFileName);
 					if (File.Exists(path))
 					{
 						Process.Start(path);
@@ -946,8 +937,7 @@ namespace MinoVo
 					iRes,
 					_iControlIndx
 				};
-				Form1 pForm = _pForm;
-				pForm.Invoke(pForm.pDadaGirdUpdateFin, args);
+				_pForm.Invoke(_pForm.pDadaGirdUpdateFin, args);
 			}
 		}
 
@@ -957,8 +947,7 @@ namespace MinoVo
 			{
 				// For the modem, the generic test is the only subtest, so its flag decides
 				// selection.
-				bool flag = ((ModemCfg)(object)_pCfg).isGeneric != 0;
-				_bAnySubTestSelected = flag;
+				_bAnySubTestSelected = ((ModemCfg)_pCfg).isGeneric != 0;
 			}
 
 			protected override void WndProc(ref Message m)
@@ -969,20 +958,17 @@ namespace MinoVo
 				{
 				case 2021:
 				{
-					IntPtr lParam = m.LParam;
-					float num = (float)lParam.ToInt32();
-					IntPtr wParam = m.WParam;
-					float num2 = num;
-					float num3 = (float)wParam.ToInt32();
+					float fDone = (float)m.LParam.ToInt32();
+					float fTotal = (float)m.WParam.ToInt32();
 					// lParam over wParam as a percent, truncated rather than rounded. Example: 3
 					// of 8 gives 37.5, stored as 37. When wParam is 0 the float division gives
 					// infinity or NaN before the byte cast.
-					byte b = (byte)((double)num2 / (double)num3 * 100.0);
-					ucPersentCur = b;
-					byte b2 = ucPersentDone;
-					if (b > b2)
+					byte percent = (byte)((double)fDone / (double)fTotal * 100.0);
+					ucPersentCur = percent;
+					byte done = ucPersentDone;
+					if (percent > done)
 					{
-						_pForm.ProgressStep(b - b2);
+						_pForm.ProgressStep(percent - done);
 						ucPersentDone = ucPersentCur;
 					}
 					break;
@@ -995,7 +981,7 @@ namespace MinoVo
 
 			public myControlsModem()
 			{
-				bool flag = false;
+				bool bInit = false;
 				try
 				{
 					_pTreadTest = new modemThreadTest();
@@ -1004,11 +990,11 @@ namespace MinoVo
 					{
 						_hwChild = (HWND__ *)(void *)handle;
 					}
-					flag = true;
+					bInit = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!bInit)
 					{
 						Dispose(true);
 					}
@@ -1020,9 +1006,8 @@ namespace MinoVo
 			/// </summary>
 			public override void SetCfg(CheckBox[] pCb)
 			{
-				bool flag = true;
-				ModemCfg modemCfg = (ModemCfg)(object)_pCfg;
-				if (pCb[0].Checked == flag)
+				ModemCfg modemCfg = (ModemCfg)_pCfg;
+				if (pCb[0].Checked)
 				{
 					modemCfg.isGeneric = 1;
 				}
@@ -1044,7 +1029,7 @@ namespace MinoVo
 				_baseLVindx = temp0.Index;
 				// The list and grid rows read RunTests through the modem configuration type here,
 				// while the checkbox updates read it through the base configuration.
-				if (((ModemCfg)(object)_pCfg).RunTests == 1)
+				if (((ModemCfg)_pCfg).RunTests == 1)
 				{
 					temp0.SubItems.Add(Convert.ToString(0));
 					temp0.SubItems.Add(Convert.ToString(0));
@@ -1061,7 +1046,7 @@ namespace MinoVo
 			{
 				_baseDGindx = _pdgvStatus.Rows.Add();
 				_pdgvStatus.Rows[_baseDGindx].Cells[0].Value = _lblHardType.Text;
-				if (((ModemCfg)(object)_pCfg).RunTests == 1)
+				if (((ModemCfg)_pCfg).RunTests == 1)
 				{
 					_pdgvStatus.Rows[_baseDGindx].Cells[2].Value = Convert.ToString(0);
 					_pdgvStatus.Rows[_baseDGindx].Cells[3].Value = Convert.ToString(0);
@@ -1107,10 +1092,10 @@ namespace MinoVo
 				if (iRes != 0)
 				{
 					_inumFail = _inumFail + 1;
-					string text = "modem.html";
+					string strFileName = "modem.html";
 					string path = Directory.GetCurrentDirectory();
 					path = Path.Combine(path, "html");
-					path = Path.Combine(path, text);
+					path = Path.Combine(path, strFileName);
 					if (File.Exists(path))
 					{
 						Process.Start(path);
@@ -1128,8 +1113,7 @@ namespace MinoVo
 					iRes,
 					_iControlIndx
 				};
-				Form1 pForm = _pForm;
-				pForm.Invoke(pForm.pDadaGirdUpdateFin, args);
+				_pForm.Invoke(_pForm.pDadaGirdUpdateFin, args);
 			}
 		}
 
@@ -1143,48 +1127,37 @@ namespace MinoVo
 					base.WndProc(ref m);
 					return;
 				}
-				IntPtr wParam = m.WParam;
 				// Unlike the network and serial panels, the high word of wParam is already the
 				// overall percent, so no averaging over ports is done.
-				byte b = (byte)(wParam.ToInt32() >> 16);
-				ucPersentCur = b;
-				byte b2 = ucPersentDone;
-				if (b > b2)
+				byte percent = (byte)(m.WParam.ToInt32() >> 16);
+				ucPersentCur = percent;
+				byte done = ucPersentDone;
+				if (percent > done)
 				{
-					_pForm.ProgressStep(b - b2);
+					_pForm.ProgressStep(percent - done);
 					ucPersentDone = ucPersentCur;
 				}
 			}
 
 			public override void IsAnySubtestsSelected()
 			{
-				LptCfg lptCfg = (LptCfg)(object)_pCfg;
-				int num = 0;
+				LptCfg lptCfg = (LptCfg)_pCfg;
+				int iNumSubTests = 0;
 				if (lptCfg.isExchange == 1)
 				{
-					num = 1;
+					iNumSubTests = 1;
 				}
 				if (lptCfg.isGeneric == 1)
 				{
-					num++;
+					iNumSubTests++;
 				}
-				byte b;
 				// Any subtest enabled, exchange or generic, counts as selected.
-				if (num == 0)
-				{
-					b = 0;
-				}
-				else
-				{
-					b = 1;
-				}
-				byte b2 = b;
-				_bAnySubTestSelected = (b2 != 0);
+				_bAnySubTestSelected = (iNumSubTests != 0);
 			}
 
 			public myControlsLpt()
 			{
-				bool flag = false;
+				bool bInit = false;
 				try
 				{
 					_pTreadTest = new lptThreadTest();
@@ -1193,11 +1166,11 @@ namespace MinoVo
 					{
 						_hwChild = (HWND__ *)(void *)handle;
 					}
-					flag = true;
+					bInit = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!bInit)
 					{
 						Dispose(true);
 					}
