@@ -259,8 +259,8 @@ namespace MinoVo {
 		/// </summary>
 		private void _btnConfig_Click(object sender, System.EventArgs e) {
 					 if ( !_btestRunning ) {
-						 Form1.myControlsL tmp = _pForm.pCurControl;
-						 if ( tmp != null && (object)tmp != (object)this ) {
+						 Form1.myControlsL pPrevControl = _pForm.pCurControl;
+						 if ( pPrevControl != null && (object)pPrevControl != (object)this ) {
 							 _pForm.pCurControl._pPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 						 }
 						 _pPanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -275,8 +275,8 @@ namespace MinoVo {
 		/// </summary>
 		private void _btnInfo_Click(object sender, System.EventArgs e) {
 					 if ( !_btestRunning ) {
-						 Form1.myControlsL tmp = _pForm.pCurControl;
-						 if ( tmp != null && (object)tmp != (object)this ) {
+						 Form1.myControlsL pPrevControl = _pForm.pCurControl;
+						 if ( pPrevControl != null && (object)pPrevControl != (object)this ) {
 							 _pForm.pCurControl._pPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 						 }
 						 _pPanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -384,8 +384,7 @@ namespace MinoVo {
 					get {
 						// Any nonzero RunTests counts as selected, while the fill and update
 						// methods test for exactly 1.
-						bool ret = (_pCfg.RunTests==0)?false:true;
-						return ret;
+						return (_pCfg.RunTests==0)?false:true;
 					}
 				}
 
@@ -527,13 +526,13 @@ namespace MinoVo {
 			if ( m.Msg != 1134) {
 				base.WndProc(ref m);
 			} else {
-				byte ucPersent = (byte)(m.WParam.ToInt32());
-				ucPersentCur = ucPersent;
-				byte ucUcPersentDone = ucPersentDone;
+				byte percent = (byte)(m.WParam.ToInt32());
+				ucPersentCur = percent;
+				byte done = ucPersentDone;
 				// Only an increase is passed on, as a delta from ucPersentDone. Example: done 30
 				// and a message with 45 steps the form by 15 and stores 45. A later 40 is ignored.
-				if ( ucPersent > ucUcPersentDone) {
-					_pForm.ProgressStep(ucPersent - ucUcPersentDone);
+				if ( percent > done) {
+					_pForm.ProgressStep(percent - done);
 					ucPersentDone = ucPersentCur;
 				}
 			}
@@ -541,7 +540,7 @@ namespace MinoVo {
 
 
 		public override void IsAnySubtestsSelected() {
-					_bAnySubTestSelected = Module1.isAnyWiFiSubTestsSelected((WiFiCfg)(object)this._pCfg);
+					_bAnySubTestSelected = Module1.isAnyWiFiSubTestsSelected((WiFiCfg)this._pCfg);
 		}
 
 	/// <summary>
@@ -552,8 +551,7 @@ namespace MinoVo {
 	public unsafe myControlsWiFi() {
 				try {
 					_pTreadTest = new Form1.wifiThreadTest();
-					System.IntPtr tmp = this.Handle;
-					_hwChild = (HWND__*)tmp;
+					_hwChild = (HWND__*)this.Handle;
 				} catch {
 					Dispose(true);
 					throw;
@@ -572,7 +570,7 @@ namespace MinoVo {
 				 System.Windows.Forms.ComboBox pCombo,
 				 System.Windows.Forms.TextBox txtBxNetPathWiFi)
 	{
-				Module1.SetWiFiCfg((WiFiCfg)(object)this._pCfg, pCh, chIgnore, txtSSID, nuPercent, pCombo, txtBxNetPathWiFi);
+				Module1.SetWiFiCfg((WiFiCfg)this._pCfg, pCh, chIgnore, txtSSID, nuPercent, pCombo, txtBxNetPathWiFi);
 	}
 
 
@@ -675,7 +673,7 @@ namespace MinoVo {
 		/// </summary>
 		private int HowMany() {
 			int n = 0;
-			ProcCfg pCfg = (ProcCfg)(object)this._pCfg;
+			ProcCfg pCfg = (ProcCfg)this._pCfg;
 			if ( pCfg.isIntelEnabled == 1) n = 1;
 			if ( pCfg.isAMDEnabled == 1) n = n + 1;
 			if ( pCfg.isMMXEnabled == 1) n = n + 1;
@@ -732,19 +730,20 @@ namespace MinoVo {
 				{
 					// The low byte of WParam is the step reached and the high byte is the step
 					// count. Example: WParam 0x0A05 with iTestsToDo 4 gives 5/10 * (100/4) = 12.5.
-					// With iTestsDone 1 the second term adds 1/4 * 100 = 25, so cur becomes 37.
-					ushort ret = (ushort)m.WParam.ToInt32();
+					// With iTestsDone 1 the second term adds 1/4 * 100 = 25, so percent
+					// becomes 37.
+					ushort steps = (ushort)m.WParam.ToInt32();
 					int ifin = iTestsDone;
-					float done = iTestsToDo;
-					byte cur = (byte)(uint)((double)(byte)ret / (double)(byte)(ret >> 8) * (100.0 / done) + 
-							(float)((double)ifin / done * 100));
-					ucPersentCur = cur;
-					byte ucUcPersentDone = ucPersentDone;
+					float toDo = iTestsToDo;
+					byte percent = (byte)(uint)((double)(byte)steps / (double)(byte)(steps >> 8) * (100.0 / toDo) + 
+							(float)((double)ifin / toDo * 100));
+					ucPersentCur = percent;
+					byte done = ucPersentDone;
 					// Only growth is forwarded, and only as the difference from the last reported
 					// value, so the form's shared progress bar advances by each control's own
 					// share. A smaller value updates ucPersentCur but moves nothing.
-					if ( cur > ucUcPersentDone) {
-						_pForm.ProgressStep(cur - ucUcPersentDone);
+					if ( percent > done) {
+						_pForm.ProgressStep(percent - done);
 						ucPersentDone = ucPersentCur;
 					}
 				}
@@ -757,7 +756,7 @@ namespace MinoVo {
 		}
 
 		public override void IsAnySubtestsSelected() {
-					_bAnySubTestSelected = Module1.isAnyProcSubTestsSelected((ProcCfg)(object)this._pCfg);
+					_bAnySubTestSelected = Module1.isAnyProcSubTestsSelected((ProcCfg)this._pCfg);
 		}
 
 	/// <summary>
@@ -767,8 +766,7 @@ namespace MinoVo {
 	public unsafe myControlsCPU() {
 				try {
 					_pTreadTest = new Form1.cpuThreadTest();
-					System.IntPtr tmp = this.Handle;
-					_hwChild = (HWND__*)tmp;
+					_hwChild = (HWND__*)this.Handle;
 				} catch {
 					Dispose(true);
 					throw;
@@ -777,7 +775,7 @@ namespace MinoVo {
 
 	public override void SetCfg(System.Windows.Forms.CheckBox[] pCb)
 				{
-				Module1.SetProcCfg((ProcCfg)(object)this._pCfg, pCb);
+				Module1.SetProcCfg((ProcCfg)this._pCfg, pCb);
 				}
 
 
