@@ -129,7 +129,7 @@ namespace MinoVo
 
                 // Order of the parameters must match the pDadaGirdUpdateFin delegate: grid row,
                 // offset within the row, result, and control index.
-                object[] parms = { (Int32)_baseDGindx, (Int32)indxOffset, (Int32)iRes, (Int32)_iControlIndx };
+                object[] parms = { _baseDGindx, indxOffset, iRes, _iControlIndx };
                 // This is called from the test thread. Invoke marshals the grid update onto the
                 // form's UI thread and blocks until it is done.
                 _pForm.Invoke(_pForm.pDadaGirdUpdateFin, parms);
@@ -171,12 +171,12 @@ namespace MinoVo
                                 // The bar only moves forward. A reading at or below the last one
                                 // is dropped, so repeated or out-of-order messages never step the
                                 // main progress bar twice.
-                                if ((UInt32)ucTestSteps > (UInt32)ucPersentDone)
+                                if (ucTestSteps > ucPersentDone)
                                 {
                             	    // ProgressStep takes a delta, not an absolute value, so the
                             	    // step is the gain over the last reported percent. From 40 to
                             	    // 75 it steps 35.
-                            	    _pForm.ProgressStep((int)ucTestSteps - (int)ucPersentDone);
+                            	    _pForm.ProgressStep(ucTestSteps - ucPersentDone);
                                     ucPersentDone       = ucPersentCur;
                                 }
                             }
@@ -333,7 +333,7 @@ namespace MinoVo
                     _inumPass++;
                 iNumDone++;
 
-                object[] parms = { (Int32)_baseDGindx, (Int32)indxOffset, (Int32)iRes, (Int32)_iControlIndx };
+                object[] parms = { _baseDGindx, indxOffset, iRes, _iControlIndx };
                 _pForm.Invoke(_pForm.pDadaGirdUpdateFin, parms);
             }
             //-----------------------------------------------------------------------------
@@ -360,9 +360,9 @@ namespace MinoVo
                     ucPersentCur = unchecked((Byte)utemp);
                     // Forward-only: the main bar moves by the gain over the last accepted value. A
                     // lower or equal reading is ignored.
-                    if ((UInt32)ucPersentCur > (UInt32)ucPersentDone)
+                    if (ucPersentCur > ucPersentDone)
                     {
-                        _pForm.ProgressStep((int)ucPersentCur - (int)ucPersentDone);
+                        _pForm.ProgressStep(ucPersentCur - ucPersentDone);
                         ucPersentDone = ucPersentCur;
                     }
                 }
@@ -487,7 +487,7 @@ namespace MinoVo
                     _inumPass++;
                 iNumDone++;
 
-                object[] parms = { (Int32)_baseDGindx, (Int32)indxOffset, (Int32)iRes, (Int32)_iControlIndx };
+                object[] parms = { _baseDGindx, indxOffset, iRes, _iControlIndx };
                 _pForm.Invoke(_pForm.pDadaGirdUpdateFin, parms);
             }
             //-----------------------------------------------------------------------------
@@ -513,9 +513,9 @@ namespace MinoVo
                 {
                     UInt32 utemp = unchecked((UInt32)m.WParam.ToInt32() >>unchecked(16));
                     ucPersentCur = unchecked((Byte)utemp);
-                    if ((UInt32)ucPersentCur > (UInt32)ucPersentDone)
+                    if (ucPersentCur > ucPersentDone)
                     {
-                        _pForm.ProgressStep((int)ucPersentCur - (int)ucPersentDone);
+                        _pForm.ProgressStep(ucPersentCur - ucPersentDone);
                         ucPersentDone = ucPersentCur;
                     }
                 }
@@ -636,7 +636,7 @@ namespace MinoVo
                     _inumPass++;
                 iNumDone++;
 
-                object[] parms = { (Int32)_baseDGindx, (Int32)indxOffset, (Int32)iRes, (Int32)_iControlIndx };
+                object[] parms = { _baseDGindx, indxOffset, iRes, _iControlIndx };
                 _pForm.Invoke(_pForm.pDadaGirdUpdateFin, parms);
             }
             //-----------------------------------------------------------------------------
@@ -665,9 +665,9 @@ namespace MinoVo
                 {
                     UInt32 utemp = unchecked((UInt32)m.WParam.ToInt32() >>unchecked(16));
                     ucPersentCur = unchecked((Byte)utemp);
-                    if ((UInt32)ucPersentCur > (UInt32)ucPersentDone)
+                    if (ucPersentCur > ucPersentDone)
                     {
-                        _pForm.ProgressStep((int)ucPersentCur - (int)ucPersentDone);
+                        _pForm.ProgressStep(ucPersentCur - ucPersentDone);
                         ucPersentDone = ucPersentCur;
                     }
                 }
@@ -782,7 +782,7 @@ namespace MinoVo
                     _inumPass++;
                 iNumDone++;
 
-                object[] parms = { (Int32)_baseDGindx, (Int32)indxOffset, (Int32)iRes, (Int32)_iControlIndx };
+                object[] parms = { _baseDGindx, indxOffset, iRes, _iControlIndx };
                 _pForm.Invoke(_pForm.pDadaGirdUpdateFin, parms);
             }
             //-----------------------------------------------------------------------------
@@ -802,9 +802,9 @@ namespace MinoVo
                 {
                     UInt32 utemp = unchecked((UInt32)m.WParam.ToInt32() >>unchecked(16));
                     ucPersentCur = unchecked((Byte)utemp);
-                    if ((UInt32)ucPersentCur > (UInt32)ucPersentDone)
+                    if (ucPersentCur > ucPersentDone)
                     {
-                        _pForm.ProgressStep((int)ucPersentCur - (int)ucPersentDone);
+                        _pForm.ProgressStep(ucPersentCur - ucPersentDone);
                         ucPersentDone = ucPersentCur;
                     }
                 }
@@ -931,7 +931,7 @@ namespace MinoVo
                     _inumPass++;
                 iNumDone++;
 
-                object[] parms = { (Int32)_baseDGindx, (Int32)indxOffset, (Int32)iRes, (Int32)_iControlIndx };
+                object[] parms = { _baseDGindx, indxOffset, iRes, _iControlIndx };
                 _pForm.Invoke(_pForm.pDadaGirdUpdateFin, parms);
             }
             //-----------------------------------------------------------------------------
@@ -955,9 +955,9 @@ namespace MinoVo
                     ucPersentCur = unchecked((Byte)utemp);
                     // Same forward-only rule as the other panels: only a higher percent steps the
                     // bar, and only by the difference.
-                    if ((UInt32)ucPersentCur > (UInt32)ucPersentDone)
+                    if (ucPersentCur > ucPersentDone)
                     {
-                        _pForm.ProgressStep((int)ucPersentCur - (int)ucPersentDone);
+                        _pForm.ProgressStep(ucPersentCur - ucPersentDone);
                         ucPersentDone = ucPersentCur;
                     }
                 }
@@ -1082,7 +1082,7 @@ namespace MinoVo
                     _inumPass++;
                 iNumDone++;
 
-                object[] parms = { (Int32)_baseDGindx, (Int32)indxOffset, (Int32)iRes, (Int32)_iControlIndx };
+                object[] parms = { _baseDGindx, indxOffset, iRes, _iControlIndx };
                 _pForm.Invoke(_pForm.pDadaGirdUpdateFin, parms);
             }
             //-----------------------------------------------------------------------------
